@@ -1,0 +1,27 @@
+using Define.Utilities;
+using System.Net.Sockets;
+using Logger;
+using Define;
+using UICommon;
+using System.Net.NetworkInformation;
+
+namespace WorkBench.Net
+{
+    /// <summary>
+    /// Plain holder for one discovered device; the fields are public and can be changed after
+    /// construction.
+    /// </summary>
+    public class DiscoveredDeviceDetails
+    {
+        public string ip = "", mac = "", serialNumber = "", name = "";
+        public ProductInfo.DeviceType deviceType = ProductInfo.DeviceType.NoDevice;
+        public DiscoveredDeviceDetails(string ip, string mac, string serialNumber, string name, ProductInfo.DeviceType deviceType)
+        {
+            this.ip = ip;
+            this.mac = mac;
+            this.serialNumber = serialNumber;
+            this.name = name;
+            this.deviceType = deviceType;
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Net;
+using Logger;
+using Define.Utilities;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using Define;
+using UICommon;
+
+namespace WorkBench.Net
+{
+    public class WiFlyDiscovery
+    {
+        public event EventHandler<EventArgs<String, String, ProductInfo.DeviceType>> WiFlyDiscovered;
+
+        /// <summary>
+        /// Receive buffer of 512 bytes; a longer datagram does not fit.
+        /// </summary>
+        private class StateObject
+        {
+            public Socket workSocket = null;
+            public int BufferSize = 512;
+            public byte[] buffer = null;
+            public StateObject()
+            {
+                buffer = new byte[BufferSize];
+            }
+        }
+        /// <summary>
+        /// A single socket is created once per instance and reused by every Start.
+        /// </summary>
+        private Socket udpSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+        private bool running = false;
+        private const int port = 55555;
+        /// <summary>
+        /// Matching uses Contains, so "Zen" would also match text containing "Zen16". This is why
+        /// ZenMini is tested first, before this list.
+        /// </summary>
+        private string[] matchStringsZen16 = { "A16", "Zen16", "Zen" };
+        private string matchStringZenMini = "ZenMini";
+
+        public WiFlyDiscovery()
+        {
+            try
+            {
+                IPEndPoint endpoint = new IPEndPoint(IPAddress.Any, port);
+                // Setup errors are swallowed, so a failed Bind on a busy port only shows up as no
+                // discoveries.
+                udpSocket.SetSocketOption(SocketOptionLevel.Udp, SocketOptionName.Debug, 1);
+                // ReuseAddress lets another listener share the discovery port.
+                udpSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
+                udpSocket.Bind(endpoint);
+                udpSocket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, 0);
+
+            }
+            catch (Exception) { }
+        }
+
+        public void Start()
+        {
+            try
+            {
+                running = true;
+                IPEndPoint endpoint = new IPEndPoint(IPAddress.Any, port);
+                EndPoint tempRemoteEP = (EndPoint)endpoint;
+
+                StateObject packetState = new StateObject();
+                packetState.workSocket = udpSocket;
+                udpSocket.BeginReceiveFrom(packetState.buffer, 0, packetState.BufferSize, SocketFlags.None, ref tempRemoteEP, new AsyncCallback(ReceiveCallback), packetState);
+            }
+            catch (Exception) { }
+
+        }
+
+        /// <summary>
+        /// Only clears the flag; the pending receive stays active until the next datagram arrives,
+        /// and that callback then exits.
+        /// </summary>
+        public void Stop()
+        {
+            running = false;
+        }
+
+        private void ReceiveCallback(IAsyncResult ar)
+        {
+            if (!running)
+            {
+                //clean thread exit
+                return;
+            }
+
+            IPEndPoint endpoint = new IPEndPoint(IPAddress.Any, port);
+            EndPoint tempRemoteEP = (EndPoint)endpoint;
+
+            StateObject packetState = (StateObject)ar.AsyncState;
+            Socket subSocket = packetState.workSocket;
+
+            // tempRemoteEP now holds the sender's address, which is later reported as the device
+            // IP.
+            int bytesRead = subSocket.EndReceiveFrom(ar, ref tempRemoteEP);
+
+            //make sure the thread is wanted before starting a new receive
+            if (running)
+                subSocket.BeginReceiveFrom(packetState.buffer, 0, packetState.BufferSize, SocketFlags.None, ref tempRemoteEP, new AsyncCallback(ReceiveCallback), packetState);
+
+            // The whole buffer is decoded, not just bytesRead bytes, so bytes left from a longer
+            // earlier packet can remain after the current one.
+            string resp = System.Text.Encoding.ASCII.GetString(packetState.buffer);
+
+            ProductInfo.DeviceType devType = ProductInfo.DeviceType.NoDevice;
+            string matchString = "";
+            if (resp.Contains(matchStringZenMini))
+            {
+                matchString = matchStringZenMini;
+                devType = ProductInfo.DeviceType.ZenMini;
+            }
+            foreach (string unit in matchStringsZen16)
+            {
+                if (devType == ProductInfo.DeviceType.NoDevice && resp.Contains(unit))
+                {
+                    matchString = unit;
+                    devType = ProductInfo.DeviceType.ZenSeries;
+                    break;
+                }
+            }
+
+            //Match found
+            if (matchString != "" && devType != ProductInfo.DeviceType.NoDevice)
+            {
+                //extract device name
+                int startInd = resp.IndexOf(matchString);
+                // Skips the match string plus one separator character; the name runs to the first
+                // NUL.
+                string devName = resp.Substring(startInd + matchString.Length + 1);
+                int endInd = devName.IndexOf('\0');
+                if (endInd != -1)
+                    devName = devName.Substring(0, endInd);
+
+                IPEndPoint endPnt = (IPEndPoint)tempRemoteEP;
+                if (WiFlyDiscovered != null)
+                    WiFlyDiscovered(this, new EventArgs<string, string, ProductInfo.DeviceType>(endPnt.Address.ToString(), devName, devType));
+            }
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using Define.Utilities;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using Logger;
+using UICommon;
+
+namespace WorkBench.Net
+{
+    /// <summary>
+    /// Runs one external scan per IPv4 interface and restarts each scan when it finishes, for as
+    /// long as running is true.
+    /// </summary>
+    public class XPortDiscovery
+    {
+        public event EventHandler<EventArgs<string, string>> DeviceDiscovered;
+
+        private bool running = false;
+        private List <XPortInterfaceScanner> listInterfaceScanners = new List<XPortInterfaceScanner>();
+
+        public void Start()
+        {
+            running = true;
+            List<InterfaceInfo> listInterfaceInfo = NetHelper.GetIPV4_NetworkInterfaces();
+
+            foreach (InterfaceInfo interfaceInfo in listInterfaceInfo)
+            {
+                XPortInterfaceScanner interfaceScanner = new XPortInterfaceScanner(NetHelper.FormatIPArgument(interfaceInfo));
+                interfaceScanner.DeviceDiscovered += new EventHandler<EventArgs<string, string>>(interfaceScanner_DeviceDiscovered);
+                interfaceScanner.ScanCompleted += new EventHandler(interfaceScanner_ScanCompleted);
+
+                // check if interface scanner exists, dont allow duplicates
+                bool scannerFound = false;  
+                foreach (XPortInterfaceScanner scanner in listInterfaceScanners)    
+                {
+                    // Duplicates are not tracked, but they are still started below. Their
+                    // ScanCompleted events are ignored, so each one scans only once.
+                    if (scanner.ipArgument.Equals(interfaceScanner.ipArgument))
+                    {
+                        scannerFound = true;
+                        break;
+                    }
+                }
+                
+                if (scannerFound == false)
+                    listInterfaceScanners.Add(interfaceScanner);
+
+                interfaceScanner.Start();
+            }
+        }
+
+        public void Stop()
+        {
+            running = false;
+        }
+
+        private void interfaceScanner_DeviceDiscovered(object sender, EventArgs<string, string> e)
+        {
+            // Events from a scan still running after Stop are dropped here.
+            if (running && DeviceDiscovered != null)
+            {
+                DeviceDiscovered(this, e);
+            }
+        }
+
+        private void interfaceScanner_ScanCompleted(object sender, System.EventArgs e)
+        {
+            XPortInterfaceScanner interfaceScanner = (XPortInterfaceScanner)sender;
+
+            //if the interface scanner isn't being tracked, exit
+            bool exists = false;
+            foreach (XPortInterfaceScanner scanner in listInterfaceScanners)
+            {
+                if(scanner == interfaceScanner)
+                {
+                    exists = true;
+                    break;
+                }
+            }
+
+            if (!exists)
+                return;
+
+            // Restarting here makes scanning continuous until Stop is called.
+            if (running)
+                interfaceScanner.Start();
+        }
+    }
+}

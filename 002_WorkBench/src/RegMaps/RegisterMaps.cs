@@ -1,0 +1,202 @@
+using System.Linq;
+using ModbusMaster;
+using System.Resources;
+using Logger;
+using WorkBench.UserControls.Configurator.Selection;
+
+// The register maps for the WorkBench
+// The names have been changed to avoid collisions
+// with InstMan
+namespace WorkBench.RegMaps
+{
+    /// <summary>
+    /// These values are register addresses and bit indexes used by Modbus reads and writes;
+    /// changing one changes which device register is touched.
+    /// </summary>
+    public static class RegMap_Gen
+    {
+        public static int controlFlags = 74;
+        /// <summary>
+        /// Bit index within controlFlags, not a register address.
+        /// </summary>
+        public static int bInd_ControlFlags_SaveFlash = 0;
+    }
+
+    public static class RegMap_IM
+    {
+        public static int aux1 = 18;
+        public static int aux3 = 22;
+    }
+
+    public static class RegMap_TransmitGen
+    {
+        public static int aoZeroScale = 8;
+    }
+
+    public static class RegMap_XU4
+    {
+        public static int su3_aoMode = 76;
+        public static int aoZeroScale = 166;
+        public static int aoFullScale = 168;
+    }
+
+    /// <summary>
+    /// Addresses below 1024 belong to the input section and addresses from 1024 upwards to the
+    /// display section.
+    /// </summary>
+    class RegMap_MerlinSentry
+    {
+        public static int inputFirmware = 15;
+        public static int su1 = 72;                 // only to read configured lin table number
+        public static int su3 = 76;                 // to read configured scaling options
+        public static int saveFlashInput = 74;
+        public static int filterTime = 75;
+        public static int sensorErr = 13;
+        public static int outputMaxMin = 10; // CURRENTLY USED ONLY BY QTP-CONFIG
+        public static int cjcGain = 144;
+        public static int linTable1st = 255;
+        public static int scalingAux1st = 27;
+
+        /// <summary>
+        /// Raw and processed values sit next to each other; processedValue comes first at the lower
+        /// address.
+        /// </summary>
+        public static int rawValue = 9;         // actually larger than 22-bit (int) data type
+        public static int processedValue = 8;   // float
+
+        public static int productID = 1024;
+        public static int displayFirmware = 1025;
+        public static int serial = 1026;
+        /// <summary>
+        /// For MerlinXU4 the coded byte array must be used instead of this register.
+        /// </summary>
+        public static int hwModules = 1028;             // won't work for MerlinXU4 as it's full scale reading, the coded byte array should be used instead
+        public static int saveFlashDispGen = 1029; 
+        public static int displayMode = 1031;
+        public static int displayStatus = 1032;         // unlinearised signal that the display sends to the sensor
+        public static int rawChar = 1034;               // signal the sensor sends to the display
+        public static int displayValue = 1036;
+        public static int scale = 1038;
+        public static int offset = 1040;
+        public static int offsetTrim = 1041;
+        public static int dp = 1042;
+        public static int brightness = 1043;
+        public static int setpoints = 1044;
+        public static int output_mA = 1064;
+
+        public static int outputValue = 1068;           // float
+        public static int DACSetup = 1070;              // output hi/lo, sourcing/sinking, DAC mode
+        public static int generalSetup = 1071;          // invert dp
+        /// <summary>
+        /// spIndAux_Merlin and spIndAux_Sentry are separate addresses for the same setting; choose
+        /// the one that matches the device family.
+        /// </summary>
+        public static int spIndAux_Merlin = 1072;       // setpoint indication zone, aux channel axis; VERY VERY IMPORTANT NOT TO CONFUSE WITH Zones_AuxAxis; these registers have same value despite different contents *** IMPORTANT ***
+        public static int output_mv_Sentry = 1076;      // float; actual output in 0 - 100%
+        public static int spIndAux_Sentry = 1200;       // setpoint indication zone, aux channel axis; VERY VERY IMPORTANT NOT TO CONFUSE WITH Zones_AuxAxis; these registers have same value despite different contents *** IMPORTANT ***
+
+        /// <summary>
+        /// The bInd_ fields are bit positions inside a register, so the same index value can appear
+        /// in different registers.
+        /// </summary>
+        public static int bInd_enableTare = 0;
+        public static int bInd_saveTare = 1;
+        /// <summary>
+        /// DAC mode bits live in the DACSetup register.
+        /// </summary>
+        public static int bInd_DACMode0 = 0;         // !! NOT used for XU4 !!
+        public static int bInd_DACMode1 = 1;         // !! NOT used for XU4 !!
+        public static int bInd_FailHigh = 7;         // !! NOT used for XU4 !!
+    }
+
+    class RegMap_Zen16
+    {
+        public static int firmware = 4105;
+        public static int portSettings = 8206;
+        public static int portStationIDs = 8210;
+        public static int portModes = 8214;
+        /// <summary>
+        /// port1Flags and xportReset are the same register; bInd_ResetXPort and xportResetBitInd
+        /// are both bit 2.
+        /// </summary>
+        public static int port1Flags = 8221;
+        public static int bInd_Port1IsTCP = 1;
+        public static int bInd_ResetXPort = 2;
+
+        // reading from xport registers is very slow
+        // so these are used to check the IP instead
+        // of reading from the xport
+        public static int xport_IPv4_Address = 4648;
+        /// <summary>
+        /// Mask and gateway follow the address, each three registers further on.
+        /// </summary>
+        public static int xport_IPv4_Mask = 4651;
+        public static int xport_IPv4_Gateway = 4654;
+
+        // writing to xport is very slow, to reset, just set
+        // a bit, the bit is reset
+        public static int xportReset = 8221;
+        public static int xportResetBitInd = 2;
+        
+        /// <summary>
+        /// A const, so its value is compiled into every caller; the others are static fields and
+        /// can be changed at runtime.
+        /// </summary>
+        public const int serialNumber = 540;   // also appears in InstrumentManager.Config.cs
+        public static int memoryReset = 16558;
+        public static int lockReg = 16818;      // write UpdateTime to this register to trigger Update
+        public static int serialPortNumInUse = 8218;   // value of port_num_inuse
+        public static int oemControl = 8512;
+        public static int baseMacro = 16820;
+        public static int customMacro = 16824;
+        public static int rioConnected = 8429;
+        public static int macroAux_16bit = 5159;
+        public static int macroDisable = 12271;
+        public static int modelRegister = 8436;
+        public static int powerControlFlags = 8203;
+        public static int bInd_PSUDetected = 7;
+        public static int shutdownIntv = 6128;
+        public static int relaySource_DIs_Start = 32769;
+        public static int relaySource_SPs_Start = 113;      
+        /// <summary>
+        /// 16 OR results, each built from 4 setpoints, cover all 64 setpoints.
+        /// </summary>
+        public static int relaySource_SP_ORs_Start = 257;   // start of 16 logical OR results, each derived from a group of 4 setpoints
+        public static int relayModule_LogicalORs = 4662;
+        public static int outputModule_CurrentValue = 40001;
+        public static int moduleTarget_Offset = 36928;
+        public static int calibrationLockTimer = 8438;
+        public static int lastCalibratedPCID = 16812;
+
+        //Daylight Savings Settings
+        public static int dls_StartMonth = 8530;
+        /// <summary>
+        /// Start and end fields alternate: Month is 8530 for start and 8531 for end, Day 8532 and
+        /// 8533, and so on. The times sit elsewhere, at 4658 and 4659.
+        /// </summary>
+        public static int dls_StartDay = 8532;
+        public static int dls_StartRecurrence = 8534;
+        public static int dls_StartTime = 4658;
+        public static int dls_EndMonth = 8531;
+        public static int dls_EndDay = 8533;
+        public static int dls_EndRecurrence = 8535;
+        public static int dls_EndTime = 4659;
+        public static int dls_Offset = 8536;
+
+        //LPBW Backup/Restore
+        public static int modules_SaveFlash = 3146;
+
+        // digital and logical input state (*MB_IMP* important for when reading states from holding registers)
+        public static int digitalInputsGlobalState = 8200;        // Global status of all 4 digital inputs (independent of pops)(Bit 0=DI #1, Bit 1 = DI #2, Bit 2 = DI #3, Bit 3 = DI #4)
+        /// <summary>
+        /// Bit index of the state flag, not a register address.
+        /// </summary>
+        public static int digitalInputsGlobalStateBit = 7;
+
+        public static int configChangedFlags = 6121;
+
+        // Diagnostics
+        public static int errorStatus = 8434;           // sensor or channel health errors over threshold (bits 0 to 15: chan 1 to 16; bit 16: Orion Link)
+        public static int errorThreshold = 8435;        // error count threshold -- error status bits which are over threshold are latched True;
+    }
+}
