@@ -192,7 +192,7 @@ namespace WorkBench
 
                 // we take the last view data range, as its stoed as TYPE  RANGE (1m/2m/3m/4m) + UNIT (m,h,d,w,y), we use the unit to know 
                 // what range to convert to the timespan type
-                this.onlineDisplayRangeType = (Convert.ToInt32(row[rowPos++]) == 1) ? ConnectedDisplayRangeType.RollingFromLatest : ConnectedDisplayRangeType.SelectedFromDate;
+                this.onlineDisplayRangeType = (Convert.ToInt32(row[rowPos++]) == 1) ? ConnectedDisplayRangeType.VIEW_LATEST : ConnectedDisplayRangeType.VIEW_FROM;
                 int rangeLength = Convert.ToInt32(row[rowPos++]);
                 int rangeUnit = Convert.ToInt32(row[rowPos++]);
                 // An unit outside 0 to 5 leaves viewLatestTimespan at zero. Months count as 31

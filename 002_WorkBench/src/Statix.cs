@@ -141,6 +141,9 @@ namespace WorkBench
         public static string devName = "";
         public static string tbSourceData_Full = "";
         public static string tbSourceData_FilteredByRange = "tbSourceData_FilteredByRange";
+        public static string stSourceTableName = "";
+        public static string stTempTableName = "tbTemp";
+        public static string stJulFromDB = "";
         public static Int32 graphingMaxSamples = 400000;
         //_____________________________________________
 

@@ -152,7 +152,7 @@ namespace WorkBench.UserControls
                     stSQL1 = stSQL1 + " WHERE ID % " + myGap + " = 0 OR ID = 1 OR ID = " + ct1;
                 }
                 DataTable dt = null;
-                DBMethods.GenericDBread(stSQL1, out dt);
+                DBMethods.GenericDBread(stSQL1, ref dt);
                 if (dt == null)
                 {
                     System.Diagnostics.Debug.WriteLine("dt == null");

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 
-using WorkBench.FormStuff;
 
 
 namespace WorkBench.UserControls
