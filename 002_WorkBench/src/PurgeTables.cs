@@ -31,14 +31,14 @@ namespace WorkBench
             // hold picks from the last Purge click.
             selectedDevices = new string[i];
 
-            // We want to remove the "DEVICE" from each of the table names
-            // Form will display the device name, not the device database table name. (e40_NAME)
+            // We want to remove the "tbData_" from each of the table names
+            // Form will display the device name, not the device database table name. (tbData_SERIAL)
             for (int cnt = 0; cnt < i; cnt++)
             {
                 String tableName = tablesTable.Rows[cnt][1].ToString();
-                // The first six characters are dropped without checking them, for example
-                // "DEVICEe40_A" becomes "e40_A". Shorter names throw.
-                tableName = tableName.Substring("DEVICE".Length);
+                // The first seven characters are dropped without checking them, for example
+                // "tbData_e40_A" becomes "e40_A", the serial the caller puts back after "tbData_".
+                tableName = tableName.Substring("tbData_".Length);
                 chks[cnt] = new CheckBox();
                 chks[cnt].Location = new Point(25, 60 + (cnt * 30));
                 // Name keeps the stripped table name, which is returned to the caller. Text shows
