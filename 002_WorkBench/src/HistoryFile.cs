@@ -74,7 +74,7 @@ namespace WorkBench
             List<string> lines = new List<string>();
 
             // The purchase reference line is added only for the TE build.
-            if (Statix.oemComp == OEM_Comp.TE)
+            if (Statix.oemComp == OEM_Comp.Teldavik)
             {
                 lines.Add("Purchase reference: " + device.purchaseRef);
             }

@@ -192,7 +192,7 @@ namespace WorkBench
                         return false;
                     }
                 }
-                else if (Statix.device.deviceType == DeviceType.Merlin || Statix.device.deviceType == DeviceType.LOGICZEN)
+                else if (Statix.device.deviceType == DeviceType.MERLIN || Statix.device.deviceType == DeviceType.LOGICZEN)
                 {
                     TcpRtuWrap.stationID = (byte)imData.stationID;
                 }

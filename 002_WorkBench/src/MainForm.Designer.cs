@@ -31,7 +31,7 @@ namespace WorkBench
 
             this.Text = Statix.softwareName;
 
-            if (Statix.oemComp == OEM_Comp.Idem)
+            if (Statix.oemComp == OEM_Comp.GALNETIX)
             {
                 Icon = ToolBox.Properties.Resources.uPConfigure;
             }
@@ -39,7 +39,7 @@ namespace WorkBench
             {
                 Icon = ToolBox.Properties.Resources.tsToolBox;
             }
-            else if (Statix.oemComp == OEM_Comp.TD)
+            else if (Statix.oemComp == OEM_Comp.MELVENIA)
             {
                 Icon = ToolBox.Properties.Resources.TD_ToolBox;
             }

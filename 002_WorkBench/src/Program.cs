@@ -159,7 +159,7 @@ namespace WorkBench
                             }
                         }
 
-                        if (Statix.softwareType == SoftwareType.WorkBench)
+                        if (Statix.softwareType == SoftwareType.WORKBENCH)
                         {
                             try
                             {
@@ -183,7 +183,7 @@ namespace WorkBench
                             {
                             }
                         }
-                        else if (Statix.softwareType == SoftwareType.MerlinSentry)
+                        else if (Statix.softwareType == SoftwareType.TOOLBOX)
                         {
                             bool isAutomatic = false;
                             // Any argument equal to "true" at any position turns on automatic

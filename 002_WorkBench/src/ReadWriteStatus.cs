@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Define;
+using ProductInfo = Define.ProductInfo;
 using Define.ModbusMaster;
 using Define.Utilities;
 
@@ -347,7 +348,7 @@ namespace WorkBench
                 TcpRtuWrap.comPort = arrComPorts[i].portName;
 
                 var time1 = DateTime.Now;
-                var deviceType = ProductInfo.DeviceType.DUMMY_PLACEHOLDER;
+                var deviceType = ProductInfo.DeviceType.NULL;
                 success = ComClasses.Config_ReadWrites.TestForAllToolBoxDevices(ref deviceType);
                 var time2 = DateTime.Now;
                 var timeTaken = time2 - time1;
@@ -470,7 +471,7 @@ namespace WorkBench
                         return false;
                     }
 
-                    if (deviceAlt.deviceType == ProductInfo.DeviceType.P2PO &&
+                    if (deviceAlt.deviceType == ProductInfo.DeviceType.P2P_OUTPUT &&
                         !ComClasses.Config_ReadWrites.WriteAlteredP2PO_Delay(deviceInit, deviceAlt))
                     {
                         return false;
@@ -568,7 +569,7 @@ namespace WorkBench
 
                 //------------DI bit-fiddler----------------
 
-                if (deviceAlt.deviceType == ProductInfo.DeviceType.ZEN16 ||
+                if (deviceAlt.deviceType == ProductInfo.DeviceType.ZEN_16 ||
                     (deviceAlt.isZenMini && deviceInit.digitalInputsActiveHigh != deviceAlt.digitalInputsActiveHigh)
                 )
                 {

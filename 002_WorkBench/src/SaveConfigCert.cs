@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Define;
+using ProductInfo = Define.ProductInfo;
 using WorkBench.DataClasses;
 
 namespace WorkBench
@@ -38,13 +39,13 @@ namespace WorkBench
                 // Device types not listed keep the picture box's default size.
                 switch (Statix.device.deviceType)
                 {
-                    case ProductInfo.DeviceType.MerlinSentryUSB:
+                    case ProductInfo.DeviceType.MERLIN:
                         custPB.Size = merlinSentrySize;
                         break;
-                    case ProductInfo.DeviceType.MerlinSentryWireless:
+                    case ProductInfo.DeviceType.SENTRY:
                         custPB.Size = merlinSentrySize;
                         break;
-                    case ProductInfo.DeviceType.P2P_XL:
+                    case ProductInfo.DeviceType.P2P_INPUT:
                         custPB.Size = p2pSize;
                         break;
                 }
@@ -93,7 +94,7 @@ namespace WorkBench
         {
             int maxY = 0;
 
-            if (Statix.device.deviceType == ProductInfo.DeviceType.MerlinSentryUSB || Statix.device.deviceType == ProductInfo.DeviceType.MerlinSentryWireless || Statix.device.deviceType == ProductInfo.DeviceType.P2P_XL)
+            if (Statix.device.deviceType == ProductInfo.DeviceType.MERLIN || Statix.device.deviceType == ProductInfo.DeviceType.SENTRY || Statix.device.deviceType == ProductInfo.DeviceType.P2P_INPUT)
             {
                 // Each input index also indexes the two-entry control arrays, so at most two
                 // inputs are expected here.

@@ -34,7 +34,7 @@ namespace WorkBench
         public static bool isProductionVersion = false;
         public static bool isInternalVersion = false;
         public static string appDir = AppDomain.CurrentDomain.BaseDirectory;
-        public static SoftwareType softwareType = SoftwareType.WorkBench;
+        public static SoftwareType softwareType = SoftwareType.WORKBENCH;
 
         public static string filePath_Help = appDir + "Help Files\\";
         public static string filePath_HelpWiring = filePath_Help + "wiring\\";

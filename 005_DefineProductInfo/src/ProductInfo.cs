@@ -618,13 +618,36 @@ namespace Define.ProductInfo
         WG_BASE,
         WG_REMOTE,
         WG_REMOTE_ANALOG,
-        WQSM
+        WQSM,
+
+        // Named by callers from other product lines, with no catalogue entry here (README, "Enum names")
+        Scorpius,
+        IND,
+        SRE_IND,
+        NET,
+        IO,
+        LOGICZEN,
+        LMW,
+        LMWV2,
+        SGFit,
+        SGFitV2,
+        IMLoggerPlus,
+        MERLIN_2_0,
+        MERLIN_MA_HW,
+        MERLIN_MA_LITE,
+        NITESENTRY,
+        NITESENTRY_LOG,
+        NimbusIoTBridge_Thermocouple,
+        CDP,
+        PRESSURE_PEK,
+        PRESSURE_NON_PEK
     }
     public enum DeviceGeneration
     {
         NULL = 0,
 
-        G3
+        G3,
+        G2
     }
     public enum ModuleType
     {
@@ -669,7 +692,8 @@ namespace Define.ProductInfo
         RTU,
         PH,
         CONDUCTANCE,
-        NONE
+        NONE,
+        CLI         // port 1 held in the XPort Pro command-line session (XPortProComms)
     }
     /// <summary>
     /// NULL marks an unknown or unset power supply and is what StampProductInfo starts with.
@@ -696,7 +720,11 @@ namespace Define.ProductInfo
         GALNETIX = 2,
         IXTAVIA = 3,
         RALRIREL = 4,
-        MELVENIA = 5
+        MELVENIA = 5,
+        ToolSensor = 6,
+        Teldavik = 7,
+        IGT = 8,
+        P3 = 9
     }
 
     public class DeviceSettings

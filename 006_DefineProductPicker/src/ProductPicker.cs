@@ -59,15 +59,15 @@ namespace Define.ProductPicker
             // entry.
             radioGroup_optionStringVersion.SelectItem((int)ProductInfo.ProductInfo.productStringVersion - 1 );
 
-            radioGroup_DeviceType.AddItem("ZEN-LOG", DeviceType.ZENLOG);
-            radioGroup_DeviceType.AddItem("ZEN-RTU/U", DeviceType.ZENRTUU);
-            radioGroup_DeviceType.AddItem("ZEN-RTU/R", DeviceType.ZENRTUR);
-            radioGroup_DeviceType.AddItem("ZEN-RTU-MINI", DeviceType.ZENRTUMINI);
-            radioGroup_DeviceType.AddItem("ZEN-IOT", DeviceType.ZENIOT);
-            radioGroup_DeviceType.AddItem("Nimbus", DeviceType.Nimbus);
-            radioGroup_DeviceType.AddItem("Zen IoT G3", DeviceType.ZenIoTG3);
-            radioGroup_DeviceType.AddItem("Zen6", DeviceType.Zen6);
-            radioGroup_DeviceType.AddItem("IoT Bridge", DeviceType.IoTBridge);
+            radioGroup_DeviceType.AddItem("ZEN-LOG", DeviceType.ZEN_LOG);
+            radioGroup_DeviceType.AddItem("ZEN-RTU/U", DeviceType.ZEN_RTU_U);
+            radioGroup_DeviceType.AddItem("ZEN-RTU/R", DeviceType.ZEN_RTU_R);
+            radioGroup_DeviceType.AddItem("ZEN-RTU-MINI", DeviceType.ZEN_RTU_MINI);
+            radioGroup_DeviceType.AddItem("ZEN-IOT", DeviceType.ZEN_IOT);
+            radioGroup_DeviceType.AddItem("Nimbus", DeviceType.NIMBUS);
+            radioGroup_DeviceType.AddItem("Zen IoT G3", DeviceType.ZEN_IOT_G3);
+            radioGroup_DeviceType.AddItem("Zen6", DeviceType.ZEN6);
+            radioGroup_DeviceType.AddItem("IoT Bridge", DeviceType.IOT_BRIDGE);
             radioGroup_DeviceType.SelectItem(stampProductInfo.deviceType);
 
             int locY = 15;
@@ -110,13 +110,13 @@ namespace Define.ProductPicker
             // Because of the else-if, the module type and power supply groups never both appear.
             // BELVELIN with channels gets module type only, and ZT gets power supply only when the
             // model's product code includes it.
-            if (showChannels && oem == OEM_Comp.BELVELIN)
+            if (showChannels && oem == OEM_Comp.GALNETIX)
             {
-                radioGroup_ModuleType.AddItem("Isolated", ModuleType.ISO);
-                radioGroup_ModuleType.AddItem("Non-isolated", ModuleType.NONISO);
+                radioGroup_ModuleType.AddItem("Isolated", ModuleType.IN_ISO);
+                radioGroup_ModuleType.AddItem("Non-isolated", ModuleType.IN_NONISO);
                 AddSelectorGroup(radioGroup_ModuleType, ref locY);
             }
-            else if (oem == OEM_Comp.ZT && ProductInfo.ProductInfo.ProductCodeInclPowerSupply(deviceType))
+            else if (oem == OEM_Comp.DEFINE && ProductInfo.ProductInfo.ProductCodeInclPowerSupply(deviceType))
             {
                 radioGroup_PowerSupplyType.AddItem("LV", PowerSupplyType.LV);
                 if (ProductInfo.ProductInfo.PowerSupplyInclMv(deviceType))
@@ -127,63 +127,63 @@ namespace Define.ProductPicker
                 AddSelectorGroup(radioGroup_PowerSupplyType, ref locY);
             }
 
-            if (oem == OEM_Comp.ZT)
+            if (oem == OEM_Comp.DEFINE)
             {
-                if (deviceType == DeviceType.ZENLOG)
+                if (deviceType == DeviceType.ZEN_LOG)
                 {
-                    radioGroup_Port1.AddItem("RS (RS422)", PortType.RS_422);
-                    radioGroup_Port1.AddItem("EMOD (Ethernet Modbus)", PortType.ETH_Modbus);
+                    radioGroup_Port1.AddItem("RS (RS422)", PortType.RS422);
+                    radioGroup_Port1.AddItem("EMOD (Ethernet Modbus)", PortType.XPORT_MBTCP);
                 }
 
-                if (deviceType == DeviceType.ZENRTUR || deviceType == DeviceType.ZENRTUU)
+                if (deviceType == DeviceType.ZEN_RTU_R || deviceType == DeviceType.ZEN_RTU_U)
                 {
-                    radioGroup_Port1.AddItem("EMOD (XPort MB/TCP)", PortType.ETH_Modbus);
-                    radioGroup_Port1.AddItem("EIP (Ethernet IP)", PortType.ETH_IP);
+                    radioGroup_Port1.AddItem("EMOD (XPort MB/TCP)", PortType.XPORT_MBTCP);
+                    radioGroup_Port1.AddItem("EIP (Ethernet IP)", PortType.XPORT_EIP);
                 }
 
-                if (deviceType == DeviceType.ZENRTUMINI)
+                if (deviceType == DeviceType.ZEN_RTU_MINI)
                 {
-                    radioGroup_Port1.AddItem("EMOD (XPort MB/TCP)", PortType.ETH_Modbus);
-                    radioGroup_Port1.AddItem("WiFi", PortType.WiFi);
+                    radioGroup_Port1.AddItem("EMOD (XPort MB/TCP)", PortType.XPORT_MBTCP);
+                    radioGroup_Port1.AddItem("WiFi", PortType.WIFI_GECKO);
                 }
 
-                if (deviceType == DeviceType.ZENIOT)
+                if (deviceType == DeviceType.ZEN_IOT)
                 {
-                    radioGroup_Port1.AddItem("RS", PortType.RS);
-                    radioGroup_Port1.AddItem("EIOT (Ethernet IOT)", PortType.ETH_IOT);
-                    radioGroup_Port1.AddItem("WiFi", PortType.WiFi);
+                    radioGroup_Port1.AddItem("RS", PortType.RS422);
+                    radioGroup_Port1.AddItem("EIOT (Ethernet IOT)", PortType.XPORT_PRO);
+                    radioGroup_Port1.AddItem("WiFi", PortType.WIFI_GECKO);
                 }
 
-                if (deviceType == DeviceType.Nimbus || deviceType == DeviceType.Zen6 || deviceType == DeviceType.IoTBridge)
+                if (deviceType == DeviceType.NIMBUS || deviceType == DeviceType.ZEN6 || deviceType == DeviceType.IOT_BRIDGE)
                 {
-                    // "WiFi_Gecko" maps to the same PortType.WiFi value as the plain "WiFi" entry
+                    // "WiFi_Gecko" maps to the same PortType.WIFI_GECKO value as the plain "WiFi" entry
                     // of other models.
-                    radioGroup_Port1.AddItem("WiFi_Gecko", PortType.WiFi);
-                    radioGroup_Port1.AddItem("WiFi_ESP32", PortType.WiFi_ESP32);
+                    radioGroup_Port1.AddItem("WiFi_Gecko", PortType.WIFI_GECKO);
+                    radioGroup_Port1.AddItem("WiFi_ESP32", PortType.WIFI_ESP32);
                 }
 
-                if (deviceType == DeviceType.ZenIoTG3)
+                if (deviceType == DeviceType.ZEN_IOT_G3)
                 {
-                    radioGroup_Port1.AddItem("CELL", PortType.Telstra);
-                    radioGroup_Port1.AddItem("ETH", PortType.LanPort);
+                    radioGroup_Port1.AddItem("CELL", PortType.CELL);
+                    radioGroup_Port1.AddItem("ETH", PortType.ETH);
                 }
 
                 // ZENIOT matches both this list and its own list above, so its ports are RS, EIOT
                 // and WiFi followed by the cell and RF options.
-                if (deviceType == DeviceType.Nimbus ||
-                    deviceType == DeviceType.Zen6 ||
-                    deviceType == DeviceType.IoTBridge ||
-                    deviceType == DeviceType.ZENIOT)
+                if (deviceType == DeviceType.NIMBUS ||
+                    deviceType == DeviceType.ZEN6 ||
+                    deviceType == DeviceType.IOT_BRIDGE ||
+                    deviceType == DeviceType.ZEN_IOT)
                 {
                     radioGroup_Port1.AddItem("Cell M1 WW", PortType.CELL_M1_WW);
-                    radioGroup_Port1.AddItem("Cell M1 Australia/NZ", PortType.CELL_M1_CAT_M1);
+                    radioGroup_Port1.AddItem("Cell M1 Australia/NZ", PortType.CELL_M1_AU);
                     radioGroup_Port1.AddItem("Cell M1 North America", PortType.CELL_M1_NA);
-                    radioGroup_Port1.AddItem("Cell M1 Europe", PortType.CELL_M1_EU);
-                    radioGroup_Port1.AddItem("Cell LTE Asia-Pacific", PortType.CELL_AS);
-                    radioGroup_Port1.AddItem("Cell LTE North America", PortType.CELL_LTE_NA);
-                    radioGroup_Port1.AddItem("Cell LTE Europe", PortType.CELL_LTE_EU);
-                    radioGroup_Port1.AddItem("Cell 3G Global", PortType.CELL_3G_WW);
-                    radioGroup_Port1.AddItem("RF 900", PortType.RF900);
+                    radioGroup_Port1.AddItem("Cell M1 Europe", PortType.CELL_M1_E1);
+                    radioGroup_Port1.AddItem("Cell LTE Asia-Pacific", PortType.CELL_LE910C1_AP);
+                    radioGroup_Port1.AddItem("Cell LTE North America", PortType.CELL_LE910C1_NA);
+                    radioGroup_Port1.AddItem("Cell LTE Europe", PortType.CELL_LE910C1_EU);
+                    radioGroup_Port1.AddItem("Cell 3G Global", PortType.CELL_3G_DIGI);
+                    radioGroup_Port1.AddItem("RF 900", PortType.RF_900_DIGI);
                 }
 
                 // "None" is appended only when the model offered real ports, so it is always the
@@ -193,10 +193,10 @@ namespace Define.ProductPicker
                     radioGroup_Port1.AddItem("None", PortType.NONE);
                 }
             }
-            else if (oem == OEM_Comp.BELVELIN)
+            else if (oem == OEM_Comp.GALNETIX)
             {
-                radioGroup_Port1.AddItem("XPort ASCII", PortType.XPort_Ascii);
-                radioGroup_Port1.AddItem("RS-422", PortType.RS_422);
+                radioGroup_Port1.AddItem("XPort ASCII", PortType.XPORT_ASCII);
+                radioGroup_Port1.AddItem("RS-422", PortType.RS422);
             }
 
             // For an OEM other than ZT or BELVELIN the port group stays empty and is not placed.
@@ -209,12 +209,12 @@ namespace Define.ProductPicker
             {
                 // With a single "16" option it is preselected, so no click is required. Models
                 // other than ZENLOG and ZENIOT outside BELVELIN get no channel group.
-                if (oem == OEM_Comp.BELVELIN || deviceType == DeviceType.ZENLOG)
+                if (oem == OEM_Comp.GALNETIX || deviceType == DeviceType.ZEN_LOG)
                 {
                     radioGroup_NumChannels.AddItem("16", 16);
                     radioGroup_NumChannels.SelectItem(0);
                 }
-                else if (deviceType == DeviceType.ZENIOT)
+                else if (deviceType == DeviceType.ZEN_IOT)
                 {
                     // Choosing 0 produces no modules.
                     radioGroup_NumChannels.AddItem("0", 0);
@@ -267,7 +267,7 @@ namespace Define.ProductPicker
         {
             switch (type)
             {
-                case DeviceType.ZenIoTG3:
+                case DeviceType.ZEN_IOT_G3:
                     return DeviceGeneration.G3;
                 default:
                     return DeviceGeneration.G2;
@@ -303,11 +303,11 @@ namespace Define.ProductPicker
                 {
                     ModuleType input_module_type = radioGroup_ModuleType.itemsCount > 0 ?
                         radioGroup_ModuleType.GetSelectedItem() : 
-                        ModuleType.ISO;  // if not shown, always use isolated
+                        ModuleType.IN_ISO;  // if not shown, always use isolated
 
                     // Same condition that decided whether the power supply group was filled, so an
                     // unfilled group never reaches GetSelectedItem here.
-                    if (oem == OEM_Comp.ZT && ProductInfo.ProductInfo.ProductCodeInclPowerSupply(stampProductInfo.deviceType))
+                    if (oem == OEM_Comp.DEFINE && ProductInfo.ProductInfo.ProductCodeInclPowerSupply(stampProductInfo.deviceType))
                     {
                         if (radioGroup_PowerSupplyType.itemsCount > 0 && !radioGroup_PowerSupplyType.SelectionMade())
                         {

@@ -9,7 +9,7 @@ namespace WorkBench.DataClasses
         private string serialNumber;
         private string macAddress;
         private string name;
-        private Define.ProductInfo.DeviceType type = Define.ProductInfo.DeviceType.INVALID;
+        private Define.ProductInfo.DeviceType type = Define.ProductInfo.DeviceType.NULL;
 
         public DBStoredDevInfo(string serialNumber, string macAddress, string name, Define.ProductInfo.DeviceType type)
         {

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Define;
-using Utilities;
+using ProductInfo = Define.ProductInfo;
+using Define.Utilities;
 using System.Data.SQLite;
 using System.Data.Common;
 using System.Drawing;

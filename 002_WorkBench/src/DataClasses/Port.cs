@@ -64,7 +64,7 @@ namespace WorkBench.DataClasses
         #endregion
         #region Member Variables
         public int portNum = -1;   // Number 1-6. Read-only
-        private Define.ProductInfo.PortType _type = Define.ProductInfo.PortType.UNKNOWN;
+        private Define.ProductInfo.PortType _type = Define.ProductInfo.PortType.NONE;
         public byte stationID = (int)1;
         public Mode mode = Mode.UNKNOWN;
         public Baud baud = Baud.UNKNOWN;
@@ -124,9 +124,9 @@ namespace WorkBench.DataClasses
         {
             if (Define.ProductInfo.ProductInfo.IsXPort(type))
             {
-                if(type == Define.ProductInfo.PortType.PORT_ETH)
+                if(type == Define.ProductInfo.PortType.XPORT_EIP)
                     return Mode.EIP;
-                else if(type == Define.ProductInfo.PortType.PORT_TCP_MB)
+                else if(type == Define.ProductInfo.PortType.XPORT_MBTCP)
                     return Mode.MB_TCP;
                 else 
                     return Mode.MB_RTU_SLAVE;
@@ -230,15 +230,15 @@ namespace WorkBench.DataClasses
             }
             switch (type)
             {
-                case Define.ProductInfo.PortType.PORT_RS232:
+                case Define.ProductInfo.PortType.RS232:
                     return "RS232";
-                case Define.ProductInfo.PortType.PORT_RS485:
+                case Define.ProductInfo.PortType.RS485:
                     return "RS485";
-                case Define.ProductInfo.PortType.PORT_RS232_RS485:
+                case Define.ProductInfo.PortType.RS232_485_COMBO:
                     return "RS232/RS485";
-                case Define.ProductInfo.PortType.PORT_RS422:
+                case Define.ProductInfo.PortType.RS422:
                     return "RS422";
-                case Define.ProductInfo.PortType.PORT_PROG:
+                case Define.ProductInfo.PortType.PROG:
                     return "Prog Port";
                 default:
                     return "Unknown";

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using Define;
 using Define.ModbusMaster;
 using Define.Utilities;
+using Utilities = Define.Utilities;
 using WorkBench.Helpers;
 using WorkBench.DataClasses;
 using System.Collections;

@@ -3,6 +3,7 @@ using System;
 using WorkBench.DataClasses;
 
 using Define;
+using ProductInfo = Define.ProductInfo;
 
 namespace WorkBench.HTML
 {
@@ -122,9 +123,9 @@ namespace WorkBench.HTML
         {
           // Only the three Millenn types have overview pages; any other device breaks out and
           // returns an empty string.
-          if( Statix.device.deviceType== ProductInfo.DeviceType.MillennInput ) return urlOverviewInput_P2P;
-          if( Statix.device.deviceType== ProductInfo.DeviceType.MillennOutput ) return urlOverviewOutput_P2P;
-          if( Statix.device.deviceType== ProductInfo.DeviceType.MillennRepeater ) return urlOverviewRepeater_P2P;
+          if( Statix.device.deviceType== ProductInfo.DeviceType.P2P_INPUT ) return urlOverviewInput_P2P;
+          if( Statix.device.deviceType== ProductInfo.DeviceType.P2P_OUTPUT ) return urlOverviewOutput_P2P;
+          if( Statix.device.deviceType== ProductInfo.DeviceType.P2P_REPEATER ) return urlOverviewRepeater_P2P;
           break;
         }
 
@@ -132,9 +133,9 @@ namespace WorkBench.HTML
         {
           // Order matters: exact device types are tested before the general isTransmitter flag, so
           // a device that is both gets its own page.
-          if( Statix.device.deviceType== ProductInfo.DeviceType.Merlin ) return urlInput_Merlin;
-          if( Statix.device.deviceType== ProductInfo.DeviceType.Sentry ) return urlInput_Sentry;
-          if( Statix.device.deviceType== ProductInfo.DeviceType.MillennInput || Statix.device.deviceType== ProductInfo.DeviceType.Scorpius ) return urlInput_P2P;
+          if( Statix.device.deviceType== ProductInfo.DeviceType.MERLIN ) return urlInput_Merlin;
+          if( Statix.device.deviceType== ProductInfo.DeviceType.SENTRY ) return urlInput_Sentry;
+          if( Statix.device.deviceType== ProductInfo.DeviceType.P2P_INPUT || Statix.device.deviceType== ProductInfo.DeviceType.Scorpius ) return urlInput_P2P;
           if( Statix.device.isTransmitter ) return urlInput_Transmitters;
           break;
         }
@@ -142,9 +143,9 @@ namespace WorkBench.HTML
         case Tab.SETPOINTS:
         {
           // Merlin shares the general setpoints page instead of a page of its own.
-          if( Statix.device.deviceType== ProductInfo.DeviceType.Merlin ) return urlSetpoints;
-          if( Statix.device.deviceType== ProductInfo.DeviceType.Sentry ) return urlSetpoints_Sentry;
-          if( Statix.device.deviceType== ProductInfo.DeviceType.MillennInput || Statix.device.deviceType== ProductInfo.DeviceType.Scorpius ) return urlSetpoints_P2P;
+          if( Statix.device.deviceType== ProductInfo.DeviceType.MERLIN ) return urlSetpoints;
+          if( Statix.device.deviceType== ProductInfo.DeviceType.SENTRY ) return urlSetpoints_Sentry;
+          if( Statix.device.deviceType== ProductInfo.DeviceType.P2P_INPUT || Statix.device.deviceType== ProductInfo.DeviceType.Scorpius ) return urlSetpoints_P2P;
           break;
         }
 
@@ -424,19 +425,19 @@ namespace WorkBench.HTML
       // Head-mount types also split on isHeadMountNewCase into "tm-hmNew-" or "tm-hm-".
       switch( Statix.device.deviceType )
       {
-        case ProductInfo.DeviceType.TransAirJav:
+        case ProductInfo.DeviceType.JAVELIN:
           transHtml= "tm-jav-";
           fileAppend = "input-jav";
           break;
-        case ProductInfo.DeviceType.Trans2w:
+        case ProductInfo.DeviceType.XU2:
           transHtml= "tm-2wire-";
           fileAppend = "input-2wire";
           break;
-        case ProductInfo.DeviceType.Trans4w:
+        case ProductInfo.DeviceType.XU4:
           transHtml= "tm-4wire-";
           fileAppend = "input-4wire";
           break;
-        case ProductInfo.DeviceType.TransHM:
+        case ProductInfo.DeviceType.HEADMOUNT:
           if( Statix.device.isHeadMountNewCase)
           {
             transHtml= "tm-hmNew-";
@@ -448,7 +449,7 @@ namespace WorkBench.HTML
             fileAppend = "input-hm-non";
           }
           break;
-        case ProductInfo.DeviceType.TransHM_Iso:
+        case ProductInfo.DeviceType.HEADMOUNT_ISO:
           if( Statix.device.isHeadMountNewCase)
           {
             transHtml= "tm-hmNew-";

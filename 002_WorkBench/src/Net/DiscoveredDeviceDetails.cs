@@ -2,6 +2,7 @@ using Define.Utilities;
 using System.Net.Sockets;
 using Logger;
 using Define;
+using ProductInfo = Define.ProductInfo;
 using UICommon;
 using System.Net.NetworkInformation;
 
@@ -14,7 +15,7 @@ namespace WorkBench.Net
     public class DiscoveredDeviceDetails
     {
         public string ip = "", mac = "", serialNumber = "", name = "";
-        public ProductInfo.DeviceType deviceType = ProductInfo.DeviceType.NoDevice;
+        public ProductInfo.DeviceType deviceType = ProductInfo.DeviceType.NULL;
         public DiscoveredDeviceDetails(string ip, string mac, string serialNumber, string name, ProductInfo.DeviceType deviceType)
         {
             this.ip = ip;

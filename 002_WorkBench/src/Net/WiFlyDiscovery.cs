@@ -7,6 +7,7 @@ using Define.Utilities;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using Define;
+using ProductInfo = Define.ProductInfo;
 using UICommon;
 
 namespace WorkBench.Net
@@ -109,25 +110,25 @@ namespace WorkBench.Net
             // earlier packet can remain after the current one.
             string resp = System.Text.Encoding.ASCII.GetString(packetState.buffer);
 
-            ProductInfo.DeviceType devType = ProductInfo.DeviceType.NoDevice;
+            ProductInfo.DeviceType devType = ProductInfo.DeviceType.NULL;
             string matchString = "";
             if (resp.Contains(matchStringZenMini))
             {
                 matchString = matchStringZenMini;
-                devType = ProductInfo.DeviceType.ZenMini;
+                devType = ProductInfo.DeviceType.ZEN_IOT;
             }
             foreach (string unit in matchStringsZen16)
             {
-                if (devType == ProductInfo.DeviceType.NoDevice && resp.Contains(unit))
+                if (devType == ProductInfo.DeviceType.NULL && resp.Contains(unit))
                 {
                     matchString = unit;
-                    devType = ProductInfo.DeviceType.ZenSeries;
+                    devType = ProductInfo.DeviceType.ZEN_16;
                     break;
                 }
             }
 
             //Match found
-            if (matchString != "" && devType != ProductInfo.DeviceType.NoDevice)
+            if (matchString != "" && devType != ProductInfo.DeviceType.NULL)
             {
                 //extract device name
                 int startInd = resp.IndexOf(matchString);

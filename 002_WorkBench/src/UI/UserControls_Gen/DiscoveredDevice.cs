@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Define;
+using ProductInfo = Define.ProductInfo;
 
 namespace WorkBench.UI.UserControls_Gen
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Define;
+using ProductInfo = Define.ProductInfo;
 using Define.Utilities;
 using WorkBench.UI.ColorTheme;
 
@@ -66,7 +67,7 @@ namespace WorkBench.UI.UserControls_Gen
             Simulator_DeviceContainer deviceContainer = (Simulator_DeviceContainer)sender;
 
             // A tile of type UNDEFINED leaves the current selection unchanged.
-            if (deviceContainer.deviceType == ProductInfo.DeviceType.UNDEFINED)
+            if (deviceContainer.deviceType == ProductInfo.DeviceType.NULL)
                 return;
 
             SelectDevice(deviceContainer.deviceType);

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using WorkBench.UI.UserControls_Gen;
-using static Define.ProductInfo;
+using Define.ProductInfo;
 
 namespace WorkBench.UserControls.Configurator
 {

@@ -7,8 +7,7 @@ using WorkBench.DataClasses_Non_Static;
 using WorkBench.Devices;
 using WorkBench.UI.Configurator;
 using WorkBench.UI.Error;
-using WorkBench.Utilities;
-using static Define.ProductInfo;
+using Define.ProductInfo;
 
 namespace WorkBench.UserControls.Configurator
 {

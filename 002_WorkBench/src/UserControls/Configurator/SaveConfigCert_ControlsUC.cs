@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Utilities;
+using Define.Utilities;
 using WorkBench.DataClasses;
 
 namespace WorkBench.UserControls.Configurator {

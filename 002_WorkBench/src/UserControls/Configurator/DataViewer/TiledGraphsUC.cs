@@ -12,7 +12,6 @@ using Logger;
 using System.Drawing.Printing;
 using Define.Utilities;
 using Define.Enum;
-using Utilities;
 using Utilities.Extensions;
 using UICommon.UserControls;
 using MiscLib;
