@@ -5,10 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using Utilities;
-using ProductInfo;
-
-namespace WorkBench
+namespace Define.UICommon
 {
     /// <summary>
     /// Modal message form that shows a status banner, a wrapping message and one of the fixed
