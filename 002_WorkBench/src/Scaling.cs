@@ -3,6 +3,7 @@
 #region IMPORTS
 
 using System;
+using Define.Utilities;
 using System.Drawing;
 using System.ComponentModel;
 using System.Diagnostics;

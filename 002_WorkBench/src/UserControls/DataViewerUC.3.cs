@@ -1,4 +1,5 @@
 using System;
+using Define.Utilities;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -1,6 +1,7 @@
 #define DEBUG
 
 using System;
+using Define.Utilities;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;

@@ -1,4 +1,5 @@
 using System;
+using Define.Utilities;
 using System.Windows.Forms;
 using ZedGraph;
 using System.Diagnostics;

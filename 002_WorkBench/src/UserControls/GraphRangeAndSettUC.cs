@@ -1,6 +1,7 @@
 namespace WorkBench.UserControls
 {
     using System;
+    using Define.Utilities;
     using System.Collections.Generic;
     using System.Data;
     using System.Drawing;

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Define.Utilities;
 
 namespace WorkBench.UserControls
 {

@@ -1,4 +1,5 @@
 using System;
+using Define.Utilities;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Data.SQLite;

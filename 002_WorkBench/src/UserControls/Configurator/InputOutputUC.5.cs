@@ -1,5 +1,6 @@
 #define DEBUG
 using System;
+using Define.Utilities;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
