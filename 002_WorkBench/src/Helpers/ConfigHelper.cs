@@ -3,7 +3,7 @@ using System.Reflection;
 using ModbusMaster;
 using System.Windows.Forms;
 using Logger;
-using UICommon;
+using Define.UICommon;
 
 namespace WorkBench.Helpers
 {

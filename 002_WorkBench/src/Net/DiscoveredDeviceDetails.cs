@@ -3,7 +3,7 @@ using System.Net.Sockets;
 using Logger;
 using Define;
 using ProductInfo = Define.ProductInfo;
-using UICommon;
+using Define.UICommon;
 using System.Net.NetworkInformation;
 
 namespace WorkBench.Net

@@ -8,7 +8,7 @@ using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using Define;
 using ProductInfo = Define.ProductInfo;
-using UICommon;
+using Define.UICommon;
 
 namespace WorkBench.Net
 {

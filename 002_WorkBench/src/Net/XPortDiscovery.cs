@@ -4,7 +4,7 @@ using Define.Utilities;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using Logger;
-using UICommon;
+using Define.UICommon;
 
 namespace WorkBench.Net
 {

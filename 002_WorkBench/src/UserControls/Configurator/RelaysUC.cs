@@ -1,6 +1,6 @@
 using Define;
 using Define.ProductInfo;
-using MyMessageBox;
+using Define.UICommon;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Define.Utilities;
