@@ -2,7 +2,8 @@ using Define.Utilities;
 using System.Net.Sockets;
 using Logger;
 using Define;
-using UICommon;
+using ProductInfo = Define.ProductInfo;
+using Define.UICommon;
 using System.Net.NetworkInformation;
 
 namespace WorkBench.Net
@@ -14,7 +15,7 @@ namespace WorkBench.Net
     public class DiscoveredDeviceDetails
     {
         public string ip = "", mac = "", serialNumber = "", name = "";
-        public ProductInfo.DeviceType deviceType = ProductInfo.DeviceType.NoDevice;
+        public ProductInfo.DeviceType deviceType = ProductInfo.DeviceType.NULL;
         public DiscoveredDeviceDetails(string ip, string mac, string serialNumber, string name, ProductInfo.DeviceType deviceType)
         {
             this.ip = ip;
