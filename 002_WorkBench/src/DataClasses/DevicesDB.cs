@@ -5,7 +5,6 @@ using Define.Utilities;
 using System.Data.SQLite;
 using System.Data.Common;
 using System.Drawing;
-using Logger;
 
 namespace WorkBench.DataClasses
 {
