@@ -3,6 +3,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Collections;
 using System.Collections.Generic;
+using Define.ModbusMaster;
 
 namespace WorkBench {
   class ComFunctions {

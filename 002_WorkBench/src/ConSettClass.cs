@@ -1,3 +1,5 @@
+using Define.ModbusMaster;
+
 namespace WorkBench
 {
     /// <summary>

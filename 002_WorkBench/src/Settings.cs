@@ -9,6 +9,7 @@ using System.IO.Ports;
 using WorkBench.ComClasses;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
+using Define.ModbusMaster;
 
 namespace WorkBench
 {

@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Collections;
 using System.Diagnostics;
+using Define.ModbusMaster;
 
 namespace WorkBench.ComClasses
 {

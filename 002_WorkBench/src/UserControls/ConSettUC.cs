@@ -6,6 +6,7 @@ using WorkBench.DataClasses;
 using WorkBench.ToolBox.Forms;
 using WorkBench.UserControls.Configurator;
 using WorkBench.HTML;
+using Define.ModbusMaster;
 
 namespace WorkBench.UserControls
 {

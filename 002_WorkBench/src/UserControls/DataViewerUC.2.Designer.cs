@@ -8,6 +8,7 @@ using System.Collections.Specialized;
 using System.IO;
 using ZedGraph;
 using WorkBench.ComClasses;
+using Define.ModbusMaster;
 
 namespace WorkBench.UserControls
 {

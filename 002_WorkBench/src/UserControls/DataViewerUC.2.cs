@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using WorkBench.ComClasses;
 using ZedGraph;
+using Define.ModbusMaster;
 
 namespace WorkBench.UserControls
 {
