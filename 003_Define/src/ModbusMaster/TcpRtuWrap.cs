@@ -42,7 +42,17 @@ namespace Define.ModbusMaster
         {
             lock (linkLock)
             {
-                bool open = IsSerial ? RTUfunctions.Open(comPort, baud) : TCPfunctions.Open(ipAdd, TCPport, timeout);
+                bool open;
+                if (IsSerial)
+                {
+                    TCPfunctions.Close();
+                    open = RTUfunctions.Open(comPort, baud);
+                }
+                else
+                {
+                    RTUfunctions.Close();
+                    open = TCPfunctions.Open(ipAdd, TCPport, timeout);
+                }
                 if (open && testConnection && Transact(ReadPdu(probeRegister, 1)) == null)
                 {
                     CloseConnections();
