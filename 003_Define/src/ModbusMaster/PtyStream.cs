@@ -14,6 +14,7 @@ namespace Define.ModbusMaster
     {
         private const int O_RDWR = 2, O_NOCTTY = 0x100;
         private const short POLLIN = 1;
+        private const int EINTR = 4;
 
         [StructLayout(LayoutKind.Sequential)]
         private struct PollFd
@@ -53,9 +54,12 @@ namespace Define.ModbusMaster
             if (!WaitForInput(ReadTimeout))
                 throw new TimeoutException();
             byte[] chunk = new byte[count];
-            int n = (int)read(fd, chunk, (IntPtr)count);
-            if (n < 0)
-                throw new IOException("read failed, errno " + Marshal.GetLastWin32Error());
+            int n;
+            while ((n = (int)read(fd, chunk, (IntPtr)count)) < 0)
+            {
+                if (Marshal.GetLastWin32Error() != EINTR)
+                    throw new IOException("read failed, errno " + Marshal.GetLastWin32Error());
+            }
             Array.Copy(chunk, 0, buffer, offset, n);
             return n;
         }
@@ -67,6 +71,8 @@ namespace Define.ModbusMaster
                 byte[] rest = new byte[count];
                 Array.Copy(buffer, offset, rest, 0, count);
                 int n = (int)write(fd, rest, (IntPtr)count);
+                if (n < 0 && Marshal.GetLastWin32Error() == EINTR)
+                    continue;
                 if (n < 0)
                     throw new IOException("write failed, errno " + Marshal.GetLastWin32Error());
                 offset += n;
@@ -81,10 +87,15 @@ namespace Define.ModbusMaster
             while (WaitForInput(0) && (int)read(fd, junk, (IntPtr)junk.Length) > 0) { }
         }
 
+        // poll, restarted when a signal (the runtime uses some) interrupts it
         private bool WaitForInput(int timeoutMs)
         {
+            DateTime deadline = DateTime.Now.AddMilliseconds(timeoutMs);
             var fds = new[] { new PollFd { fd = fd, events = POLLIN } };
-            return poll(fds, 1, timeoutMs) > 0;
+            int ready;
+            while ((ready = poll(fds, 1, timeoutMs)) < 0 && Marshal.GetLastWin32Error() == EINTR)
+                timeoutMs = Math.Max(0, (int)(deadline - DateTime.Now).TotalMilliseconds);
+            return ready > 0;
         }
 
         protected override void Dispose(bool disposing)
