@@ -15,7 +15,7 @@ namespace Define.ModbusMaster
         private static int connectedPort;
         private static ushort transactionId;
 
-        /// <summary>The data bytes of the last register read over the socket.</summary>
+        /// <summary>The data bytes of the last raw or FC23 register read.</summary>
         public static byte[] GetLastReceivedData()
         {
             return lastReceivedData;

@@ -118,8 +118,8 @@ namespace Define.ModbusMaster
         }
 
         /// <summary>
-        /// Reads count registers and keeps their data bytes (high byte first) in arrbyRTUdata, and for
-        /// a socket link also in TCPfunctions.GetLastReceivedData().
+        /// Reads count registers and keeps their data bytes (high byte first) in arrbyRTUdata and
+        /// TCPfunctions.GetLastReceivedData().
         /// </summary>
         public static bool ReadRegistersAndReturnRawBytesIncludingHeaders(int startAddr, int count)
         {
@@ -251,11 +251,12 @@ namespace Define.ModbusMaster
             }
         }
 
+        // Callers pick arrbyRTUdata or TCPfunctions' copy by conType, and not all alike (RTU over
+        // BLE), so both hold the last data.
         private static void KeepReceivedData(byte[] bytes)
         {
             arrbyRTUdata = bytes;
-            if (!IsSerial)
-                TCPfunctions.lastReceivedData = bytes;
+            TCPfunctions.lastReceivedData = bytes;
         }
 
         private static void PutWord(byte[] buf, int at, int value)
