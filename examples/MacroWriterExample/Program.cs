@@ -36,7 +36,8 @@ static class MacroWriterExample
 
         var done = new ManualResetEvent(false);
         bool success = false;
-        writer.PercentageChanged += (s, e) => Console.WriteLine("  written " + e.Value + " %");
+        int shown = -1; // without a UI thread the progress events come from the pool, in any order
+        writer.PercentageChanged += (s, e) => { lock (done) if (e.Value > shown) Console.WriteLine("  written " + (shown = e.Value) + " %"); };
         writer.ErrorEvent += (s, e) => { Console.WriteLine("Error: " + MacroWriter.GetErrorMessage(e.Value)); done.Set(); };
         writer.Completed += (s, e) => { success = e.Value; done.Set(); };
         Console.WriteLine("Erasing the macro area and writing " + macroPath);
