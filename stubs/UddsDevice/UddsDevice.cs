@@ -49,7 +49,7 @@ namespace Stubs
                     if (request.Length != 7 || Encoding.ASCII.GetString(request, 0, 4) != "UDDS" || request[4] != 1)
                         continue;
                     int delay = Math.Min((int)mac[5], 254) * request[6];
-                    ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(delay); Reply(from); });
+                    new Thread(() => { Thread.Sleep(delay); Reply(from); }) { IsBackground = true }.Start();
                 }
             }
             catch (ObjectDisposedException) { }
