@@ -58,8 +58,8 @@ namespace WorkBench.UI.UserControls_Gen
             this.Size = new Size(this.Width, pnlSimulate.Location.Y + pnlSimulate.Height + 20);
 
             //Select initial device
-            if (Statix.productInfo.supportedDevices.Count > 0)
-                SelectDevice(Statix.productInfo.supportedDevices[0].type);
+            if (deviceContainers.Count > 0)
+                SelectDevice(deviceContainers[0].deviceType);
         }
         private void DeviceSelected(object sender, EventArgs e)
         {
