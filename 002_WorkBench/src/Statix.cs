@@ -33,7 +33,8 @@ namespace WorkBench
         //File Paths
         public static bool isProductionVersion = false;
         public static bool isInternalVersion = false;
-        public static string appDir = AppDomain.CurrentDomain.BaseDirectory;
+        // Under Mono a second AppDomain's base directory (as in the tests) has no trailing separator.
+        public static string appDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "/";
         public static SoftwareType softwareType = SoftwareType.WorkBench;
 
         public static string filePath_Help = appDir + "Help Files/";

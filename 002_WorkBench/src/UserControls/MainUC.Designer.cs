@@ -115,6 +115,6 @@ namespace WorkBench.UserControls
         private System.Windows.Forms.Label lblMaximize;
         private System.Windows.Forms.Label lblClose;
         private System.Windows.Forms.Panel pnlNav;
-        public System.Windows.Forms.Panel pnlContent;
+        private System.Windows.Forms.Panel pnlContent;
     }
 }
