@@ -26,7 +26,6 @@ namespace WorkBench.UserControls
         private Dictionary<Tab, Func<UserControl>> pageBuilders = new Dictionary<Tab, Func<UserControl>>();
         private Dictionary<Tab, UserControl> pages = new Dictionary<Tab, UserControl>();
         private List<Tab> configuratorTabs = new List<Tab>();
-        public Tab currentTab = Tab.NULL;
 
         private static readonly Color clrNavEntry = Color.FromArgb(235, 235, 235);
         private static readonly Color clrNavEntrySelected = Color.White;
@@ -92,7 +91,7 @@ namespace WorkBench.UserControls
             }
         }
 
-        public void OpenTab(Tab tab)
+        private void OpenTab(Tab tab)
         {
             UserControl page;
             if (!pages.TryGetValue(tab, out page))
@@ -101,7 +100,6 @@ namespace WorkBench.UserControls
                 pages.Add(tab, page);
             }
 
-            currentTab = tab;
             foreach (KeyValuePair<Tab, Label> pair in navEntries)
                 pair.Value.BackColor = (pair.Key == tab) ? clrNavEntrySelected : clrNavEntry;
 
