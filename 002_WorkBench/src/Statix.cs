@@ -35,7 +35,7 @@ namespace WorkBench
         public static bool isInternalVersion = false;
         // Under Mono a second AppDomain's base directory (as in the tests) has no trailing separator.
         public static string appDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "/";
-        public static SoftwareType softwareType = SoftwareType.WorkBench;
+        public static SoftwareType softwareType = SoftwareType.WORKBENCH;
 
         public static string filePath_Help = appDir + "Help Files/";
         public static string filePath_HelpWiring = filePath_Help + "wiring/";
