@@ -33,27 +33,28 @@ namespace WorkBench
         //File Paths
         public static bool isProductionVersion = false;
         public static bool isInternalVersion = false;
-        public static string appDir = AppDomain.CurrentDomain.BaseDirectory;
+        // Under Mono a second AppDomain's base directory (as in the tests) has no trailing separator.
+        public static string appDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "/";
         public static SoftwareType softwareType = SoftwareType.WORKBENCH;
 
-        public static string filePath_Help = appDir + "Help Files\\";
-        public static string filePath_HelpWiring = filePath_Help + "wiring\\";
-        public static string filePath_ToolBox = appDir + "Img\\ToolBox\\";
-        public static string filePath_WorkBench = appDir + "Img\\WorkBench\\";
-        public static string filePath_Gen = appDir + "Img\\Gen\\";
-        public static string filePath_Branding = appDir + "Img\\Branding\\";
-        public static string filePath_P2P = filePath_ToolBox + "P2P\\";
-        public static string filePath_RemoteIO = filePath_WorkBench + "RemIO\\";
-        public static string filePath_Modem = filePath_WorkBench + "Modem\\";
-        public static string filePath_WiFi = filePath_WorkBench + "WiFi\\";
-        public static string filePath_ModemWiFiGen = filePath_WorkBench + "ModemWiFi\\";
-        public static string filePath_XivelyIcons = filePath_ModemWiFiGen + "XivelyIcons\\";
-        public static string filePath_Dataviewer = filePath_WorkBench + "DV\\";
-        public static string filePath_MobileServProv = appDir + "\\GPRS_Service_Providers";
-        public static string filePath_Reg = appDir + "Reg\\";
-        public static string filePath_Cert = appDir + "cert\\";
-        public static string filePath_Cmp = appDir + "cmp\\";
-        public static string filePath_CmpBaseCloud = filePath_Cmp + "BaseClouds\\";
+        public static string filePath_Help = appDir + "Help Files/";
+        public static string filePath_HelpWiring = filePath_Help + "wiring/";
+        public static string filePath_ToolBox = appDir + "Img/ToolBox/";
+        public static string filePath_WorkBench = appDir + "Img/WorkBench/";
+        public static string filePath_Gen = appDir + "Img/Gen/";
+        public static string filePath_Branding = appDir + "Img/Branding/";
+        public static string filePath_P2P = filePath_ToolBox + "P2P/";
+        public static string filePath_RemoteIO = filePath_WorkBench + "RemIO/";
+        public static string filePath_Modem = filePath_WorkBench + "Modem/";
+        public static string filePath_WiFi = filePath_WorkBench + "WiFi/";
+        public static string filePath_ModemWiFiGen = filePath_WorkBench + "ModemWiFi/";
+        public static string filePath_XivelyIcons = filePath_ModemWiFiGen + "XivelyIcons/";
+        public static string filePath_Dataviewer = filePath_WorkBench + "DV/";
+        public static string filePath_MobileServProv = appDir + "/GPRS_Service_Providers";
+        public static string filePath_Reg = appDir + "Reg/";
+        public static string filePath_Cert = appDir + "cert/";
+        public static string filePath_Cmp = appDir + "cmp/";
+        public static string filePath_CmpBaseCloud = filePath_Cmp + "BaseClouds/";
 
         public static string baseCloud_ModemPrefix = "Modem ";
         public static string baseCloud_WiFiPrefix = "Wifi ";
