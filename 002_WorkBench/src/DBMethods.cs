@@ -796,6 +796,20 @@ namespace WorkBench
 
         #endregion
 
+        #region Connection settings (tbConSett)
+
+        /// <summary>
+        /// Row 0 of tbConSett, in the column order ConSettUC reads; LastBaud is kept.
+        /// </summary>
+        public static bool SaveConSett(ConSettClass c)
+        {
+            return Try("SaveConSett", () => Execute("tbConSett", "UPDATE tbConSett SET RTUStatID = @p0, RTUTimeout = @p1, COMPort = @p2, TCPStatID = @p3, TCPTimeout = @p4, " +
+                "TCPIP = @p5, TCPPort = @p6, MobileStatID = @p7, MobileIP = @p8, MobilePort = @p9, ConType = @p10",
+                c.statID_RTU, c.timeout_RTU, c.comPort, c.statID_TCP, c.timeout_TCP, c.IP_TCP, c.port_TCP, c.statID_Mobile, c.IP_Mobile, c.port_Mobile, (int)c.conType));
+        }
+
+        #endregion
+
         #region Linearisation tables, certificate details, view-mode lock, licence key
 
         public static bool GetLinTableNamesFromDB(ref string[] names)
