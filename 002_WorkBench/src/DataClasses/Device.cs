@@ -1,4 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using Define.ModbusMaster;
 using Define.ProductInfo;
+using Define.Utilities;
+using WorkBench.RegMaps;
 
 namespace WorkBench.DataClasses
 {
@@ -6,9 +12,58 @@ namespace WorkBench.DataClasses
     /// The device the program works on: the connected meter, or a simulated one of the chosen
     /// model. Statix holds the read copy (device) and the edited copy (deviceAlt).
     /// </summary>
+    [Serializable()]
     public class Device
     {
         public DeviceType deviceType = DeviceType.NULL;
+        public int subType = 0;
+        public StampProductInfo stampProductInfo = new StampProductInfo();
+
+        public string serial = "";
+        public string firmware = "";
+        public string productCode = "";
+        public string purchaseRef = "";
+        public string modelName = "";
+        public string devName = "";
+        /// <summary>Analog output setup byte as Helper.EncodeOctalString gives it ("0" and three octal fields).</summary>
+        public string AOsetup = Helper.EncodeOctalString(0);
+        public int loggingInterval = 0;     // tenths of a second
+
+        public bool allNamesHaveBeenRead = false;
+        public bool analogOutputAltered = false;
+        public bool loggingSettingsAltered = false;
+        public bool genPortDataAltered = false;
+        public bool isImportedConfig = false;
+        public bool daylightSavingsEnabled = false;
+        public bool digitalInputsActiveHigh = false;
+        public bool hasIotMacro = false;
+        public bool isHeadMountNewCase = false;
+
+        public List<IMDataClass> listIMdata = new List<IMDataClass>();
+        public List<DIDataClass> listDIdata = new List<DIDataClass>();
+        public List<TotDataClass> listTotData = new List<TotDataClass>();
+        public List<SPDataClass> listSPdata = new List<SPDataClass>();
+        public List<AODataClass> listAOData = new List<AODataClass>();
+        public List<Relay> listRelayData = new List<Relay>();
+        public List<Port> listPorts = new List<Port>();
+
+        /// <summary>The setpoint logical-OR masks (relayModule_LogicalORs + index), one bit a setpoint.</summary>
+        public ushort[] arrusSetpointLogicalORs = new ushort[16];
+
+        #region capabilities
+
+        public bool isZen { get { return ProductInfo.IsZen(deviceType); } }
+        public bool isZenMini { get { return ProductInfo.IsZenMini(deviceType); } }
+        public bool isZenMaxi { get { return ProductInfo.IsZenMaxi(deviceType); } }
+        public bool isWorkBenchDevice { get { return ProductInfo.IsZen(deviceType); } }
+        public bool isNimbusIoTBridge
+        {
+            get { return deviceType == DeviceType.NIMBUS || deviceType == DeviceType.IOT_BRIDGE || deviceType == DeviceType.NimbusIoTBridge_Thermocouple; }
+        }
+        public bool isP2P
+        {
+            get { return deviceType == DeviceType.P2P_INPUT || deviceType == DeviceType.P2P_OUTPUT || deviceType == DeviceType.P2P_REPEATER; }
+        }
 
         public bool isMerlinSentry
         {
@@ -30,13 +85,406 @@ namespace WorkBench.DataClasses
             }
         }
 
+        #endregion
+
+        #region constructors
+
         public Device()
         {
         }
 
+        /// <summary>A device identified by its stamped product code; its ports are the stamped ones.</summary>
+        public Device(StampProductInfo stampProductInfo)
+        {
+            this.stampProductInfo = stampProductInfo;
+            deviceType = stampProductInfo.deviceType;
+            modelName = Statix.productInfo.GetNameFromType(deviceType);
+            for (int i = 0; i < stampProductInfo.listPortTypes.Count; i++)
+                listPorts.Add(new Port(i + 1) { type = stampProductInfo.listPortTypes[i] });
+        }
+
+        /// <summary>
+        /// A device of a model alone (the simulator; ToolBox detection, whose InitialRead then
+        /// replaces the channels): a Zen gets all its channels, holding simulation values.
+        /// </summary>
         public Device(DeviceType deviceType)
         {
             this.deviceType = deviceType;
+            stampProductInfo = new StampProductInfo(deviceType, PowerSupplyType.NULL, PortType.NONE);
+            modelName = Statix.productInfo.GetNameFromType(deviceType);
+            if (!isZen)
+                return;
+
+            bool[] allPresent = new bool[16];
+            for (int i = 0; i < allPresent.Length; i++)
+                allPresent[i] = true;
+            AddChannels_Zen(allPresent);
+
+            foreach (IMDataClass im in listIMdata) im.AssignSimulationValues_BaseChannel();
+            foreach (DIDataClass di in listDIdata) di.AssignSimulationValues_BaseChannel();
+            foreach (TotDataClass tot in listTotData) tot.AssignSimulationValues_BaseChannel();
+            foreach (SPDataClass sp in listSPdata) sp.AssignSimulationValues_BaseChannel();
+            foreach (AODataClass ao in listAOData) ao.AssignSimulationValues_AO_Relay();
+            foreach (Relay relay in listRelayData) relay.AssignSimulationValues_AO_Relay();
+            allNamesHaveBeenRead = true;
         }
+
+        /// <summary>
+        /// The Zen channels: the present inputs (of 16), DIs A-D, totals 1-10, setpoints 1-16, and
+        /// the device's own relays and analog outputs A and B.
+        /// </summary>
+        private void AddChannels_Zen(bool[] inputIsPresent)
+        {
+            listIMdata.Clear(); listDIdata.Clear(); listTotData.Clear();
+            listSPdata.Clear(); listAOData.Clear(); listRelayData.Clear();
+
+            for (int ch = 1; ch <= inputIsPresent.Length; ch++)
+            {
+                if (inputIsPresent[ch - 1])
+                    listIMdata.Add(new IMDataClass(ch, this));
+            }
+            foreach (string di in new[] { "A", "B", "C", "D" })
+                listDIdata.Add(new DIDataClass(di, this));
+            for (int tot = 1; tot <= 10; tot++)
+                listTotData.Add(new TotDataClass(tot, this));
+            for (int sp = 1; sp <= 16; sp++)
+                listSPdata.Add(new SPDataClass(sp, this));
+            foreach (string output in new[] { "A", "B" })
+            {
+                listRelayData.Add(new Relay(output, this));
+                listAOData.Add(new AODataClass(output, this));
+            }
+        }
+
+        #endregion
+
+        #region reads
+
+        /// <summary>The serial number (two registers at 540, low word first).</summary>
+        public static bool ReadSerialNumber(ref string serial)
+        {
+            ushort[] data = null;
+            if (!TcpRtuWrap.ReadRegisterBlock(ref data, RegMap_Zen16.serialNumber, 2))
+                return false;
+            serial = MyConvert.TwoU16s_to_U32(data).ToString();
+            return true;
+        }
+
+        /// <summary>The number of the port the link came in on.</summary>
+        public static bool ReadConnectedPort(ref int portNum)
+        {
+            ushort[] data = null;
+            if (!TcpRtuWrap.ReadRegisterBlock(ref data, RegMap_Zen16.serialPortNumInUse, 1))
+                return false;
+            portNum = data[0];
+            return true;
+        }
+
+        /// <summary>
+        /// Identity (serial, firmware, name), which inputs are fitted, the channel lists with
+        /// every channel's name and units, the ports and the general settings. The channels'
+        /// own settings are read by FullRead_Zen or by the pages when first shown.
+        /// </summary>
+        public bool InitialRead(ref string err)
+        {
+            if (!isZen)
+            {
+                err = "The program holds no register map for a " + deviceType;
+                return false;
+            }
+
+            ushort[] data = null;
+            if (!ReadSerialNumber(ref serial))
+            {
+                err = "Unable to read the serial number";
+                return false;
+            }
+            if (!TcpRtuWrap.ReadRegisterBlock(ref data, RegMap_Zen16.firmware, 1))
+            {
+                err = "Unable to read the firmware version";
+                return false;
+            }
+            firmware = data[0].ToString();
+            if (!TcpRtuWrap.ReadTextRegisters(RegMap_Zen16.deviceName, RegMap_Zen16.textRegs, ref devName))
+            {
+                err = "Unable to read the device name";
+                return false;
+            }
+            devName = devName.TrimEnd('\0', ' ');
+
+            // bit 2 of a channel's status set = no module fitted
+            if (!TcpRtuWrap.ReadRegisterBlock(ref data, RegMap_Zen16.moduleStatus, 16))
+            {
+                err = "Unable to read which inputs are fitted";
+                return false;
+            }
+            bool[] present = new bool[16];
+            for (int i = 0; i < 16; i++)
+                present[i] = !Helper.IsBitSet(2, data[i] & 0xFF);
+            AddChannels_Zen(present);
+
+            if (!ReadAllNamesAndUnits())
+            {
+                err = "Unable to read the channel names";
+                return false;
+            }
+
+            if (!ReadGeneralSettings())
+            {
+                err = "Unable to read the device settings";
+                return false;
+            }
+
+            productCode = Statix.productInfo.GetFullDisplayableProductCode_Zens(stampProductInfo, listIMdata.Count);
+            return true;
+        }
+
+        private bool ReadAllNamesAndUnits()
+        {
+            List<BaseChannelDataClass> channels = new List<BaseChannelDataClass>();
+            channels.AddRange(listIMdata);
+            channels.AddRange(listDIdata);
+            channels.AddRange(listTotData);
+            channels.AddRange(listSPdata);
+            channels.AddRange(listRelayData);
+            channels.AddRange(listAOData);
+            foreach (BaseChannelDataClass channel in channels)
+            {
+                if (!channel.name.ReadValue() || !channel.engUnits.ReadValue())
+                    return false;
+            }
+            allNamesHaveBeenRead = true;
+            return true;
+        }
+
+        private bool ReadGeneralSettings()
+        {
+            ushort[] settings = null, stationIDs = null, modes = null, data = null;
+            int ports = listPorts.Count;
+            if (ports > 0)
+            {
+                if (!TcpRtuWrap.ReadRegisterBlock(ref settings, RegMap_Zen16.portSettings, ports) ||
+                    !TcpRtuWrap.ReadRegisterBlock(ref stationIDs, RegMap_Zen16.portStationIDs, ports) ||
+                    !TcpRtuWrap.ReadRegisterBlock(ref modes, RegMap_Zen16.portModes, ports))
+                    return false;
+                for (int i = 0; i < ports; i++)
+                {
+                    listPorts[i].AssignSettingsFromReadByte((byte)settings[i]);
+                    listPorts[i].stationID = (byte)stationIDs[i];
+                    listPorts[i].mode = (Port.Mode)modes[i];
+                }
+            }
+
+            if (!TcpRtuWrap.ReadRegisterBlock(ref data, RegMap_Zen16.analogSetup, 1))
+                return false;
+            AOsetup = Helper.EncodeOctalString((byte)data[0]);
+
+            if (!TcpRtuWrap.ReadRegisterBlock(ref data, RegMap_Zen16.digitalInputsGlobalState, 1))
+                return false;
+            digitalInputsActiveHigh = Helper.IsBitSet(RegMap_Zen16.digitalInputsGlobalStateBit, data[0]);
+
+            // no daylight saving = start month 0 (DaylightSavingsInfo)
+            if (!TcpRtuWrap.ReadRegisterBlock(ref data, RegMap_Zen16.dls_StartMonth, 1))
+                return false;
+            daylightSavingsEnabled = data[0] != 0;
+
+            if (!TcpRtuWrap.ReadRegisterBlock(ref data, RegMap_Zen16.loggingInterval, 1))
+                return false;
+            loggingInterval = data[0];
+
+            if (!TcpRtuWrap.ReadRegisterBlock(ref arrusSetpointLogicalORs, RegMap_Zen16.relayModule_LogicalORs, arrusSetpointLogicalORs.Length))
+                return false;
+
+            // a cloud (IoT) macro in the custom macro slot; the remote I/O macros are not IoT
+            string customMacro = "";
+            if (!TcpRtuWrap.ReadTextRegisters(RegMap_Zen16.customMacro, 8, ref customMacro))
+                return false;
+            customMacro = customMacro.TrimEnd('\0', ' ');
+            hasIotMacro = customMacro != "" &&
+                          !customMacro.StartsWith(Statix.stMacroMatch_RemIOField) &&
+                          !customMacro.StartsWith(Statix.stMacroMatch_RemIOControl);
+            return true;
+        }
+
+        /// <summary>
+        /// Everything InitialRead leaves to the pages: each input module, DI, total, setpoint,
+        /// relay and analog output.
+        /// </summary>
+        public bool FullRead_Zen(ref string err)
+        {
+            foreach (IMDataClass im in listIMdata)
+            {
+                if (!im.ReadInputModule())
+                {
+                    err = "Unable to read input " + im.channel;
+                    return false;
+                }
+            }
+            foreach (DIDataClass di in listDIdata)
+            {
+                if (!di.ReadAllProperties() || !DIDataClass.ReadDI_DP(di.channelAsInt, ref di.decimalPlaces))
+                {
+                    err = "Unable to read digital input " + di.channel;
+                    return false;
+                }
+            }
+            foreach (TotDataClass tot in listTotData)
+            {
+                if (!tot.ReadTotConfig_Zen16())
+                {
+                    err = "Unable to read totaliser " + tot.channel;
+                    return false;
+                }
+            }
+            foreach (SPDataClass sp in listSPdata)
+            {
+                if (!sp.ReadSetpoint_Zen16())
+                {
+                    err = "Unable to read setpoint " + sp.channel;
+                    return false;
+                }
+            }
+            foreach (Relay relay in listRelayData)
+            {
+                if (!relay.ReadAllProperties())
+                {
+                    err = "Unable to read relay " + relay.channel;
+                    return false;
+                }
+            }
+            foreach (AODataClass ao in listAOData)
+            {
+                if (!ao.ReadAllProperties())
+                {
+                    err = "Unable to read analog output " + ao.channel;
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        #endregion
+
+        #region writes
+
+        /// <summary>
+        /// Stamps the device with its product code (ProductInfo's stampable form of
+        /// stampProductInfo), the whole field so no tail of an older stamp is left.
+        /// </summary>
+        public bool StampProductCode()
+        {
+            PortType port1 = stampProductInfo.listPortTypes.Count > 0 ? stampProductInfo.listPortTypes[0] : PortType.NONE;
+            string stamp = Statix.productInfo.GetFullStampableProductCode_Zens(deviceType, stampProductInfo.powerSupply, port1, stampProductInfo.deviceGeneration);
+            int chars = RegMap_Zen16.productStampRegs * 2;
+            if (stamp.Length > chars)
+                return false;
+            if (!TcpRtuWrap.WriteTextRegisters(stamp.PadRight(chars, '\0'), RegMap_Zen16.productStamp))
+                return false;
+            stampProductInfo.isStamped = true;
+            return true;
+        }
+
+        public bool WriteDeviceName()
+        {
+            int chars = RegMap_Zen16.textRegs * 2;
+            string text = devName.Length > chars ? devName.Substring(0, chars) : devName;
+            return TcpRtuWrap.WriteTextRegisters(text.PadRight(chars, '\0'), RegMap_Zen16.deviceName);
+        }
+
+        /// <summary>Writes each port setting (settings byte, mode, station id) that differs from init's.</summary>
+        public bool WritePortSetup(Device init)
+        {
+            foreach (Port port in listPorts)
+            {
+                Port initPort = init.GetPortUsingNum(port.portNum);
+                if (initPort == null)
+                    return false;
+                if (port.GetSettingsByte() != initPort.GetSettingsByte() && !port.WritePortSettings())
+                    return false;
+                if (port.mode != initPort.mode && !port.WritePortMode(port.mode))
+                    return false;
+                if (port.stationID != initPort.stationID && !port.WriteStationIDForPort())
+                    return false;
+            }
+            return true;
+        }
+
+        #endregion
+
+        #region finders
+
+        private static int IndexOfChannel<T>(List<T> list, string channel) where T : BaseChannelDataClass
+        {
+            return list.FindIndex(data => data.channel == channel);
+        }
+
+        public int GetIMdataIndexUsingChanNum(string channel) { return IndexOfChannel(listIMdata, channel); }
+        public int GetDIdataIndexUsingDInum(string channel) { return IndexOfChannel(listDIdata, channel); }
+        public int GetTotDataIndexUsingTotNum(string channel) { return IndexOfChannel(listTotData, channel); }
+        public int GetSPdataIndexUsingSPnum(string channel) { return IndexOfChannel(listSPdata, channel); }
+        public int GetAODataIndexUsingChannelString(string channel) { return IndexOfChannel(listAOData, channel); }
+        public int GetRelayDataIndexUsingChannelString(string channel) { return IndexOfChannel(listRelayData, channel); }
+
+        /// <summary>
+        /// Index of the channel in this (edited) copy; a channel not yet edited is first copied
+        /// from init. -1 when init has no such channel either.
+        /// </summary>
+        public int GetIndexOfAO_AddIfItDoesntExist(string channel, Device init)
+        {
+            int index = GetAODataIndexUsingChannelString(channel);
+            if (index != -1)
+                return index;
+            int initIndex = init.GetAODataIndexUsingChannelString(channel);
+            if (initIndex == -1)
+                return -1;
+            listAOData.Add(new AODataClass(init.listAOData[initIndex], this));
+            return listAOData.Count - 1;
+        }
+
+        public int GetIndexOfRelay_AddIfItDoesntExist(string channel, Device init)
+        {
+            int index = GetRelayDataIndexUsingChannelString(channel);
+            if (index != -1)
+                return index;
+            int initIndex = init.GetRelayDataIndexUsingChannelString(channel);
+            if (initIndex == -1)
+                return -1;
+            listRelayData.Add(new Relay(init.listRelayData[initIndex], this));
+            return listRelayData.Count - 1;
+        }
+
+        /// <summary>The other setpoint of a dual-mode pair (1 with 2, 3 with 4); null if none.</summary>
+        public SPDataClass GetOtherDualModeChannel(SPDataClass spData)
+        {
+            int other = spData.channelAsInt % 2 == 1 ? spData.channelAsInt + 1 : spData.channelAsInt - 1;
+            int index = GetSPdataIndexUsingSPnum(other.ToString());
+            return index == -1 ? null : listSPdata[index];
+        }
+
+        /// <summary>The first setpoint mask register no relay of this device uses as its source; -1 if none is free.</summary>
+        public int GetTheFirstFreeSetpointMaskRegister()
+        {
+            for (int i = 0; i < 8; i++)
+            {
+                int reg = RegMap_Zen16.relaySource_SP_ORs_Start + i;
+                if (!listRelayData.Exists(relay => relay.dataSourceReg.value == reg))
+                    return reg;
+            }
+            return -1;
+        }
+
+        /// <summary>The mask (index into arrusSetpointLogicalORs) a relay source register names; -1 if it names none.</summary>
+        public int GetSetpointMaskIndexFromRegisterNumber(ushort reg)
+        {
+            int index = reg - RegMap_Zen16.relaySource_SP_ORs_Start;
+            return (index >= 0 && index < 8) ? index : -1;
+        }
+
+        public Port GetPortUsingNum(int portNum)
+        {
+            return listPorts.Find(port => port.portNum == portNum);
+        }
+
+        #endregion
     }
 }

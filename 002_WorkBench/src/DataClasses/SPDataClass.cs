@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
-using WindowsFormsControlLibrary;
 using Define.ModbusMaster;
 using Define.ProductInfo;
 using Define.Utilities;

@@ -1,8 +1,6 @@
 using System;
 using System.Reflection;
-using ModbusMaster;
 using System.Windows.Forms;
-using Logger;
 using Define.UICommon;
 
 namespace WorkBench.Helpers

@@ -1,9 +1,3 @@
-using System.Linq;
-using ModbusMaster;
-using System.Resources;
-using Logger;
-using WorkBench.UserControls.Configurator.Selection;
-
 // The register maps for the WorkBench
 // The names have been changed to avoid collisions
 // with InstMan
@@ -198,5 +192,38 @@ namespace WorkBench.RegMaps
         // Diagnostics
         public static int errorStatus = 8434;           // sensor or channel health errors over threshold (bits 0 to 15: chan 1 to 16; bit 16: Orion Link)
         public static int errorThreshold = 8435;        // error count threshold -- error status bits which are over threshold are latched True;
+
+        // Input module window (write the module number to moduleSelect first; 0 = none)
+        public static int moduleSelect = 8223;
+        public static int moduleStatus = 4591;          // 16 registers, one a channel; bit 2 set = absent
+        public static int channelFormat = 8320;         // 16 inputs then 10 totals; low 3 bits = decimal places
+        public static int clock = 8237;                 // seconds, minutes, hours, weekday, date, month, year - 2000
+        public static int samplesMax = 486;             // two registers, low word first
+        public static int modelName = 16564;            // "A16..." on the Zen family
+
+        // The rest of the program names no registers for the following; these addresses are this
+        // program's own layout (the stand-in meter's register files follow it). Text is two
+        // characters a register; a name or unit is 7 registers (14 characters, the pages' MaxLength).
+        public static int productStamp = 20000;         // stamped product code (ProductInfo format)
+        public static int productStampRegs = 16;
+        public static int deviceName = 20016;
+        public static int textRegs = 7;
+        public static int loggingInterval = 20023;      // tenths of a second
+        public static int analogSetup = 20024;          // analog output setup byte
+        public static int diFormat = 8346;              // the 4 DIs, after the totals in the channel-format block
+        public static int inputNames = 20100;           // 16 inputs
+        public static int inputUnits = 20212;
+        public static int diNames = 20324;              // DIs A-D
+        public static int diUnits = 20352;
+        public static int totNames = 20380;             // 10 totals
+        public static int totUnits = 20450;
+        public static int relayNames = 20520;           // relays A, B, then module relays 1-16
+        public static int relaySources = 20646;         // one register a relay
+        public static int aoNames = 20664;              // outputs A, B, then module outputs 1-16
+        public static int aoSources = 20790;            // one register an output
+        public static int aoZeroFixed = 20808;          // two registers an output (A, B)
+        public static int aoFullFixed = 20812;
+        public static int aoModuleScalar = 20816;       // float, two registers a module output
+        public static int aoModuleOffset = 20848;       // two registers a module output
     }
 }
