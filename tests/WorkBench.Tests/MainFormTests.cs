@@ -9,8 +9,8 @@ using Xunit;
 
 namespace WorkBench.Tests
 {
-    // Statix holds the program's state; tests that change it run one at a time.
-    [Collection("Statix")]
+    // Statix and TcpRtuWrap hold the program's state; tests that change them run one at a time.
+    [Collection("Meter")]
     public class MainFormTests
     {
         static void Click(Control control)
