@@ -10,7 +10,7 @@ using System.Xml.Serialization;
 using System.Data.SQLite;
 
 using ZedGraph;
-using Modbus.Device;
+using Define.ModbusMaster;
 using WorkBench.UserControls;
 
 namespace WorkBench

@@ -9,7 +9,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Reflection.Emit;
 using System.Windows.Forms;
-using Modbus.Serial;
+using Define.ModbusMaster;
 using System.Net.Sockets;
 using System.IO.Ports;
 using System.Linq.Expressions;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.ComponentModel;
-using WorkBench.AppItems;
 using ZedGraph;
 using System.Diagnostics;
 using System.Windows.Forms;

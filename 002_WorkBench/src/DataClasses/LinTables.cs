@@ -1,4 +1,4 @@
-using WorkBench.Log;
+using Define;
 
 namespace WorkBench.DataClasses
 {

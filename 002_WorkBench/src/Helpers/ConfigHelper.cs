@@ -1,8 +1,8 @@
 using System;
 using System.Reflection;
-using ModbusMaster;
+using Define.ModbusMaster;
 using System.Windows.Forms;
-using Logger;
+using Define;
 using Define.UICommon;
 
 namespace WorkBench.Helpers

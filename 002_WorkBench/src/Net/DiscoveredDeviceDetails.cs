@@ -1,6 +1,5 @@
 using Define.Utilities;
 using System.Net.Sockets;
-using Logger;
 using Define;
 using ProductInfo = Define.ProductInfo;
 using Define.UICommon;

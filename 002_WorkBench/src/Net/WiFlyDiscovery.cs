@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Net;
-using Logger;
 using Define.Utilities;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
@@ -49,7 +48,8 @@ namespace WorkBench.Net
                 IPEndPoint endpoint = new IPEndPoint(IPAddress.Any, port);
                 // Setup errors are swallowed, so a failed Bind on a busy port only shows up as no
                 // discoveries.
-                udpSocket.SetSocketOption(SocketOptionLevel.Udp, SocketOptionName.Debug, 1);
+                // Not supported under Mono on Linux; the bind below does not depend on it.
+                try { udpSocket.SetSocketOption(SocketOptionLevel.Udp, SocketOptionName.Debug, 1); } catch (Exception) { }
                 // ReuseAddress lets another listener share the discovery port.
                 udpSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
                 udpSocket.Bind(endpoint);
@@ -102,13 +102,15 @@ namespace WorkBench.Net
             // IP.
             int bytesRead = subSocket.EndReceiveFrom(ar, ref tempRemoteEP);
 
+            // The bytes past this packet are cleared, so nothing of a longer earlier packet is
+            // left, and the buffer is decoded before the next receive reuses it.
+            Array.Clear(packetState.buffer, bytesRead, packetState.BufferSize - bytesRead);
+            string resp = System.Text.Encoding.ASCII.GetString(packetState.buffer);
+            IPEndPoint endPnt = (IPEndPoint)tempRemoteEP;
+
             //make sure the thread is wanted before starting a new receive
             if (running)
                 subSocket.BeginReceiveFrom(packetState.buffer, 0, packetState.BufferSize, SocketFlags.None, ref tempRemoteEP, new AsyncCallback(ReceiveCallback), packetState);
-
-            // The whole buffer is decoded, not just bytesRead bytes, so bytes left from a longer
-            // earlier packet can remain after the current one.
-            string resp = System.Text.Encoding.ASCII.GetString(packetState.buffer);
 
             ProductInfo.DeviceType devType = ProductInfo.DeviceType.NULL;
             string matchString = "";
@@ -139,7 +141,6 @@ namespace WorkBench.Net
                 if (endInd != -1)
                     devName = devName.Substring(0, endInd);
 
-                IPEndPoint endPnt = (IPEndPoint)tempRemoteEP;
                 if (WiFlyDiscovered != null)
                     WiFlyDiscovered(this, new EventArgs<string, string, ProductInfo.DeviceType>(endPnt.Address.ToString(), devName, devType));
             }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Define.Utilities;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using Logger;
+using Define;
 using Define.UICommon;
 
 namespace WorkBench.Net

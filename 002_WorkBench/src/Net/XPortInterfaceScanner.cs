@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Net.NetworkInformation;
-using Logger;
+using Define;
 using Define.Utilities;
 using System.Diagnostics;
 

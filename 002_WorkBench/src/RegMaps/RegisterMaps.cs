@@ -1,8 +1,7 @@
 using System.Linq;
-using ModbusMaster;
+using Define.ModbusMaster;
 using System.Resources;
-using Logger;
-using WorkBench.UserControls.Configurator.Selection;
+using Define;
 
 // The register maps for the WorkBench
 // The names have been changed to avoid collisions

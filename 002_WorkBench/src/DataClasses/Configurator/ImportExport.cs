@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using WorkBench.DataClasses;
 using WorkBench.Helpers;
-using WindowsFormsControlLibrary;
 
 namespace WorkBench.DataClasses.Configurator
 {
@@ -64,7 +63,7 @@ namespace WorkBench.DataClasses.Configurator
 
                 if (f2.ShowDialog() != DialogResult.OK) { return; }
 
-                success = (XMLWrite.WriteDataClass(Statix.device, f2.FileName)) ? true : false;
+                success = (XMLWrite.WriteDataClass<Device>(Statix.device, f2.FileName)) ? true : false;
             }
             catch (Exception)
             {
