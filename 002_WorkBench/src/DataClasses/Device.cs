@@ -28,6 +28,7 @@ namespace WorkBench.DataClasses
         /// <summary>Analog output setup byte as Helper.EncodeOctalString gives it ("0" and three octal fields).</summary>
         public string AOsetup = Helper.EncodeOctalString(0);
         public int loggingInterval = 0;     // tenths of a second
+        public int meshID = 0;
 
         public bool allNamesHaveBeenRead = false;
         public bool analogOutputAltered = false;
@@ -241,14 +242,7 @@ namespace WorkBench.DataClasses
 
         private bool ReadAllNamesAndUnits()
         {
-            List<BaseChannelDataClass> channels = new List<BaseChannelDataClass>();
-            channels.AddRange(listIMdata);
-            channels.AddRange(listDIdata);
-            channels.AddRange(listTotData);
-            channels.AddRange(listSPdata);
-            channels.AddRange(listRelayData);
-            channels.AddRange(listAOData);
-            foreach (BaseChannelDataClass channel in channels)
+            foreach (BaseChannelDataClass channel in AllChannels())
             {
                 if (!channel.name.ReadValue() || !channel.engUnits.ReadValue())
                     return false;
@@ -407,6 +401,49 @@ namespace WorkBench.DataClasses
                     return false;
             }
             return true;
+        }
+
+        #endregion
+
+        #region configuration files
+
+        private List<BaseChannelDataClass> AllChannels()
+        {
+            List<BaseChannelDataClass> channels = new List<BaseChannelDataClass>();
+            channels.AddRange(listIMdata);
+            channels.AddRange(listDIdata);
+            channels.AddRange(listTotData);
+            channels.AddRange(listSPdata);
+            channels.AddRange(listAOData);
+            channels.AddRange(listRelayData);
+            return channels;
+        }
+
+        /// <summary>
+        /// Rebuilds each channel's property list and parent after the device was read from a
+        /// configuration file (neither is stored in it).
+        /// </summary>
+        public void PopulateAllDeviceProperties()
+        {
+            foreach (BaseChannelDataClass channel in AllChannels())
+            {
+                channel.parentDevice = this;
+                channel.allProperties.Clear();
+                if (channel is AO_Relay_Base)
+                    ((AO_Relay_Base)channel).PopulateAllProperties_AO_Relay();
+                else
+                    channel.PopulateAllProperties_BaseChannel();
+            }
+        }
+
+        /// <summary>Marks every channel property to be written whether or not it differs (an imported configuration).</summary>
+        public void SetAllWriteFlags()
+        {
+            foreach (BaseChannelDataClass channel in AllChannels())
+            {
+                foreach (IDeviceProperty property in channel.allProperties)
+                    property.GetType().GetField("forceWrite").SetValue(property, true);
+            }
         }
 
         #endregion

@@ -307,6 +307,7 @@ namespace WorkBench.DataClasses
             if (!TcpRtuWrap.ReadRegisterBlock(ref result_dataSource, configIndexDataSource, 1)) { return false; }
             if (!TcpRtuWrap.ReadRegisterBlock(ref result_offDiff, configIndexOffDiff, 1)) { return false; }
             if (!TcpRtuWrap.ReadTextRegisters(statusIndexName, 7, ref name.value)) { return false; }
+            name.value = name.value.TrimEnd('\0'); // the text's zero padding is no part of the name
 
 
             string bin = Helper.EncodeOctalString((byte)result_relayFlags[0]);
