@@ -40,6 +40,14 @@ namespace WorkBench.DataClasses
         public bool hasIotMacro = false;
         public bool isHeadMountNewCase = false;
 
+        // display and analog output settings of the ToolBox families (no register map here)
+        public int brightness = 0;
+        public bool enableTare = false;
+        public bool saveTareValOnReset = false;
+        public bool aoFailHigh = false;
+        public int inputZeroAO_mA = 0, inputFullAO_mA = 0, outputZeroAO_mA = 4000, outputFullAO_mA = 20000;
+        public int inputZeroAO_mV = 0, inputFullAO_mV = 0, outputZeroAO_mV = 0, outputFullAO_mV = 10000;
+
         public List<IMDataClass> listIMdata = new List<IMDataClass>();
         public List<DIDataClass> listDIdata = new List<DIDataClass>();
         public List<TotDataClass> listTotData = new List<TotDataClass>();
@@ -64,6 +72,17 @@ namespace WorkBench.DataClasses
         public bool isP2P
         {
             get { return deviceType == DeviceType.P2P_INPUT || deviceType == DeviceType.P2P_OUTPUT || deviceType == DeviceType.P2P_REPEATER; }
+        }
+
+        /// <summary>The radio devices: the P2P family and the indicators with Zigbee setpoints.</summary>
+        public bool isZigbee
+        {
+            get { return isP2P || deviceType == DeviceType.IND || deviceType == DeviceType.SRE_IND; }
+        }
+
+        public bool isSentryOrMerlinV2Plus
+        {
+            get { return deviceType == DeviceType.SENTRY || deviceType == DeviceType.MERLIN_2_0; }
         }
 
         public bool isMerlinSentry
@@ -249,6 +268,26 @@ namespace WorkBench.DataClasses
             }
             allNamesHaveBeenRead = true;
             return true;
+        }
+
+        /// <summary>
+        /// Reads every channel's name and units; the edited copies in alt made before (with no
+        /// name yet) take the names read.
+        /// </summary>
+        public void ReadAllNames(ref Device alt)
+        {
+            if (!ReadAllNamesAndUnits())
+                return;
+            List<BaseChannelDataClass> altChannels = alt.AllChannels();
+            foreach (BaseChannelDataClass channel in AllChannels())
+            {
+                BaseChannelDataClass copy = altChannels.Find(c => c.GetType() == channel.GetType() && c.channel == channel.channel);
+                if (copy != null && copy.name.value == "")
+                {
+                    copy.name.value = channel.name.value;
+                    copy.engUnits.value = channel.engUnits.value;
+                }
+            }
         }
 
         private bool ReadGeneralSettings()
