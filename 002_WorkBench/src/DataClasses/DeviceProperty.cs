@@ -10,7 +10,7 @@ namespace WorkBench.DataClasses
     /// program works with, TRaw the width it has on the device (byte: the low byte of one register;
     /// short/ushort: one register; int/uint/float: two registers, low word first; string: text, two
     /// characters a register). Presets: NONE converts the number as it is; ZERO_BASED_ENUM holds an
-    /// enum as its zero-based position in the enum's declaration; FLAG holds a bool as bit index of
+    /// enum as its zero-based position among the enum's values; FLAG holds a bool as bit index of
     /// the register; NON_READ_WRITE is kept in the program only, never read or written.
     /// </summary>
     [Serializable()]
@@ -141,9 +141,11 @@ namespace WorkBench.DataClasses
             long raw = 0;
             if (preset == DevicePropertyPreset.FLAG)
             {
-                // Only this property's bit changes; the other bits of the register are kept.
-                if (!ReadRaw(ref raw))
+                // Only this property's bit changes; the rest of the register is kept.
+                ushort[] data = null;
+                if (!TcpRtuWrap.ReadRegisterBlock(ref data, register, regCount))
                     return false;
+                raw = regCount == 2 ? MyConvert.TwoU16s_to_U32(data) : data[0];
                 raw = (bool)(object)value ? raw | (1L << index) : raw & ~(1L << index);
             }
             else if (preset == DevicePropertyPreset.ZERO_BASED_ENUM)
