@@ -620,6 +620,19 @@ namespace WorkBench
 
         #region Graph settings (tbGraphSett, tbGraphLabels)
 
+        /// <summary>
+        /// Stores the GraphSettClass values: ranges in seconds (auto scroll) and minutes (line break).
+        /// </summary>
+        public static bool SaveGraphSett()
+        {
+            return Try("SaveGraphSett", () => Execute("tbGraphSett", "UPDATE tbGraphSett SET AutoScroll = @p0, AutoScrollRange = @p1, LineBreak = @p2, LineBreakRange = @p3, " +
+                "ExcludeUnderEn = @p4, ExcludeUnderVal = @p5, ExcludeOverEn = @p6, ExcludeOverVal = @p7, AutoDownload = @p8, DownloadPreview = @p9, PreviewSamples = @p10",
+                GraphSettClass.autoScroll ? 1 : 0, (int)GraphSettClass.autoScrollRange.TotalSeconds, GraphSettClass.lineBreakEnabled ? 1 : 0,
+                (int)GraphSettClass.lineBreakRange.TotalMinutes, GraphSettClass.excludeUnderEnabled ? 1 : 0, GraphSettClass.excludeUnderVal,
+                GraphSettClass.excludeOverEnabled ? 1 : 0, GraphSettClass.excludeOverVal, GraphSettClass.autoDownload ? 1 : 0,
+                GraphSettClass.downloadPreview ? 1 : 0, GraphSettClass.previewSamples));
+        }
+
         public static bool WriteShowCursorToDB(int showCursor)
         {
             return Try("WriteShowCursorToDB", () => Execute("tbGraphSett", "UPDATE tbGraphSett SET ShowCursor = @p0", showCursor));
@@ -665,6 +678,19 @@ namespace WorkBench
                     labels[i] = dt.Rows[i / 3][i % 3].ToString();
             });
             return labels;
+        }
+
+        /// <summary>
+        /// Stores the 54 labels in the GetGraphLabelsFromDB order.
+        /// </summary>
+        public static bool UpdateGraphLabels(string[] labels)
+        {
+            return Try("UpdateGraphLabels", () =>
+            {
+                for (int id = 0; id * 3 < labels.Length; id++)
+                    Execute("tbGraphLabels", "UPDATE tbGraphLabels SET Title = @p0, XAxis = @p1, YAxis = @p2 WHERE ID = @p3",
+                            labels[id * 3], labels[id * 3 + 1], labels[id * 3 + 2], id);
+            });
         }
 
         #endregion
@@ -783,6 +809,20 @@ namespace WorkBench
                     Execute("tbDBranges", "INSERT INTO tbDBranges (Serial, ViewLatest, LatestVal, LatestUnit, FromDate) VALUES (@p0, @p1, @p2, @p3, @p4)",
                             serial, viewLatest ? 1 : 0, latestVal, latestUnit, from);
             });
+        }
+
+        /// <summary>
+        /// The from-to range last saved for a sample table.
+        /// </summary>
+        public static bool GetDBrange_FromAndTo(string table, ref DateTime from, ref DateTime to)
+        {
+            DataTable dt = null;
+            if (!Try("GetDBrange_FromAndTo", () => dt = Read("tbDBranges", "SELECT FromDate, ToDate FROM tbDBranges WHERE TableName = @p0", table)) ||
+                dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value || dt.Rows[0][1] == DBNull.Value)
+                return false;
+            from = Convert.ToDateTime(dt.Rows[0][0]);
+            to = Convert.ToDateTime(dt.Rows[0][1]);
+            return true;
         }
 
         public static bool SaveToAndFrom_DBranges(string table, DateTime from, DateTime to)

@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using System.Data.SQLite;
 
 using ZedGraph;
-using Modbus.Device;
 using WorkBench.UserControls;
 
 namespace WorkBench

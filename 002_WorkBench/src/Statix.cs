@@ -146,6 +146,17 @@ namespace WorkBench
         public static string stTempTableName = "tbTemp";
         public static string stJulFromDB = "";
         public static Int32 graphingMaxSamples = 400000;
+        public static bool graphProcCancelPending = false;
+        public static bool bulkPPLprocessingDone = false;
+        public static int logIntvInSec = 0;
+        // Input modules of the connected logger: presence, count, 1-based numbers and decimals
+        public static bool[] presentIMs = new bool[16];
+        public static int IMcount = 0;
+        public static int[] IMnumbers = new int[0];
+        public static int[] IMdecimals = new int[16];
+        public static int firstPresentIM = -1;
+        public static int firstPresentIMindex = 0;
+        public static int firstPresentIMindex_withData = 0;
         //_____________________________________________
 
         //_____________________________________________

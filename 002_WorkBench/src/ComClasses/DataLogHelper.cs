@@ -2140,6 +2140,15 @@ namespace WorkBench.ComClasses
             SD_CARD = 1,
         }
 
+        /// <summary>
+        /// Trigger bytes of the samples ProcessLogData decodes.
+        /// </summary>
+        public enum SamplingDataFormat : byte
+        {
+            TEST_CHART_SAMPLE = 24,
+            SD_SAMPLE = 26,
+        }
+
     }
 
 }

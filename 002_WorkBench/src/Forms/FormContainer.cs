@@ -17,9 +17,17 @@ namespace WorkBench.Forms
         /// Create a Window container
         /// </summary>
         /// <param name="pUC">user control to add to the form</param>
-        public FormContainer(System.Windows.Forms.UserControl pUC)
+        public FormContainer(System.Windows.Forms.UserControl pUC) : this(pUC, true)
+        {
+        }
+
+        /// <summary>
+        /// Without buttons the hosted control closes the window itself.
+        /// </summary>
+        public FormContainer(System.Windows.Forms.UserControl pUC, bool showButtons)
         {
             InitializeComponent();
+            pnlFooter.Visible = showButtons;
 
             uc = pUC;
 
@@ -29,8 +37,26 @@ namespace WorkBench.Forms
             uc.Location = new Point(0, 0);
             //resize the form to fit the contents
             pnlContainer.Size = new Size(uc.Width, uc.Height);
+            this.ClientSize = new Size(uc.Width, uc.Height + (showButtons ? pnlFooter.Height + 1 : 0));
             this.Invalidate();
             this.Refresh();
+        }
+
+        /// <summary>
+        /// Raised once the window is on screen.
+        /// </summary>
+        public event EventHandler FormShown;
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (FormShown != null)
+                FormShown(this, e);
+        }
+
+        public void UpdateTitle(string title)
+        {
+            this.Text = title;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

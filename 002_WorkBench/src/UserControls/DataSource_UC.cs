@@ -156,13 +156,13 @@ namespace WorkBench.UserControls
     /// </summary>
     private void GenOnline_MouseEnter(object sender, EventArgs e)
     {
-      pnlConnected.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"img\connected_ro.png");
+      pnlConnected.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"Img/connected_ro.png");
       Helper.InvalidateAndRefreshControl(pnlConnected);
     }
 
     private void GenOnline_MouseLeave(object sender, EventArgs e)
     {
-      pnlConnected.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"img\connected.png");
+      pnlConnected.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"Img/connected.png");
       Helper.InvalidateAndRefreshControl(pnlConnected);
     }
 
@@ -175,13 +175,13 @@ namespace WorkBench.UserControls
 
     private void GenOffline_MouseEnter(object sender, EventArgs e)
     {
-      pnlOffline.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"img\database_ro.png");
+      pnlOffline.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"Img/database_ro.png");
       Helper.InvalidateAndRefreshControl(pnlOffline);
     }
 
     private void GenOffline_MouseLeave(object sender, EventArgs e)
     {
-      pnlOffline.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"img\database.png");
+      pnlOffline.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"Img/database.png");
       Helper.InvalidateAndRefreshControl(pnlOffline);
     }
 
@@ -194,13 +194,13 @@ namespace WorkBench.UserControls
 
     private void GenSDcard_MouseEnter(object sender, EventArgs e)
     {
-      pnlSDcard.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"img\sdCard_ro.png");
+      pnlSDcard.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"Img/sdCard_ro.png");
       Helper.InvalidateAndRefreshControl(pnlSDcard);
     }
 
     private void GenSDcard_MouseLeave(object sender, EventArgs e)
     {
-      pnlSDcard.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"img\sdCard.png");
+      pnlSDcard.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"Img/sdCard.png");
       Helper.InvalidateAndRefreshControl(pnlSDcard);
     }
 
@@ -219,13 +219,13 @@ namespace WorkBench.UserControls
     /// </summary>
     private void Back_MouseEnter(object sender, EventArgs e)
     {
-      pbBackArrow.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"img\arrow_ro.png");
+      pbBackArrow.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"Img/arrow_ro.png");
       Helper.InvalidateAndRefreshControl(pbBackArrow);
     }
 
     private void Back_MouseLeave(object sender, EventArgs e)
     {
-      pbBackArrow.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"img\arrow.png");
+      pbBackArrow.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + @"Img/arrow.png");
       Helper.InvalidateAndRefreshControl(pbBackArrow);
     }
   }

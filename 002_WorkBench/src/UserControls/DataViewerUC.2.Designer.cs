@@ -736,7 +736,7 @@ namespace WorkBench.UserControls
 
         private void changeGraphLabelsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            GraphLabels glForm = new GraphLabels();    
+            GraphLabelsForm glForm = new GraphLabelsForm();    
         }
 
         private void purgeDatabaseToolStripMenuItem_Click(object sender, EventArgs e)

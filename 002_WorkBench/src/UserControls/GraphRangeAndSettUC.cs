@@ -66,7 +66,7 @@ namespace WorkBench.UserControls
             if (this.gDVtype != DVtype.ONLINE)
             {
                 this.offlineSDrangeUC = new OfflineSDrangeUC();
-                UIhelper.GenLoadPanelWithUC(this.offlineSDrangeUC, false, this.pnlOfflineRange);
+                UIHelper.GenLoadPanelWithUC(this.offlineSDrangeUC, false, this.pnlOfflineRange);
                 // Must run before LoadUI, which decides on showing the info panel from the combo
                 // item count.
                 this.PopulateDataSources(tblName);
@@ -78,7 +78,7 @@ namespace WorkBench.UserControls
         private void LoadUI()
         {
             this.graphSettUC = new GraphSettUC(this.gDVtype);
-            UIhelper.GenLoadPanelWithUC(this.graphSettUC, false, this.pnlSettings);
+            UIHelper.GenLoadPanelWithUC(this.graphSettUC, false, this.pnlSettings);
 
             this.pnlOnlineRangeUC = new Panel();
 
@@ -91,7 +91,7 @@ namespace WorkBench.UserControls
                 // This panel is created in code, not in InitializeComponent, so it has to be
                 // parented here before it can show.
                 this.pnlOnlineRangeUC.Parent = this;
-                UIhelper.GenLoadPanelWithUC(this.onlineRangeUC, false, this.pnlOnlineRangeUC);
+                UIHelper.GenLoadPanelWithUC(this.onlineRangeUC, false, this.pnlOnlineRangeUC);
             }
 
             List<Panel> listPnlsToPAint = new List<Panel>();
@@ -142,7 +142,7 @@ namespace WorkBench.UserControls
             int currentYoffsetUI = 5;
             foreach (Panel pnl in listPnlsToPAint)
             {
-                UIhelper.AddPanelToUI(pnl, topOffsetUI, leftOffsetUI, ref currentYoffsetUI);
+                UIHelper.AddPanelToUI_Vertical(pnl, topOffsetUI, leftOffsetUI, ref currentYoffsetUI);
             }
 
             this.Size = new Size(this.Width, currentYoffsetUI);
@@ -292,7 +292,7 @@ namespace WorkBench.UserControls
             // Validate dates
             DateTime dtFrom = new DateTime();
             DateTime dtTo = new DateTime();
-            this.offlineSDrangeUC.GetFromAndTo(ref dtFrom, ref dtTo);
+            this.offlineSDrangeUC.GetFromAndTo(out dtFrom, out dtTo);
             // Bounds are converted to the Julian numbers the TimeStamp column is compared with,
             // and both are inclusive.
             double lDTfromAsJul = DBMethods.ConvertDateToJulian(dtFrom.Year, dtFrom.Month, dtFrom.Day, dtFrom.Hour, dtFrom.Minute, dtFrom.Second);
@@ -376,13 +376,13 @@ namespace WorkBench.UserControls
         private void Back_MouseEnter(object sender, EventArgs e)
         {
             // Each hover loads the image from disk again; the file must exist under appDir\img.
-            this.pbBackArrow.BackgroundImage = Image.FromFile(Statix.appDir + "img\\arrow_ro.png");
+            this.pbBackArrow.BackgroundImage = Image.FromFile(Statix.appDir + "Img/arrow_ro.png");
             Helper.InvalidateAndRefreshControl(pbBackArrow);
         }
 
         private void Back_MouseLeave(object sender, EventArgs e)
         {
-            this.pbBackArrow.BackgroundImage = Image.FromFile(Statix.appDir + "img\\arrow.png");
+            this.pbBackArrow.BackgroundImage = Image.FromFile(Statix.appDir + "Img/arrow.png");
             Helper.InvalidateAndRefreshControl(pbBackArrow);
         }
 

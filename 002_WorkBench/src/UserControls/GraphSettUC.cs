@@ -106,7 +106,7 @@ namespace WorkBench.UserControls
 
         private void btnGraphLabels_Click(object sender, EventArgs e)
         {
-            GraphLabels GraphLabelForm = new GraphLabels();            
+            GraphLabelsForm GraphLabelForm = new GraphLabelsForm();            
             GraphLabelForm.ShowDialog();
         }
     }
