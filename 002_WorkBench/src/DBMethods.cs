@@ -197,10 +197,10 @@ namespace WorkBench
 
         #region Generic
 
-        public static bool GenericDBread(string sql, ref DataTable dt)
+        public static bool GenericDBread(string sql, ref DataTable dt, params object[] values)
         {
             DataTable result = null;
-            if (!Try("GenericDBread", () => result = Read(null, sql)))
+            if (!Try("GenericDBread", () => result = Read(null, sql, values)))
                 return false;
             dt = result;
             return true;

@@ -1,8 +1,7 @@
 namespace WorkBench
 {
     /// <summary>
-    /// The meter a link answers as, from its type text (ComFunctions.GetMeterType): "A16..." is a
-    /// Zen16, "GF40..." a GF40.
+    /// Meter family, from the model name at register 16564 (ComFunctions.GetMeterType).
     /// </summary>
     public enum MeterType
     {

@@ -45,7 +45,7 @@ namespace WorkBench.UserControls
                 Helper.InvalidateAndRefreshControl(zgcDist);
 
                 // Used to keep track of which TabControl pages we are graphing and displaying
-                thisDGVgraphType = DGVgraphType.NULL;
+                thisDGVgraphType = Configurator.DataViewer.DVGraphType.NULL;
 
                 prefPendingTabEntry = Settings.tabEntry.NULL;
 
@@ -233,14 +233,14 @@ namespace WorkBench.UserControls
 
         private void pbExportRange_MouseEnter(object sender, EventArgs e)
         {
-            pbExportRange.BackgroundImage = Image.FromFile(Statix.appDir + "img\\exportCSV_ro.png");
+            pbExportRange.BackgroundImage = Image.FromFile(Statix.appDir + "Img/exportCSV_ro.png");
             Helper.InvalidateAndRefreshControl(pbExportRange);
             return;
         }
 
         private void pbExportRange_MouseLeave(object sender, EventArgs e)
         {
-            pbExportRange.BackgroundImage = Image.FromFile(Statix.appDir + "img\\exportCSV.png");
+            pbExportRange.BackgroundImage = Image.FromFile(Statix.appDir + "Img/exportCSV.png");
             Helper.InvalidateAndRefreshControl(pbExportRange);
             return;
         }
@@ -613,7 +613,7 @@ namespace WorkBench.UserControls
 
                     FileInfo fi = new FileInfo(saveFileDialog.FileName);
 
-                    string strPath = fi.DirectoryName + "\\" + fi.Name;
+                    string strPath = fi.DirectoryName + "/" + fi.Name;
 
                     int dbCount = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
 

@@ -123,7 +123,7 @@ namespace WorkBench.UserControls
                 isTimeExpired = true;
             }
 
-            Register reg = new Register(isTimeExpired, trialDays);
+            RegisterForm reg = new RegisterForm(isTimeExpired, trialDays);
             if (reg.ShowDialog() == DialogResult.Yes)
             {
                 Registering _registering = new Registering(reg.thisKey);
@@ -168,11 +168,11 @@ namespace WorkBench.UserControls
 
             configPending = false;
 
-            ReadWriteStatus con = new ReadWriteStatus(ConTask.CONFIG_READ);
+            ReadWriteStatus con = new ReadWriteStatus(ConTask.CONFIG_READ_WORKBENCH);
             con.ShowDialog();
 
-            Debug.WriteLine("con.Success: " + con.g_success);
-            if (con.g_success)
+            Debug.WriteLine("con.Success: " + con.success);
+            if (con.success)
             {
                 try
                 {
@@ -577,8 +577,8 @@ namespace WorkBench.UserControls
                 lblDownload.Location = new Point(pbarDownload.Location.X - lblDownload.Width - 5, pbarDownload.Location.Y + 5);
             }
             else
-                if (z != null)
-                    z(this, EventArgs.Empty);
+                if (ProgressChangedGeneric != null)
+                    ProgressChangedGeneric(this, EventArgs.Empty);
         }
 
         void DataLogHelper_Event_BW_InitPoll_RunWorkerCompleted(object sender, EventArgs e)
@@ -599,12 +599,12 @@ namespace WorkBench.UserControls
 
             PerformGraphing();
 
-            if (thisDVtype == DVtype.FULL && !dataViewerHasLoaded)
+            if (thisDVtype == DVtype.ONLINE && !dataViewerHasLoaded)
             {
-                if (w != null)
+                if (DataViewerHasLoaded != null)
                 {
                     dataViewerHasLoaded = true;
-                    w(this, EventArgs.Empty);
+                    DataViewerHasLoaded(this, EventArgs.Empty);
                 }
             }
             timerPoll.Start();

@@ -1,5 +1,3 @@
-using IPTB_V2.Resources;
-using WorkBench.Common;
 
 namespace WorkBench.UserControls
 {
@@ -129,7 +127,6 @@ namespace WorkBench.UserControls
             this.pnlDataRange = new System.Windows.Forms.Panel();
             this.pnlDataSource = new System.Windows.Forms.Panel();
             this.timerAutoDownload = new System.Windows.Forms.Timer(this.components);
-            this.myInstaller1 = new IPTB_V2.Resources.MyInstaller();
             this.panel2.SuspendLayout();
             this.tabControlForm1.SuspendLayout();
             this.tabPageMainGraph.SuspendLayout();

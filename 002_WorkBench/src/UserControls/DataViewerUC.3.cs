@@ -10,7 +10,6 @@ using System.Windows.Forms;
 
 using ZedGraph;
 using System.Drawing.Drawing2D;
-using ToolBox.CustomClasses;
 using WorkBench.ComClasses;
 using WorkBench.UserControls;
 
@@ -138,7 +137,7 @@ namespace WorkBench.UserControls
             timerPoll.Stop();
             // Only the CSRTPmainDV view cancels workers. Every other view just stops the timer and
             // reports success.
-            if (thisDVtype == DVtype.CSRTPmainDV && (DataLogHelper.bw_RP_Poll.IsBusy || bwGraphProcessing.IsBusy))
+            if (thisDVtype == DVtype.ONLINE && (DataLogHelper.bw_RP_Poll.IsBusy || bwGraphProcessing.IsBusy))
             {
                 BackgroundWorker killMe;
                 // Only one worker is cancelled per call, and the poll worker takes priority over

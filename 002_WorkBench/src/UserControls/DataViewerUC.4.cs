@@ -367,7 +367,7 @@ namespace WorkBench.UserControls
                     DistIndex = i;
                 }
             }
-            if (DistIndex == -1) DistIndex = (thisDVtype == DVtype.Real ? Statix.firstPresentIM - 1 : 0);    // IM1
+            if (DistIndex == -1) DistIndex = (thisDVtype == DVtype.ONLINE ? Statix.firstPresentIM - 1 : 0);    // IM1
 
             arrdubDistList = new double[arrPPL[DistIndex].Count];
             this.visibleSamplesCount = arrPPL[DistIndex].Count;
@@ -661,7 +661,7 @@ namespace WorkBench.UserControls
             int DistIndex = -1;
             // No break here, so the last matching channel wins, as in DistributionPreprocessing.
             for (int i = 0; i < 16; i++) if (!this.arrPnlDistChanRef[i].Enabled && arrBoolActiveIM[i]) DistIndex = i;
-            if (DistIndex == -1) DistIndex = (thisDVtype == DVtype.Real ? Statix.firstPresentIM - 1 : 0);    // IM1
+            if (DistIndex == -1) DistIndex = (thisDVtype == DVtype.ONLINE ? Statix.firstPresentIM - 1 : 0);    // IM1
 
             string whereClause = "SELECT V" + (DistIndex + 1).ToString() + " FROM " + Statix.stTempTableName;
 

@@ -12,8 +12,6 @@ using ZedGraph;
 
 //////////////////////////////////////////////////////////////////////////////////////////
 using WorkBench.ComClasses;
-using WorkBench.ZedGraphLogic;
-using WorkBench.FormsWithBW.ImportB;
 using Control = System.Windows.Forms.Control;
 using Point = System.Drawing.Point;
 using Pane = ZedGraph.GraphPane;
@@ -54,19 +52,19 @@ namespace WorkBench.UserControls
                     activeIMcounter++;
                     // The button image reflects the saved preference: "_col" means the channel is
                     // on the main chart.
-                    arrPnlMainChanRef[i].BackgroundImage = (arrBoolPrefMainChannels[i]) ? Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @"_col.png") : Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @".png");
+                    arrPnlMainChanRef[i].BackgroundImage = (arrBoolPrefMainChannels[i]) ? Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @"_col.png") : Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @".png");
                     // "_dwn" means the channel has a sub-chart.
-                    arrPnlSubChanRef[i].BackgroundImage = (arrBoolPrefSubChannels[i]) ? Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @"_dwn.png") : Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @".png");
+                    arrPnlSubChanRef[i].BackgroundImage = (arrBoolPrefSubChannels[i]) ? Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @"_dwn.png") : Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @".png");
                     
                     if (i == Statix.firstPresentIMindex)
                     {
                         arrPnlDistChanRef[i].Enabled = false;
-                        arrPnlDistChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @"_dwn.png");
+                        arrPnlDistChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @"_dwn.png");
                     }
                     else
                     {
                         arrPnlDistChanRef[i].Enabled = true;
-                        arrPnlDistChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @".png");
+                        arrPnlDistChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @".png");
                     }
                 }
                 else
@@ -76,7 +74,7 @@ namespace WorkBench.UserControls
 
                     arrPnlMainChanRef[i].BackgroundImage =
                     arrPnlSubChanRef[i].BackgroundImage = arrPnlDistChanRef[i].BackgroundImage =
-                    Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @"_dis.png");
+                    Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @"_dis.png");
                 }
                 Helper.InvalidateAndRefreshControl(arrPnlMainChanRef[i]);
                 Helper.InvalidateAndRefreshControl(arrPnlSubChanRef[i]);
@@ -233,7 +231,7 @@ namespace WorkBench.UserControls
                 int intPnlIndx = Convert.ToInt32(pnl.Tag) - 1;
                 if (arrBoolPrefSubChannels[intPnlIndx])
                 {
-                    pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (intPnlIndx + 1) + ".png");
+                    pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (intPnlIndx + 1) + ".png");
                     arrBoolPrefSubChannels[intPnlIndx] = false;
                     // The preference is saved before the chart is removed. It persists even if the
                     // lookup below finds no chart.
@@ -246,7 +244,7 @@ namespace WorkBench.UserControls
                 }
                 else
                 {
-                    pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (intPnlIndx + 1) + @"_dwn.png");
+                    pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (intPnlIndx + 1) + @"_dwn.png");
                     arrBoolPrefSubChannels[intPnlIndx] = true;
                     DBMethods.UpdatePrefUI(arrBoolPrefMainChannels, arrBoolPrefSubChannels);
                     // The layout is rebuilt from the preferences first, so the new chart exists
@@ -283,7 +281,7 @@ namespace WorkBench.UserControls
                 {
                     if (arrBoolActiveIM[i])
                     {
-                        arrPnlSubChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @"_dwn.png");
+                        arrPnlSubChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @"_dwn.png");
                         Helper.InvalidateAndRefreshControl( arrPnlSubChanRef[i]);
                     }
                     // Preferences are set for all 16 channels, including absent ones. Images
@@ -318,7 +316,7 @@ namespace WorkBench.UserControls
                 {
                     if (arrBoolActiveIM[i])
                     {
-                        arrPnlSubChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @".png");
+                        arrPnlSubChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @".png");
                         Helper.InvalidateAndRefreshControl(arrPnlSubChanRef[i]);
                     }
                     arrBoolPrefSubChannels[i] = false;
@@ -346,12 +344,12 @@ namespace WorkBench.UserControls
                 int intPnlIndx = Convert.ToInt32(pnl.Tag) - 1;
                 if (arrBoolPrefMainChannels[intPnlIndx])
                 {
-                    pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (intPnlIndx + 1) + ".png");
+                    pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (intPnlIndx + 1) + ".png");
                     arrBoolPrefMainChannels[intPnlIndx] = false;
                 }
                 else
                 {
-                    pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (intPnlIndx + 1) + @"_col.png");
+                    pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (intPnlIndx + 1) + @"_col.png");
                     arrBoolPrefMainChannels[intPnlIndx] = true;
                 }
                 // Main preferences are saved on every toggle, together with the unchanged sub
@@ -385,7 +383,7 @@ namespace WorkBench.UserControls
                 {
                     if (arrBoolActiveIM[i])
                     {
-                        arrPnlMainChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @"_col.png");
+                        arrPnlMainChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @"_col.png");
                         Helper.InvalidateAndRefreshControl(arrPnlMainChanRef[i]);
                     }
                     arrBoolPrefMainChannels[i] = true;
@@ -418,7 +416,7 @@ namespace WorkBench.UserControls
                 {
                     if (arrBoolActiveIM[i])
                     {
-                        arrPnlMainChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + @".png");
+                        arrPnlMainChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + @".png");
                         Helper.InvalidateAndRefreshControl(arrPnlMainChanRef[i]);
                     }
                     arrBoolPrefMainChannels[i] = false;
@@ -462,13 +460,13 @@ namespace WorkBench.UserControls
                         if (arrBoolActiveIM[i] && i + 1 != intPnlIndx)
                         {
                             arrPnlDistChanRef[i].Enabled = true;
-                            arrPnlDistChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + (i + 1) + ".png");
+                            arrPnlDistChanRef[i].BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + (i + 1) + ".png");
                         }
                     }
                     pnl.Enabled = false;
                     // The clicked channel is shown pressed and disabled until another channel is
                     // chosen.
-                    pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"img\input" + intPnlIndx + @"_dwn.png");
+                    pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + intPnlIndx + @"_dwn.png");
                     for (int i = 0; i < 16; i++) Helper.InvalidateAndRefreshControl(arrPnlDistChanRef[i]);
                     if (thisDVtype == DVtype.ONLINE)
                     {

@@ -11,12 +11,9 @@ namespace WorkBench.UserControls
 	using System.Diagnostics;
 	using System.Globalization;
 	using WorkBench.ComClasses;
-	using CommonFXNs;
 	using ZedGraph;
 	using WorkBench.UserControls;
 	using System.Configuration;
-	using WorkBench.Properties;
-	using WorkBench.UserStuff;
 
 	public partial class DataViewerUC : UserControl
 	{
@@ -420,13 +417,13 @@ namespace WorkBench.UserControls
 
 		private void pnlConfigurator_MouseEnter( object sender, EventArgs e )
 		{
-			pnlConfig.BackgroundImage = Image.FromFile( Statix.appDir + "img\\configurator_ro.png" );
+			pnlConfig.BackgroundImage = Image.FromFile( Statix.appDir + "Img/configurator_ro.png" );
 			Helper.InvalidateAndRefreshControl( pnlConfig );
 		}
 
 		private void pnlConfigurator_MouseLeave( object sender, EventArgs e )
 		{
-			pnlConfig.BackgroundImage = Image.FromFile( Statix.appDir + "img\\configurator.png" );
+			pnlConfig.BackgroundImage = Image.FromFile( Statix.appDir + "Img/configurator.png" );
 			Helper.InvalidateAndRefreshControl( pnlConfig );
 		}
 
@@ -453,14 +450,14 @@ namespace WorkBench.UserControls
 
 		private void GenStartScreen_MouseEnter( object sender, EventArgs e )
 		{
-            pnlStartScreen.BackgroundImage = Image.FromFile(Statix.appDir + "img\\home_ro.png");
+            pnlStartScreen.BackgroundImage = Image.FromFile(Statix.appDir + "Img/home_ro.png");
 
 			Helper.InvalidateAndRefreshControl( pnlStartScreen );
 		}
 
 		private void GenStartScreen_MouseLeave( object sender, EventArgs e )
 		{
-            pnlStartScreen.BackgroundImage = Image.FromFile(Statix.appDir + "img\\home.png");
+            pnlStartScreen.BackgroundImage = Image.FromFile(Statix.appDir + "Img/home.png");
 
 			Helper.InvalidateAndRefreshControl( pnlStartScreen );
 		}
@@ -502,56 +499,56 @@ namespace WorkBench.UserControls
 		#region bottom buttons
 		private void pnlSubAll_MouseEnter( object sender, EventArgs e )
 		{
-            pnlSubAll.BackgroundImage = Image.FromFile(Statix.appDir + "img\\inputAll_ro.png");
+            pnlSubAll.BackgroundImage = Image.FromFile(Statix.appDir + "Img/inputAll_ro.png");
 
 			Helper.InvalidateAndRefreshControl( pnlSubAll );
 		}
 
 		private void pnlSubAll_MouseLeave( object sender, EventArgs e )
 		{
-            pnlSubAll.BackgroundImage = Image.FromFile(Statix.appDir + "img\\inputAll.png");
+            pnlSubAll.BackgroundImage = Image.FromFile(Statix.appDir + "Img/inputAll.png");
 
 			Helper.InvalidateAndRefreshControl( pnlSubAll );
 		}
 
 		private void pnlSubNone_MouseEnter( object sender, EventArgs e )
 		{
-            pnlSubNone.BackgroundImage = Image.FromFile(Statix.appDir + "img\\inputNone_ro.png");
+            pnlSubNone.BackgroundImage = Image.FromFile(Statix.appDir + "Img/inputNone_ro.png");
 
 			Helper.InvalidateAndRefreshControl( pnlSubNone );
 		}
 
 		private void pnlSubNone_MouseLeave( object sender, EventArgs e )
 		{
-            pnlSubNone.BackgroundImage = Image.FromFile(Statix.appDir + "img\\inputNone.png");
+            pnlSubNone.BackgroundImage = Image.FromFile(Statix.appDir + "Img/inputNone.png");
 
 			Helper.InvalidateAndRefreshControl( pnlSubNone );
 		}
 
 		private void pnlMainAll_MouseEnter( object sender, EventArgs e )
 		{
-            pnlMainAll.BackgroundImage = Image.FromFile(Statix.appDir + "img\\inputAll_ro.png");
+            pnlMainAll.BackgroundImage = Image.FromFile(Statix.appDir + "Img/inputAll_ro.png");
 
 			Helper.InvalidateAndRefreshControl( pnlMainAll );
 		}
 
 		private void pnlMainAll_MouseLeave( object sender, EventArgs e )
 		{
-            pnlMainAll.BackgroundImage = Image.FromFile(Statix.appDir + "img\\inputAll.png");
+            pnlMainAll.BackgroundImage = Image.FromFile(Statix.appDir + "Img/inputAll.png");
 
 			Helper.InvalidateAndRefreshControl( pnlMainAll );
 		}
 
 		private void pnlMainNone_MouseEnter( object sender, EventArgs e )
 		{
-            pnlMainNone.BackgroundImage = Image.FromFile(Statix.appDir + "img\\inputNone_ro.png");
+            pnlMainNone.BackgroundImage = Image.FromFile(Statix.appDir + "Img/inputNone_ro.png");
 
 			Helper.InvalidateAndRefreshControl( pnlMainNone );
 		}
 
 		private void pnlMainNone_MouseLeave( object sender, EventArgs e )
 		{
-            pnlMainNone.BackgroundImage = Image.FromFile(Statix.appDir + "img\\inputNone.png");
+            pnlMainNone.BackgroundImage = Image.FromFile(Statix.appDir + "Img/inputNone.png");
 
 			Helper.InvalidateAndRefreshControl( pnlMainNone );
 		}
@@ -571,20 +568,20 @@ namespace WorkBench.UserControls
 
 		private void pnlDataSource_Click( object sender, EventArgs e )
 		{
-			if ( aa != null )
-				aa( this, EventArgs.Empty );
+			if ( DataSourceClicked != null )
+				DataSourceClicked( this, EventArgs.Empty );
 		}
 
 		private void pnlDataSource_MouseEnter( object sender, EventArgs e )
 		{
-            pnlDataSource.BackgroundImage = Image.FromFile(Statix.appDir + "img\\dataSource_ro.png");
+            pnlDataSource.BackgroundImage = Image.FromFile(Statix.appDir + "Img/dataSource_ro.png");
 
 			Helper.InvalidateAndRefreshControl( pnlDataSource );
 		}
 
 		private void pnlDataSource_MouseLeave( object sender, EventArgs e )
 		{
-            pnlDataSource.BackgroundImage = Image.FromFile(Statix.appDir + "img\\dataSource.png");
+            pnlDataSource.BackgroundImage = Image.FromFile(Statix.appDir + "Img/dataSource.png");
 
 			Helper.InvalidateAndRefreshControl( pnlDataSource );
 		}
@@ -683,14 +680,14 @@ namespace WorkBench.UserControls
 
 		private void pnlDataRange_MouseEnter( object sender, EventArgs e )
 		{
-            pnlDataRange.BackgroundImage = Image.FromFile(Statix.appDir + "img\\dataRange_ro.png");
+            pnlDataRange.BackgroundImage = Image.FromFile(Statix.appDir + "Img/dataRange_ro.png");
 
 			Helper.InvalidateAndRefreshControl( pnlDataRange );
 		}
 
 		private void pnlDataRange_MouseLeave( object sender, EventArgs e )
 		{
-            pnlDataRange.BackgroundImage = Image.FromFile(Statix.appDir + "img\\dataRange.png");
+            pnlDataRange.BackgroundImage = Image.FromFile(Statix.appDir + "Img/dataRange.png");
 
 			Helper.InvalidateAndRefreshControl( pnlDataRange );
 		}

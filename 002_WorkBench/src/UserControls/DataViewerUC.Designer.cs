@@ -6,12 +6,12 @@ namespace WorkBench.UserControls {
     using System.Data.SqlClient;
     using System.Data.SQLite;
     using System.Threading;
-    using Modbus;
 
     using ZedGraph;
     using System.Runtime.InteropServices;
     using System.Resources;
     using WorkBench;
+    using Label = System.Windows.Forms.Label;
 
     public partial class DataViewerUC : UserControl {
         private ToolStrip toolStrip1;
@@ -41,7 +41,6 @@ namespace WorkBench.UserControls {
         private Label lblBarWidth;
         private System.Drawing.Printing.PrintDocument printDocument1;
         private System.Windows.Forms.PrintPreviewDialog printPreviewDialog1;
-        private MyInstaller myInstaller1;
         private ToolStripButton btnTsScaleBoth;
         private ToolStripButton btnTsZoomIn;
         private ToolStripButton btnTsZoomOut;
@@ -147,7 +146,6 @@ namespace WorkBench.UserControls {
         private DateTime g_dtB4;
 
         private Form[] openForms;
-        private Minimized min;
         private ArrayList serialNumberArray;
         private int[] activeIMs;
         private int currentIndex;
@@ -160,6 +158,7 @@ namespace WorkBench.UserControls {
         public static event EventHandler DataViewerHasLoaded; //the hasloaded event
         public static event EventHandler ProgressChangedGeneric;
         public static event EventHandler DataSourceClicked;
+        private static EventHandler ab, ac, ad; // ConfiguratorClicked, StartScreenClicked, DataViewerClicked
 
 #endregion
 

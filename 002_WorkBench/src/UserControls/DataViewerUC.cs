@@ -9,9 +9,6 @@ using System.IO;
 using System.Media;
 using System.Threading;
 using ZedGraph;
-using IPTB_SOCKET;
-using MODBUS;
-using DatabaseInterface;
 using WorkBench.ComClasses;
 
 namespace WorkBench.UserControls
@@ -535,7 +532,7 @@ namespace WorkBench.UserControls
 
         #region "DataGridView Interface Functions"
 
-        DGVgraphType thisDGVgraphType = DGVgraphType.NULL;
+        Configurator.DataViewer.DVGraphType thisDGVgraphType = Configurator.DataViewer.DVGraphType.NULL;
         Settings.tabEntry prefPendingTabEntry = Settings.tabEntry.NULL;
 
 

@@ -254,12 +254,12 @@ namespace WorkBench.UserControls
             #region RaiseEvent_DataViewerWasAdded
             // A dialog-type viewer raises its loaded event once. dataViewerHasLoaded is set only
             // when a handler is attached, so with no listener the check repeats on later passes.
-            if ((thisDVtype == DVtype.dialog) && (!dataViewerHasLoaded))
+            if ((thisDVtype == DVtype.ONLINE) && (!dataViewerHasLoaded))
             {
-                if (w != null) // if != null, we know somebody has attached to the event previously
+                if (DataViewerHasLoaded != null) // if != null, we know somebody has attached to the event previously
                 {
                     dataViewerHasLoaded = true;
-                    w(this, EventArgs.Empty); // if somebody is listening, fire!
+                    DataViewerHasLoaded(this, EventArgs.Empty); // if somebody is listening, fire!
                 }
             }
             #endregion
