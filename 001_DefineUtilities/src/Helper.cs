@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Define.Utilities {
 	public static class Helper {
-		public static void InvalidateAndRefreshControl(Control control) {
+		public static void InvalidateAndRefreshControl(this Control control) {
 			control.Invalidate();
 			control.Refresh();
 		}

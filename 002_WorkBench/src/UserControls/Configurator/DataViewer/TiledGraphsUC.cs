@@ -4,23 +4,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using WebKitBrowser;
 using ZedGraph;
 using Microsoft.Win32;
-using UICommon.Configuration;
-using Logger;
 using System.Drawing.Printing;
 using Define.Utilities;
-using Define.Enum;
-using Utilities.Extensions;
-using UICommon.UserControls;
-using MiscLib;
-using Extensions;
-using ModbusLib.Controls;
-using Misc;
-using URSA_Programmer.Classes;
-using UICommon.Classes;
-using static WorkBench.UserControls.Configurator.DataViewer.DVLegendActions;
 namespace WorkBench.UserControls.Configurator.DataViewer
 {
     public class TiledGraphsUC : GenGraphUC
@@ -191,7 +178,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             {
                 // In the CHAN section a tile counts only if its channel is present. In other
                 // sections only the preference matters.
-                if (prefTiledChannels[i] && (dvSectionType != DVSectionType.CHAN || Statix.channelIsPresent[i]))
+                if (prefTiledChannels[i] && (dvSectionType != DVSectionType.CHANNELS || Statix.channelIsPresent[i]))
                 {
                     ctr++;
                 }
@@ -207,7 +194,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         {
             for (int i = 0; i < numChannels; i++)
             {
-                if (prefTiledChannels[i] && (dvSectionType != DVSectionType.CHAN || Statix.channelIsPresent[i]))
+                if (prefTiledChannels[i] && (dvSectionType != DVSectionType.CHANNELS || Statix.channelIsPresent[i]))
                 {
                     return arrZGCs[i];
                 }
