@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Define.UICommon;
 using WorkBench.DataClasses;
 using WorkBench.UI.ColorTheme;
+using WorkBench.Forms;
 
 namespace WorkBench.UserControls.Configurator.DataViewer.Settings
 {

@@ -3,6 +3,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using WorkBench.UserControls.Configurator.DataViewer.Settings.Graph_Axes;
+using WorkBench.Forms;
 
 namespace WorkBench.UserControls.Configurator.DataViewer.Settings
 {
