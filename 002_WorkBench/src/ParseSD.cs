@@ -206,7 +206,7 @@ namespace WorkBench
                     if (successCounter % 1000 == 0)
                       Debug.WriteLine("Insert #: " + successCounter);
 
-                    DBMethods.InsertSampleToDB(tblName, jst.ToString(), trig.ToString(),
+                    DBMethods.InsertSampleToDB(tblName, jst.ToString("R"), trig.ToString(),
                             values, false);
                     successCounter++;
                   }

@@ -74,7 +74,7 @@ namespace WorkBench.Forms
             else if (uc.Name == "OnlineRangeUC")
             {
                 // The start date is stored as the text of its Julian number.
-                Statix.stJulFromDB = ((OnlineRangeUC)uc).GetSelectedStartDateAsJulian().ToString();
+                Statix.stJulFromDB = ((OnlineRangeUC)uc).GetSelectedStartDateAsJulian().ToString("R", System.Globalization.CultureInfo.InvariantCulture);
             }
 
             this.DialogResult = DialogResult.OK;

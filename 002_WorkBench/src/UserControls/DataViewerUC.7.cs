@@ -650,7 +650,7 @@ namespace WorkBench.UserControls
                     st = st + "V16) SELECT TimeStamp,Trigger,";
                     for (int i = 1; i < 16; i++)
                         st = st + "V" + i + ",";
-                    st = st + "V16 FROM " + Statix.stSourceTableName + " WHERE TimeStamp >= " + fromJD.ToString(CultureInfo.InvariantCulture) + " AND TimeStamp <= " + thruJD.ToString(CultureInfo.InvariantCulture) + " ORDER BY TimeStamp ASC";
+                    st = st + "V16 FROM " + Statix.stSourceTableName + " WHERE TimeStamp >= " + fromJD.ToString("R", CultureInfo.InvariantCulture) + " AND TimeStamp <= " + thruJD.ToString("R", CultureInfo.InvariantCulture) + " ORDER BY TimeStamp ASC";
                     
                     my_k = DBMethods.GetNumRowsInTable(Statix.stSourceTableName, fromJD, thruJD);
                     // The temp table has already been cleared at this point, so returning here

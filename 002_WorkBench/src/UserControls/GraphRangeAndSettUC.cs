@@ -313,7 +313,7 @@ namespace WorkBench.UserControls
             for (int i = 1; i < 16; i++)
                 stQuery = stQuery + "V" + i + ",";
 
-            stQuery = stQuery + "V16 FROM " + Statix.stSourceTableName + " WHERE TimeStamp >= " + lDTfromAsJul + " AND TimeStamp <= " + lDTtoAsJul + " ORDER BY TimeStamp ASC";
+            stQuery = stQuery + "V16 FROM " + Statix.stSourceTableName + " WHERE TimeStamp >= " + lDTfromAsJul.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + " AND TimeStamp <= " + lDTtoAsJul.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + " ORDER BY TimeStamp ASC";
             
             // The source table is counted over the same range before copying, so an empty range
             // shows a message and LoadClick is not raised.
@@ -335,7 +335,7 @@ namespace WorkBench.UserControls
         {
             // Online copies everything from the chosen start onward; there is no upper bound.
             double lJulianFrom = this.onlineRangeUC.GetSelectedStartDateAsJulian();
-            Statix.stJulFromDB = lJulianFrom.ToString();
+            Statix.stJulFromDB = lJulianFrom.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
 
             int iRowCnt = -1;
 
@@ -352,7 +352,7 @@ namespace WorkBench.UserControls
             for (int i = 1; i < 16; i++)
                 stQuery = stQuery + "V" + i + ",";
 
-            stQuery = stQuery + "V16 FROM " + Statix.stSourceTableName + " WHERE TimeStamp >= " + lJulianFrom + " ORDER BY TimeStamp ASC";
+            stQuery = stQuery + "V16 FROM " + Statix.stSourceTableName + " WHERE TimeStamp >= " + Statix.stJulFromDB + " ORDER BY TimeStamp ASC";
 
             // If the copy fails, LoadClick is not raised.
             if (!DBMethods.GenericNonQuery(stQuery))
