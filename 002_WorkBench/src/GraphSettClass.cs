@@ -10,6 +10,7 @@ using System.Xml.Serialization;
 using System.Data.SQLite;
 
 using ZedGraph;
+using Define.ModbusMaster;
 using WorkBench.UserControls;
 
 namespace WorkBench
