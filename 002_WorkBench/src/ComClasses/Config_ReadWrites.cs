@@ -414,5 +414,91 @@ namespace WorkBench.ComClasses
         }
 
         #endregion
+
+        #region station address on a COM port (the data viewer's Settings dialog)
+
+        /// <summary>
+        /// Tells the user the address the meter on comPort answers at.
+        /// </summary>
+        public static bool ReadStationID(string comPort)
+        {
+            int stationID = -1;
+            bool found = FindStationOnComPort(comPort, ref stationID, -1);
+            if (found)
+                MyMessageBox.Show("The meter on " + comPort + " has station address " + stationID, MyMessageBox.Icons.TICK);
+            else
+                MyMessageBox.Show("No meter answered on " + comPort, MyMessageBox.Icons.CROSS);
+            return found;
+        }
+
+        /// <summary>
+        /// Gives the meter on comPort the station address id on the port it is linked on.
+        /// </summary>
+        public static bool SetStationID(int id, string comPort)
+        {
+            int stationID = -1;
+            bool done = FindStationOnComPort(comPort, ref stationID, id);
+            if (done)
+                MyMessageBox.Show("Station address " + id + " set", MyMessageBox.Icons.TICK);
+            else
+                MyMessageBox.Show("Error setting the station address on " + comPort, MyMessageBox.Icons.CROSS);
+            return done;
+        }
+
+        /// <summary>
+        /// Looks for the meter on comPort over Modbus RTU, at each baud rate (the known one first)
+        /// and station address 1-255, until it answers with the number of the port it is linked
+        /// on; with newID above 0 that port's station address is then written. TcpRtuWrap's link
+        /// settings are put back afterwards.
+        /// </summary>
+        private static bool FindStationOnComPort(string comPort, ref int stationID, int newID)
+        {
+            ConType conType = TcpRtuWrap.conType;
+            string com = TcpRtuWrap.comPort;
+            byte sid = TcpRtuWrap.stationID;
+            int baud = TcpRtuWrap.baud, timeout = TcpRtuWrap.timeout;
+            bool found = false;
+            ushort[] portNum = null;
+            try
+            {
+                TcpRtuWrap.CloseConnections();
+                TcpRtuWrap.conType = ConType.RTU;
+                TcpRtuWrap.comPort = comPort;
+                TcpRtuWrap.timeout = 100;
+                List<int> bauds = new List<int>(TcpRtuWrap.arrBauds);
+                if (bauds.Remove(baud))
+                    bauds.Insert(0, baud);
+                foreach (int b in bauds)
+                {
+                    TcpRtuWrap.baud = b;
+                    if (!TcpRtuWrap.OpenConnections())
+                        break;
+                    for (int id = 1; id < 256 && !found; id++)
+                    {
+                        TcpRtuWrap.stationID = (byte)id;
+                        found = TcpRtuWrap.ReadRegisterBlock(ref portNum, RegMap_Zen16.serialPortNumInUse, 1);
+                    }
+                    if (found)
+                    {
+                        stationID = TcpRtuWrap.stationID;
+                        if (newID > 0)
+                            found = TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.portStationIDs + portNum[0] - 1, (ushort)newID);
+                        break;
+                    }
+                }
+            }
+            finally
+            {
+                TcpRtuWrap.CloseConnections();
+                TcpRtuWrap.conType = conType;
+                TcpRtuWrap.comPort = com;
+                TcpRtuWrap.stationID = sid;
+                TcpRtuWrap.baud = baud;
+                TcpRtuWrap.timeout = timeout;
+            }
+            return found;
+        }
+
+        #endregion
     }
 }

@@ -42,6 +42,9 @@ namespace WorkBench.UserControls
                 uc.SimulateClicked += Simulator_SimulateClicked;
                 return uc;
             });
+            AddNavEntry(Tab.DATAVIEWER, "Data Viewer", false, () => new DataSource_UC());
+            LinkDataViewerEvents(true);
+            Disposed += (sender, e) => LinkDataViewerEvents(false);
         }
 
         /// <summary>
@@ -134,6 +137,119 @@ namespace WorkBench.UserControls
             Statix.isSimMode = true;
 
             LayoutNavEntries();
+            OpenFirstTab(true);
+        }
+
+        // Data viewer //
+        // The data source page leads to the range page, which leads to the viewer; each takes the
+        // place of the one before as the DATAVIEWER tab's page. Their events are static, so this
+        // control lets go of them when it is disposed.
+        private void LinkDataViewerEvents(bool link)
+        {
+            if (link)
+            {
+                DataSource_UC.OnlineClick += DataSource_OnlineClick;
+                DataSource_UC.OfflineClick += DataSource_OfflineClick;
+                DataSource_UC.SDcardClick += DataSource_SDcardClick;
+                DataSource_UC.BackClick += DataViewer_StartScreenClick;
+                GraphRangeAndSettUC.BackClick += DataViewer_DataSourceClick;
+                GraphRangeAndSettUC.LoadClick += GraphRange_LoadClick;
+                DataViewerUC.ProgressChangedGeneric += DataViewer_ProgressChanged;
+                DataViewerUC.DataViewerHasLoaded += DataViewer_HasLoaded;
+                DataViewerUC.DataSourceClicked += DataViewer_DataSourceClick;
+                DataViewerUC.DataViewerClicked += DataViewer_DataSourceClick;
+                DataViewerUC.StartScreenClicked += DataViewer_StartScreenClick;
+                DataViewerUC.ConfiguratorClicked += DataViewer_ConfiguratorClick;
+            }
+            else
+            {
+                DataSource_UC.OnlineClick -= DataSource_OnlineClick;
+                DataSource_UC.OfflineClick -= DataSource_OfflineClick;
+                DataSource_UC.SDcardClick -= DataSource_SDcardClick;
+                DataSource_UC.BackClick -= DataViewer_StartScreenClick;
+                GraphRangeAndSettUC.BackClick -= DataViewer_DataSourceClick;
+                GraphRangeAndSettUC.LoadClick -= GraphRange_LoadClick;
+                DataViewerUC.ProgressChangedGeneric -= DataViewer_ProgressChanged;
+                DataViewerUC.DataViewerHasLoaded -= DataViewer_HasLoaded;
+                DataViewerUC.DataSourceClicked -= DataViewer_DataSourceClick;
+                DataViewerUC.DataViewerClicked -= DataViewer_DataSourceClick;
+                DataViewerUC.StartScreenClicked -= DataViewer_StartScreenClick;
+                DataViewerUC.ConfiguratorClicked -= DataViewer_ConfiguratorClick;
+            }
+        }
+
+        /// <summary>
+        /// The page before is disposed once the event that replaced it has been handled.
+        /// </summary>
+        private void ShowDataViewerPage(UserControl page)
+        {
+            UserControl previous;
+            if (pages.TryGetValue(Tab.DATAVIEWER, out previous) && previous != page)
+                BeginInvoke(new MethodInvoker(previous.Dispose));
+            pages[Tab.DATAVIEWER] = page;
+            OpenTab(Tab.DATAVIEWER);
+        }
+
+        private void DataSource_OnlineClick(object sender, EventArgs e)
+        {
+            ShowDataViewerPage(new GraphRangeAndSettUC(DVtype.ONLINE, ""));
+        }
+
+        private void DataSource_OfflineClick(object sender, EventArgs e)
+        {
+            ShowDataViewerPage(new GraphRangeAndSettUC(DVtype.OFFLINE, ""));
+        }
+
+        /// <summary>
+        /// The card's file is imported into a table of its own, which the range page then shows.
+        /// </summary>
+        private void DataSource_SDcardClick(object sender, EventArgs e)
+        {
+            using (ParseSD parseSD = new ParseSD())
+            {
+                if (parseSD.ShowDialog() == DialogResult.OK)
+                    ShowDataViewerPage(new GraphRangeAndSettUC(DVtype.SDCARD, parseSD.tblName));
+            }
+        }
+
+        /// <summary>
+        /// A stored range shows at once; a connected logger's shows once its first samples are
+        /// read, with the transfer's progress until then.
+        /// </summary>
+        private void GraphRange_LoadClick(object sender, EventArgs e)
+        {
+            DVtype dvType = ((GraphRangeAndSettUC)sender).gDVtype;
+            if (dvType == DVtype.ONLINE)
+                ShowDataViewerPage(new Configurator.DataViewer.TransferringDataUC(false));
+            DataViewerUC viewer = new DataViewerUC(dvType);
+            if (dvType != DVtype.ONLINE)
+                ShowDataViewerPage(viewer);
+        }
+
+        private void DataViewer_ProgressChanged(object sender, EventArgs e)
+        {
+            Configurator.DataViewer.TransferringDataUC transferring = pages[Tab.DATAVIEWER] as Configurator.DataViewer.TransferringDataUC;
+            if (transferring != null)
+                transferring.UpdateProgress(((DataViewerUC)sender).progressPerc, ((DataViewerUC)sender).timeRemain);
+        }
+
+        private void DataViewer_HasLoaded(object sender, EventArgs e)
+        {
+            ShowDataViewerPage((DataViewerUC)sender);
+        }
+
+        private void DataViewer_DataSourceClick(object sender, EventArgs e)
+        {
+            ShowDataViewerPage(new DataSource_UC());
+        }
+
+        private void DataViewer_StartScreenClick(object sender, EventArgs e)
+        {
+            OpenFirstTab(false);
+        }
+
+        private void DataViewer_ConfiguratorClick(object sender, EventArgs e)
+        {
             OpenFirstTab(true);
         }
 
