@@ -11,7 +11,7 @@ namespace WorkBench.Tests
 {
     // Statix holds the program's state; tests that change it run one at a time.
     [Collection("Statix")]
-    public class MainFormTests
+    public class MainFormTests : IClassFixture<TempAppData>
     {
         static void Click(Control control)
         {
@@ -22,10 +22,11 @@ namespace WorkBench.Tests
         {
             mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
             Control content = mainUC.Controls["pnlContent"];
-            Assert.Single(mainUC.Controls.Find("navSIMULATOR", true));
+            Control navSimulator = Assert.Single(mainUC.Controls.Find("navSIMULATOR", true));
 
             form.Show();
             Application.DoEvents();
+            Click(navSimulator);
 
             SimulatorUC page = Assert.IsType<SimulatorUC>(content.Controls.Cast<Control>().Single(c => c.Visible));
             Assert.Same(mainUC, page.Parent.Parent);

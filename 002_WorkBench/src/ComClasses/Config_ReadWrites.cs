@@ -354,6 +354,85 @@ namespace WorkBench.ComClasses
 
         #endregion
 
+        #region station address (RTU, one device on the port)
+
+        /// <summary>
+        /// Shows the station address of the device on comPort.
+        /// </summary>
+        public static bool ReadStationID(string comPort)
+        {
+            byte stationID = 0;
+            bool found = FindStationOnComPort(comPort, ref stationID);
+            TcpRtuWrap.CloseConnections();
+
+            if (found)
+                MyMessageBox.Show("Station address: " + stationID, MyMessageBox.Icons.TICK);
+            else
+                MyMessageBox.Show("No device answered on " + comPort, MyMessageBox.Icons.CROSS);
+            return found;
+        }
+
+        /// <summary>
+        /// Gives the device on comPort the station address id on the port it is linked through.
+        /// </summary>
+        public static bool SetStationID(int id, string comPort)
+        {
+            byte stationID = 0;
+            int portNum = 0;
+            bool done = FindStationOnComPort(comPort, ref stationID) &&
+                Device.ReadConnectedPort(ref portNum) && new Port(portNum).WriteStationIDForPort((byte)id);
+            TcpRtuWrap.CloseConnections();
+            if (done)
+            {
+                TcpRtuWrap.stationID = (byte)id;
+                MyMessageBox.Show("Station address set to " + id, MyMessageBox.Icons.TICK);
+            }
+            else
+                MyMessageBox.Show("Unable to set the station address on " + comPort, MyMessageBox.Icons.CROSS);
+            return done;
+        }
+
+        /// <summary>
+        /// Opens comPort at the known baud (9600 while none is known) and asks station addresses 1
+        /// to 247 in turn, 100 ms each, which port the link uses; the first that answers is the
+        /// device's, and TcpRtuWrap keeps it as its station address. The timeout is put back.
+        /// </summary>
+        private static bool FindStationOnComPort(string comPort, ref byte stationID)
+        {
+            TcpRtuWrap.CloseConnections();
+            TcpRtuWrap.conType = ConType.RTU;
+            TcpRtuWrap.comPort = comPort;
+            if (TcpRtuWrap.baud == -1)
+                TcpRtuWrap.baud = 9600;
+            if (!TcpRtuWrap.OpenConnections())
+                return false;
+
+            byte savedStationID = TcpRtuWrap.stationID;
+            int savedTimeout = TcpRtuWrap.timeout;
+            TcpRtuWrap.timeout = 100;
+            try
+            {
+                int portNum = 0;
+                for (int id = 1; id <= 247; id++)
+                {
+                    TcpRtuWrap.stationID = (byte)id;
+                    if (Device.ReadConnectedPort(ref portNum))
+                    {
+                        stationID = (byte)id;
+                        return true;
+                    }
+                }
+                TcpRtuWrap.stationID = savedStationID;
+                return false;
+            }
+            finally
+            {
+                TcpRtuWrap.timeout = savedTimeout;
+            }
+        }
+
+        #endregion
+
         #region device details (data log)
 
         /// <summary>How many samples the data log holds (two registers, low word first).</summary>

@@ -23,7 +23,7 @@ namespace WorkBench.UserControls
         /// would be written back to the table.
         /// </summary>
         bool hasLoaded = false;
-        public ConfigDataContainer configData;
+        public Device configData;
         public bool isDV = false;
         
         public ConSettUC(bool pIsDV)
@@ -177,8 +177,8 @@ namespace WorkBench.UserControls
 
         /// <summary>
         /// Shows only the help section of the selected connection type. The grandparent must be a
-        /// ConfiguratorNewUC whose page defines ToggleDivVis and the divs named here; any failure
-        /// is ignored.
+        /// host with a help browser whose page defines ToggleDivVis and the divs named here; any
+        /// failure, a host without a browser (MainUC) too, is ignored.
         /// </summary>
         public void CustomizeHTML()
         {
@@ -189,7 +189,7 @@ namespace WorkBench.UserControls
             {
                 try
                 {
-                    ConfiguratorNewUC c = (ConfiguratorNewUC)this.Parent.Parent;
+                    dynamic c = this.Parent.Parent;
 
                     bool showRTU = false,
                     showTCP = false,
@@ -343,17 +343,17 @@ namespace WorkBench.UserControls
             // Saving first puts the visible tab's values into TcpRtuWrap before the dialog runs.
             SaveConSett();
             // isDV chooses both the task run here and which success event is raised below.
-            ReadWriteStatus f = (isDV) ? new ReadWriteStatus(ConTask.DV_INIT) : new ReadWriteStatus(ConTask.CONFIG_READ);
+            ReadWriteStatus f = (isDV) ? new ReadWriteStatus(ConTask.DV_INIT) : new ReadWriteStatus(ConTask.CONFIG_READ_WORKBENCH);
             f.ShowDialog();
 
             if (SetFormOpacitySolid != null)
                 SetFormOpacitySolid(this, EventArgs.Empty);
 
-            if (f.g_success)
+            if (f.success)
             {
                 // Set before the event is raised, so subscribers can read the data from this
                 // control.
-                configData = f.configDataInit;
+                configData = Statix.device;
                 if (isDV && SuccConnDV != null)
                     SuccConnDV(this, EventArgs.Empty);
                 else if (!isDV && SuccConnConfig != null)
@@ -428,16 +428,16 @@ namespace WorkBench.UserControls
             id_modemPort = "mob-port";
         /// <summary>
         /// Ids must match element ids in the help page. Errors, including a missing parent before
-        /// the control is placed, are ignored.
+        /// the control is placed or a host without a help browser, are ignored.
         /// </summary>
         private void ScrollToDiv(string divID)
         {
             try
             {
-                ConfiguratorNewUC c = (ConfiguratorNewUC)this.Parent.Parent;
+                dynamic c = this.Parent.Parent;
                 if (divID == id_top)              
                 {
-                    c.browser.Navigate(HTMLhelper.urlDir + "zen-connect.html");
+                    c.browser.Navigate(HTMLHelper.urlDir + "zen-connect.html");
                 }
                 else
                     c.ScrollToDiv(divID);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Define.ModbusMaster;
 using Define.ProductInfo;
 using Define.Utilities;
 using WorkBench.DataClasses;
@@ -11,8 +12,8 @@ namespace WorkBench.UserControls
 {
     /// <summary>
     /// The program's main control, the only child of MainForm: a header (title, maximise, close),
-    /// the navigation, one entry per Tab whose page the program has, and the content panel the
-    /// page of the open tab sits in. Pages find this control as Parent.Parent.
+    /// the navigation, one entry per Tab whose page the program has (and Disconnect), and the
+    /// content panel the page of the open tab sits in. Pages find this control as Parent.Parent.
     /// </summary>
     public partial class MainUC : UserControl
     {
@@ -36,12 +37,21 @@ namespace WorkBench.UserControls
 
             lblTitle.Text = Statix.softwareName;
 
+            AddNavEntry(Tab.CONNECT, "Connect", false, () =>
+            {
+                ConSettUC uc = new ConSettUC(false);
+                ConSettUC.SuccConnConfig += ConSett_SuccConnConfig;
+                uc.Disposed += (s, e) => ConSettUC.SuccConnConfig -= ConSett_SuccConnConfig;
+                return uc;
+            });
             AddNavEntry(Tab.SIMULATOR, "Simulator", false, () =>
             {
                 SimulatorUC uc = new SimulatorUC();
                 uc.SimulateClicked += Simulator_SimulateClicked;
                 return uc;
             });
+            // no page: the entry ends the connection or simulation
+            AddNavEntry(Tab.DISCONNECT, "Disconnect", true, null);
         }
 
         /// <summary>
@@ -110,7 +120,7 @@ namespace WorkBench.UserControls
         {
             foreach (Tab tab in navEntries.Keys)
             {
-                if (configuratorTabs.Contains(tab) == isConfiguratorTab)
+                if (configuratorTabs.Contains(tab) == isConfiguratorTab && pageBuilders[tab] != null)
                 {
                     OpenTab(tab);
                     break;
@@ -120,7 +130,60 @@ namespace WorkBench.UserControls
 
         private void NavEntry_Click(object sender, EventArgs e)
         {
-            OpenTab((Tab)((Label)sender).Tag);
+            Tab tab = (Tab)((Label)sender).Tag;
+            if (tab == Tab.DISCONNECT)
+                Disconnect();
+            else
+                OpenTab(tab);
+        }
+
+        /// <summary>
+        /// Pages built for the previous device are dropped, so the configurator tabs show the
+        /// next device's.
+        /// </summary>
+        private void CloseDevicePages()
+        {
+            foreach (Tab tab in configuratorTabs)
+            {
+                UserControl page;
+                if (pages.TryGetValue(tab, out page))
+                {
+                    pages.Remove(tab);
+                    page.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// ReadWriteStatus has read the device into Statix.device; an empty copy of the same model
+        /// takes the edits, and the configurator tabs show and the first opens.
+        /// </summary>
+        private void ConSett_SuccConnConfig(object sender, EventArgs e)
+        {
+            CloseDevicePages();
+            Statix.deviceAlt = new Device(Statix.device.stampProductInfo);
+            Statix.isSimMode = false;
+            Statix.appState = APPSTATE.CONNECTED;
+
+            LayoutNavEntries();
+            OpenFirstTab(true);
+        }
+
+        /// <summary>
+        /// Closes the link and forgets the device (connected or simulated); the configurator tabs
+        /// hide and the first tab opens.
+        /// </summary>
+        private void Disconnect()
+        {
+            TcpRtuWrap.CloseConnections();
+            CloseDevicePages();
+            Statix.device = new Device();
+            Statix.deviceAlt = new Device();
+            Statix.isSimMode = false;
+            Statix.appState = APPSTATE.DISCONNECTED;
+
+            LayoutNavEntries();
+            OpenFirstTab(false);
         }
 
         /// <summary>
