@@ -26,10 +26,10 @@ namespace WorkBench.ToolBox.Forms
             MaximizeBox = MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(464, 250);
+            ClientSize = new Size(484, 250);
 
             pnlDevices.AutoScroll = true;
-            pnlDevices.SetBounds(10, 10, 444, 196);
+            pnlDevices.SetBounds(10, 10, 464, 196); // the rows are 444 wide, and room for the scroll bar
             int nextY = 0;
             foreach (string entry in stListDiscoveredDevices)
             {
@@ -46,12 +46,12 @@ namespace WorkBench.ToolBox.Forms
 
             btnSelect.Text = "Select";
             btnSelect.Enabled = false;
-            btnSelect.SetBounds(298, 216, 75, 23);
+            btnSelect.SetBounds(318, 216, 75, 23);
             btnSelect.DialogResult = DialogResult.Yes;
 
             Button btnCancel = new Button();
             btnCancel.Text = "Cancel";
-            btnCancel.SetBounds(379, 216, 75, 23);
+            btnCancel.SetBounds(399, 216, 75, 23);
             btnCancel.DialogResult = DialogResult.Cancel;
             CancelButton = btnCancel;
 
