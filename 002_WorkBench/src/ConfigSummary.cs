@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Media;
+using Define.Utilities;
 
 using WorkBench.DataClasses;
 using WorkBench.UserControls.Configurator;
@@ -483,7 +484,7 @@ namespace WorkBench
             pnlContainer.Controls.Add(pnlGeneral);
             pnlGeneral.BackColor = Color.Gainsboro;
             pnlGeneral.Size = new Size(pnlWidths, nextLblLocY);
-            UIhelper.AddPanelToUI(pnlGeneral, 0, 5, ref nextPanelLocY);
+            UIHelper.AddPanelToUI_Vertical(pnlGeneral, 0, 5, ref nextPanelLocY);
             // An empty pair marks the end of this section in the CSV.
             listarrstExportTable.Add(new string[] { "", "" });
 
@@ -519,7 +520,7 @@ namespace WorkBench
             pnlContainer.Controls.Add(pnlSerPort1);
             pnlSerPort1.BackColor = Color.Gainsboro;
             pnlSerPort1.Size = new Size(pnlWidths, nextLblLocY);
-            UIhelper.AddPanelToUI(pnlSerPort1, 0, 5, ref nextPanelLocY);
+            UIHelper.AddPanelToUI_Vertical(pnlSerPort1, 0, 5, ref nextPanelLocY);
             listarrstExportTable.Add(new string[] { "", "" });
 
             // ------ Port 2 -------
@@ -544,7 +545,7 @@ namespace WorkBench
             pnlContainer.Controls.Add(pnlSerPort2);
             pnlSerPort2.BackColor = Color.Gainsboro;
             pnlSerPort2.Size = new Size(pnlWidths, nextLblLocY);
-            UIhelper.AddPanelToUI(pnlSerPort2, 0, 5, ref nextPanelLocY);
+            UIHelper.AddPanelToUI_Vertical(pnlSerPort2, 0, 5, ref nextPanelLocY);
             listarrstExportTable.Add(new string[] { "", "" });
             
             // ------ Port 3 -------
@@ -567,7 +568,7 @@ namespace WorkBench
             pnlContainer.Controls.Add(pnlSerPort3);
             pnlSerPort3.BackColor = Color.Gainsboro;
             pnlSerPort3.Size = new Size(pnlWidths, nextLblLocY);
-            UIhelper.AddPanelToUI(pnlSerPort3, 0, 5, ref nextPanelLocY);
+            UIHelper.AddPanelToUI_Vertical(pnlSerPort3, 0, 5, ref nextPanelLocY);
             listarrstExportTable.Add(new string[] { "", "" });
             
             // ------ Inputs -------
@@ -690,7 +691,7 @@ namespace WorkBench
                 pnlContainer.Controls.Add(pnlCurrentIM);
                 pnlCurrentIM.BackColor = Color.Gainsboro;
                 pnlCurrentIM.Size = new Size(pnlWidths, nextLblLocY);
-                UIhelper.AddPanelToUI(pnlCurrentIM, 0, 5, ref nextPanelLocY);
+                UIHelper.AddPanelToUI_Vertical(pnlCurrentIM, 0, 5, ref nextPanelLocY);
                 listarrstExportTable.Add(new string[] { "", "" });
             }
             
@@ -799,7 +800,7 @@ namespace WorkBench
                 pnlContainer.Controls.Add(pnlCurrentDI);
                 pnlCurrentDI.BackColor = Color.Gainsboro;
                 pnlCurrentDI.Size = new Size(pnlWidths, nextLblLocY);
-                UIhelper.AddPanelToUI(pnlCurrentDI, 0, 5, ref nextPanelLocY);
+                UIHelper.AddPanelToUI_Vertical(pnlCurrentDI, 0, 5, ref nextPanelLocY);
                 listarrstExportTable.Add(new string[] { "", "" });
             }
 
@@ -809,7 +810,7 @@ namespace WorkBench
                 Panel pnlCurrentTot = arrpnlTots[totNum];
                 // listTotData must hold at least 10 entries, or the index throws
                 // ArgumentOutOfRangeException.
-                TotDataClass curTotdata = configData.listTotData[totNum];
+                TotdataClass curTotdata = configData.listTotData[totNum];
 
                 pnlCurrentTot = new Panel();
                 nextLblLocY = firstRowYpos;
@@ -956,7 +957,7 @@ namespace WorkBench
                 pnlContainer.Controls.Add(pnlCurrentTot);
                 pnlCurrentTot.BackColor = Color.Gainsboro;
                 pnlCurrentTot.Size = new Size(pnlWidths, nextLblLocY);
-                UIhelper.AddPanelToUI(pnlCurrentTot, 0, 5, ref nextPanelLocY);
+                UIHelper.AddPanelToUI_Vertical(pnlCurrentTot, 0, 5, ref nextPanelLocY);
                 listarrstExportTable.Add(new string[] { "", "" });
             }
 
@@ -1138,7 +1139,7 @@ namespace WorkBench
             pnlAO.BackColor = Color.Gainsboro;
             pnlAO.Size = new Size(pnlWidths, nextLblLocY);
             // This is the last section, so no separator row follows it in the export.
-            UIhelper.AddPanelToUI(pnlAO, 0, 5, ref nextPanelLocY);
+            UIHelper.AddPanelToUI_Vertical(pnlAO, 0, 5, ref nextPanelLocY);
         }
     }
 }

@@ -229,8 +229,8 @@ namespace WorkBench
             string inpImg = "";
             // The helper fills inpImg through ref. When it returns false, the name is used as the
             // call left it, with no .png appended.
-            bool showImg = WorkBench.HTML.HTMLhelper.GetInputIdFromSensorInfo(imData.sensorType,
-                imData.sensorRange, wiringType, ref inpImg);
+            bool showImg = WorkBench.HTML.HTMLHelper.GetInputIdFromSensorInfo(imData.sensorType,
+                imData.sensorRange, wiringType, out inpImg);
 
             // For pot ranges the pot image names replace whatever the helper chose. Other ranges
             // keep its name.

@@ -127,6 +127,42 @@ namespace WorkBench
             LoadView(ViewState.VIEW_LIN);
         }
 
+        /// <summary>Old generation: the staged table of a GF40 / Zen16 input.</summary>
+        public LinTable(List<short> altListLinTable, MeterType meterType) : this(altListLinTable)
+        {
+        }
+
+        /// <summary>Old generation: reads input chNum's table from a GF40 / Zen16 meter.</summary>
+        public LinTable(int chNum, MeterType meterType) : this(ReadLinTable_OldGen(chNum, meterType))
+        {
+        }
+
+        /// <summary>
+        /// GF40: the two 32-register blocks at 0xFF; Zen16: the channel written to register 8223,
+        /// then 64 registers at 3327. A failed read shows the error and gives an empty table.
+        /// </summary>
+        private static List<short> ReadLinTable_OldGen(int chNum, MeterType meterType)
+        {
+            ushort[] vals = new ushort[64];
+            bool success;
+            try
+            {
+                success = meterType == MeterType.GF40
+                    ? GetLinTable_GF40(ref vals)
+                    : TcpRtuWrap.WriteSingleRegister(8223, (ushort)chNum) && TcpRtuWrap.ReadRegisterBlock(ref vals, 3327, 64);
+            }
+            catch (Exception)
+            {
+                success = false;
+            }
+            if (!success)
+            {
+                MyMessageBox.Show("Error reading linearization data from the device", MyMessageBox.Icons.CROSS);
+                vals = new ushort[64];
+            }
+            return new List<ushort>(vals).ConvertAll(MyConvert.U16_to_S16);
+        }
+
         /// <summary>
         /// The previous state's handlers are removed before the new ones are added, so OK and
         /// Cancel each fire one handler. Calling again with the same state does not

@@ -10,7 +10,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using WorkBench.ComClasses;
 
-using ToolBox;
 using WorkBench.DataClasses;
 
 #pragma warning restore 108

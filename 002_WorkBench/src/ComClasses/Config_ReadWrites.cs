@@ -14,7 +14,7 @@ namespace WorkBench.ComClasses
     /// data viewer's device details. The write steps compare the edited copy (alt) with the read
     /// copy (init) and write only what differs.
     /// </summary>
-    internal static class Config_ReadWrites
+    internal static partial class Config_ReadWrites
     {
         #region detection
 

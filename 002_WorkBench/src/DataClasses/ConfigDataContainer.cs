@@ -9,7 +9,7 @@ namespace WorkBench.DataClasses
         public ConfigDataGen configDataGen = new ConfigDataGen();
         public List<IMdataClass> listIMdata = new List<IMdataClass>();
         public List<DIdataClass> listDIdata = new List<DIdataClass>();
-        public List<TotDataClass> listTotData = new List<TotDataClass>();
+        public List<TotdataClass> listTotData = new List<TotdataClass>();
         public List<SPdataClass> listSPdata = new List<SPdataClass>();
 
         public ConfigDataContainer() { }

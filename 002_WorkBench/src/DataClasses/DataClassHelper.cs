@@ -29,6 +29,44 @@ namespace WorkBench.DataClasses
             return index == -1 ? null : init.listRelayData[index];
         }
 
+        /// <summary>
+        /// Old generation: the input's staged data when the edited copy has the channel, else the
+        /// read data (null if neither has it).
+        /// </summary>
+        public static IMdataClass GetMostRecentIMdata(int chNum, ConfigDataContainer init, ConfigDataContainer alt)
+        {
+            int index = alt.GetIMdataIndexUsingChanNum(chNum);
+            if (index != -1)
+                return alt.listIMdata[index];
+            index = init.GetIMdataIndexUsingChanNum(chNum);
+            return index == -1 ? null : init.listIMdata[index];
+        }
+
+        /// <summary>
+        /// Old generation: copies a whole configuration into target (general settings, hardware,
+        /// and new copies of every channel), so edits to one do not show in the other.
+        /// </summary>
+        public static void CopyConfigData_Gen(ConfigDataContainer source, ref ConfigDataContainer target)
+        {
+            target.dataClassVersion = source.dataClassVersion;
+            target.gf40hwMods = new GF40_HardwareModules
+            {
+                relays = source.gf40hwMods.relays,
+                aoType = source.gf40hwMods.aoType,
+                powSuppType = source.gf40hwMods.powSuppType
+            };
+            target.configDataGen = new ConfigDataGen();
+            foreach (System.Reflection.FieldInfo field in typeof(ConfigDataGen).GetFields())
+            {
+                object value = field.GetValue(source.configDataGen);
+                field.SetValue(target.configDataGen, value is Array array ? array.Clone() : value);
+            }
+            target.listIMdata = source.listIMdata.ConvertAll(im => new IMdataClass(im));
+            target.listDIdata = source.listDIdata.ConvertAll(di => new DIdataClass(di));
+            target.listTotData = source.listTotData.ConvertAll(tot => new TotdataClass(tot));
+            target.listSPdata = source.listSPdata.ConvertAll(sp => new SPdataClass { chNum = sp.chNum });
+        }
+
         public static string GetSensorRangeValText_IM(SensorRange sensorRange)
         {
             string rangeValText = "";

@@ -81,6 +81,12 @@ namespace WorkBench.HTML
     public static readonly string urlRemoteIO               = "zen-remote-io.html";
     public static readonly string urlRemoteIO_Status        = "zen-remote-io_io-status.html";
 
+    // GF40 / Zen16 input page sections (old-generation configurator); the pages are not in the tree
+    public static readonly string urlInput                  = "gf40-input.html";
+    public static readonly string urlDisplay                = "gf40-display.html";
+    public static readonly string urlScaling                = "gf40-scaling.html";
+    public static readonly string urlOutput                 = "gf40-output.html";
+
     /// <summary>
     /// Element ids inside help pages, for linking to a section instead of the top of a page.
     /// </summary>
@@ -221,6 +227,13 @@ namespace WorkBench.HTML
 
       // Sensor types other than NTC, mA and V have no image and return an empty string.
       return "";
+    }
+
+    /// <summary>The wiring image id for a sensor (old-generation callers); false when there is none.</summary>
+    public static bool GetInputIdFromSensorInfo(SensorType sensorType, SensorRange sensorRange, WiringTypes wiringType, out string id)
+    {
+      id = GetWiringImageFromSensorInfo( sensorType, sensorRange, wiringType );
+      return id != "";
     }
 
     /// <summary>

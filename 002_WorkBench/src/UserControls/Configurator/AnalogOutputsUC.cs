@@ -1078,7 +1078,7 @@ namespace WorkBench.UserControls.Configurator
             // Each container is stacked below the previous one, and AddPanelToUI advances
             // containerYPos by reference. The order of these calls is therefore the order of the
             // panels on screen.
-            UIhelper.AddPanelToUI(pnlContainer_AOmode, containerPos, containerSpacing, ref containerYPos);
+            UIHelper.AddPanelToUI_Vertical(pnlContainer_AOmode, containerPos, containerSpacing, ref containerYPos);
 
             // AO1
             int ctlSpacing = 0;
@@ -1097,7 +1097,7 @@ namespace WorkBench.UserControls.Configurator
             RequiredControls.Add(pnlScaling_AO1);
 
             for (int i = 0; i < RequiredControls.Count; i++)
-                UIhelper.AddPanelToUI(RequiredControls[i], yPos, ctlSpacing, ref yPosH);
+                UIHelper.AddPanelToUI_Vertical(RequiredControls[i], yPos, ctlSpacing, ref yPosH);
 
             // Panels that are not required are hidden rather than removed, so switching modes
             // later can show them again.
@@ -1119,7 +1119,7 @@ namespace WorkBench.UserControls.Configurator
             // yPosH ends just below the last placed panel, so the container shrinks or grows to
             // fit the current mode.
             pnlContainer_AO1.Size = new System.Drawing.Size(containerWidth, yPosH);
-            UIhelper.AddPanelToUI(pnlContainer_AO1, containerPos, containerSpacing, ref containerYPos);
+            UIHelper.AddPanelToUI_Vertical(pnlContainer_AO1, containerPos, containerSpacing, ref containerYPos);
 
             // AO2
             yPosH = 17;
@@ -1133,7 +1133,7 @@ namespace WorkBench.UserControls.Configurator
             RequiredControls.Add(pnlScaling_AO2);
 
             for (int i = 0; i < RequiredControls.Count; i++)
-                UIhelper.AddPanelToUI(RequiredControls[i], yPos, ctlSpacing, ref yPosH);
+                UIHelper.AddPanelToUI_Vertical(RequiredControls[i], yPos, ctlSpacing, ref yPosH);
 
             for (int i = 0; i < AllControls.Count; i++)
             {
@@ -1151,7 +1151,7 @@ namespace WorkBench.UserControls.Configurator
             }
 
             pnlContainer_AO2.Size = new System.Drawing.Size(containerWidth, yPosH);
-            UIhelper.AddPanelToUI(pnlContainer_AO2, containerPos, containerSpacing, ref containerYPos);
+            UIHelper.AddPanelToUI_Vertical(pnlContainer_AO2, containerPos, containerSpacing, ref containerYPos);
             // The control height follows the stacked containers plus a fixed margin of 65, so a
             // scrolling parent sees the real extent.
             this.Size = new System.Drawing.Size(610, containerYPos + height);
@@ -1431,11 +1431,11 @@ namespace WorkBench.UserControls.Configurator
             bool SCADA = this.cmbAOmode.SelectedIndex == 1 ? true : false; ;
             bool multiplexer = this.cmbAOmode.SelectedIndex == 2 ? true : false;
 
-            config.browser.Document.InvokeScript("ToggleDivVis", new Object[] { id_mode_inputSource, fixedInput });
-            config.browser.Document.InvokeScript("ToggleDivVis", new Object[] { id_inputSource, fixedInput });
-            config.browser.Document.InvokeScript("ToggleDivVis", new Object[] { id_mode_SCADA, SCADA });
-            config.browser.Document.InvokeScript("ToggleDivVis", new Object[] { id_inputSourceReg, SCADA });
-            config.browser.Document.InvokeScript("ToggleDivVis", new Object[] { id_mode_Multiplex, multiplexer });
+            config.browser.Document?.InvokeScript("ToggleDivVis", new Object[] { id_mode_inputSource, fixedInput });
+            config.browser.Document?.InvokeScript("ToggleDivVis", new Object[] { id_inputSource, fixedInput });
+            config.browser.Document?.InvokeScript("ToggleDivVis", new Object[] { id_mode_SCADA, SCADA });
+            config.browser.Document?.InvokeScript("ToggleDivVis", new Object[] { id_inputSourceReg, SCADA });
+            config.browser.Document?.InvokeScript("ToggleDivVis", new Object[] { id_mode_Multiplex, multiplexer });
             selDiv = "";
         }
 

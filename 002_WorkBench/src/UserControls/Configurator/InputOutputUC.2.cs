@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using WorkBench.DataClasses;
 
-using IWshRuntimeLibrary;
 using File = System.IO.File;
 using System.Net.NetworkInformation;
 
@@ -182,10 +181,10 @@ namespace WorkBench.UserControls.Configurator
                             cmbInputRange.Items.AddRange(new object[] { "PT100 - 0.1 resolution", "PT1000 - 0.1 resolution" });
                         else // ZEN16
                         {
-                            if (imData.imType == IMtype.ISO)
+                            if (imData.imType == IMtype.IN_ISO)
                                 cmbInputRange.Items.AddRange(new object[] { "PT100 - 0.1 resolution", "PT1000 - 0.1 resolution",
                                     "PT100 - 0.01 resolution", "PT1000 - 0.01 resolution"});
-                            else if (imData.imType == IMtype.NON_ISO)
+                            else if (imData.imType == IMtype.IN_NONISO)
                                 cmbInputRange.Items.AddRange(new object[] {"PT100 - 0.01 resolution", "PT1000 - 0.01 resolution"});
                         }
 
@@ -202,11 +201,11 @@ namespace WorkBench.UserControls.Configurator
                             // The ISO list holds four entries, with the 0.01 resolution ones at 2
                             // and 3. The NON_ISO list holds only the 0.01 entries, at 0 and 1. Any
                             // non-ISO module is therefore mapped to 0 or 1.
-                            cmbInputRange.SelectedIndex = imData.imType == IMtype.ISO ? 2 : 0;
+                            cmbInputRange.SelectedIndex = imData.imType == IMtype.IN_ISO ? 2 : 0;
                         }
                         else if (imData.sensorRange == SensorRange.PT1000_2dp)
                         {
-                            cmbInputRange.SelectedIndex = imData.imType == IMtype.ISO ? 3 : 1;
+                            cmbInputRange.SelectedIndex = imData.imType == IMtype.IN_ISO ? 3 : 1;
                         }
                         break;
 
@@ -311,7 +310,7 @@ namespace WorkBench.UserControls.Configurator
                         {
                             // The GF40 mains-frequency input arrives as a PULSE sensor type but is
                             // shown under its own input mode with a single fixed range.
-                            if (imData.sensorRange == SensorRange.MAINS_FREQ_GF40)
+                            if (imData.sensorRange == SensorRange.MAINS_FREQ_MERLIN)
                             {
                                 lblInputRange.Text = "Input Range";
                                 cmbInputMode.SelectedIndex = mainsGF40Index;
@@ -420,7 +419,7 @@ namespace WorkBench.UserControls.Configurator
 
                 // Image.FromFile throws if the file is not present. That jumps to the outer catch
                 // and skips every control below.
-                pnlLinEnabled.BackgroundImage = imData.linTableActive ? Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_On.png") : Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_Off.png");
+                pnlLinEnabled.BackgroundImage = imData.linTableActive ? Image.FromFile(Statix.filePath_Gen + "switch_On.png") : Image.FromFile(Statix.filePath_Gen + "switch_Off.png");
                 pnlLinEnabled.Tag = imData.linTableActive ? "1" : "0";
 
                 // True selects index 1 and anything else selects index 0. The combo's item order
@@ -432,7 +431,7 @@ namespace WorkBench.UserControls.Configurator
                 {
                     if(gMeterType == MeterType.GF40)
                     {
-                        pbDP.Image = Image.FromFile(Statix.appDir + Statix.filePath_ToolBox + "disp_Decimal" + imData.decimalPlaces + ".png");
+                        pbDP.Image = Image.FromFile(Statix.filePath_ToolBox + "disp_Decimal" + imData.decimalPlaces + ".png");
                         pbDP.Tag = imData.decimalPlaces;
                         
                         // The GF40 decimal places run from 0 to 3. Each arrow is disabled at its
@@ -440,27 +439,27 @@ namespace WorkBench.UserControls.Configurator
                         // built from the count, e.g. "disp_Decimal2.png".
                         if(imData.decimalPlaces == 3)
                         {
-                            pbDPup.Image = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "disp_ArrowUp_Inactive.png");
+                            pbDPup.Image = Image.FromFile(Statix.filePath_Gen + "disp_ArrowUp_Inactive.png");
                             pbDPup.Enabled = false;
                         }
                         else
                         {
-                            pbDPup.Image = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "disp_ArrowUp.png");
+                            pbDPup.Image = Image.FromFile(Statix.filePath_Gen + "disp_ArrowUp.png");
                             pbDPup.Enabled = true;
                         }
 
                         if (imData.decimalPlaces == 0)
                         {
-                            pbDPdown.Image = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "disp_ArrowDwn_Inactive.png");
+                            pbDPdown.Image = Image.FromFile(Statix.filePath_Gen + "disp_ArrowDwn_Inactive.png");
                             pbDPdown.Enabled = false;
                         }
                         else
                         {
-                            pbDPdown.Image = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "disp_ArrowDwn.png");
+                            pbDPdown.Image = Image.FromFile(Statix.filePath_Gen + "disp_ArrowDwn.png");
                             pbDPdown.Enabled = true;
                         }
 
-                        pnlAutoRangingEnabled.BackgroundImage = imData.enableRounding_GF40 ? Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_On.png") : Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_Off.png");
+                        pnlAutoRangingEnabled.BackgroundImage = imData.enableRounding_GF40 ? Image.FromFile(Statix.filePath_Gen + "switch_On.png") : Image.FromFile(Statix.filePath_Gen + "switch_Off.png");
                         pnlAutoRangingEnabled.Tag = imData.enableRounding_GF40 ? "1" : "0";
                     }
                     else

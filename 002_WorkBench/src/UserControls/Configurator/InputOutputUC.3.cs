@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Diagnostics;
 
 using WorkBench.DataClasses;
-using WorkBench.DataClasses.CalibTypes;
+using Define.Utilities;
 
 namespace WorkBench.UserControls.Configurator
 {
@@ -59,7 +59,7 @@ namespace WorkBench.UserControls.Configurator
                     inputModeInd = freqModeInd;
                 }
             }
-            else if (sensorRange == SensorRange.MAINS_FREQ_GF40)
+            else if (sensorRange == SensorRange.MAINS_FREQ_MERLIN)
             {
                 inputModeInd = freqModeInd;
             }
@@ -264,7 +264,7 @@ namespace WorkBench.UserControls.Configurator
                 {
                     // The title gets 5 pixels of extra space above and 8 below.
                     yToAddAt += 5;
-                    UIhelper.AddPanelToUI(pnlInputTitle, xToAddAt, columnOffset, ref yToAddAt);
+                    UIHelper.AddPanelToUI_Vertical(pnlInputTitle, xToAddAt, columnOffset, ref yToAddAt);
                     yToAddAt += 8;
                 }
                 else
@@ -274,9 +274,9 @@ namespace WorkBench.UserControls.Configurator
                     // Both branches make the same call, so the value of finalInputPanel changes
                     // nothing. With 7 panels it is ceil(7 - 0.5) = 7, which no index can exceed.
                     if (i > finalInputPanel)
-                        UIhelper.AddPanelToUI(listPnlsToAdd_Input[i], xToAddAt, columnOffset, ref yToAddAt);
+                        UIHelper.AddPanelToUI_Vertical(listPnlsToAdd_Input[i], xToAddAt, columnOffset, ref yToAddAt);
                     else
-                        UIhelper.AddPanelToUI(listPnlsToAdd_Input[i], xToAddAt, columnOffset, ref yToAddAt);
+                        UIHelper.AddPanelToUI_Vertical(listPnlsToAdd_Input[i], xToAddAt, columnOffset, ref yToAddAt);
 
                 }
             }
@@ -284,18 +284,18 @@ namespace WorkBench.UserControls.Configurator
 
             // The scaling panel always comes after the input panels and before the display panels.
             if (lastToAddIsScalingOffset)
-                UIhelper.AddPanelToUI(pnlScalingOffset, xToAddAt, columnOffset, ref yToAddAt);
+                UIHelper.AddPanelToUI_Vertical(pnlScalingOffset, xToAddAt, columnOffset, ref yToAddAt);
             else
                 pnlScalingOffset.Visible = false;
 
             for (int i = 0; i < listPnlsToAdd_Display.Count; i++)
             {
-                UIhelper.AddPanelToUI(listPnlsToAdd_Display[i], xToAddAt, columnOffset, ref yToAddAt);
+                UIHelper.AddPanelToUI_Vertical(listPnlsToAdd_Display[i], xToAddAt, columnOffset, ref yToAddAt);
                 
             }
 
             if (gMeterType == MeterType.GF40)
-                UIhelper.AddPanelToUI(pnlOutput, xToAddAt, columnOffset, ref yToAddAt);
+                UIHelper.AddPanelToUI_Vertical(pnlOutput, xToAddAt, columnOffset, ref yToAddAt);
 
 
             //iterate panels and make sure that any panels which are not meant to be shown are hidden.
@@ -749,7 +749,7 @@ namespace WorkBench.UserControls.Configurator
                 {
                     sensorType = SensorType.NTC;
                     // Any index other than 0 is treated as thermistor B.
-                    sensorRange = (rangeInd == 0 ? SensorRange.ThermistorA : SensorRange.ThermistorB);
+                    sensorRange = (rangeInd == 0 ? SensorRange.NTC_1 : SensorRange.NTC_2);
                 }
 
             }
@@ -869,7 +869,7 @@ namespace WorkBench.UserControls.Configurator
             else if (configData.configDataGen.meterType == MeterType.GF40 && inputModeInd == mainsGF40Index)
             {
                 sensorType = SensorType.PULSE;
-                sensorRange = SensorRange.MAINS_FREQ_GF40;
+                sensorRange = SensorRange.MAINS_FREQ_MERLIN;
             }
             else if (inputModeInd == potIndex)
             {
@@ -884,7 +884,7 @@ namespace WorkBench.UserControls.Configurator
                         sensorRange = SensorRange.POT_MODE_3;
                 }
                 else if (configData.configDataGen.meterType == MeterType.ZEN16)
-                    sensorRange = (rangeInd == 0 ? SensorRange.Pressure : SensorRange.POTENT);
+                    sensorRange = (rangeInd == 0 ? SensorRange.POT_0to1 : SensorRange.POT_0to18);
             }
             else if (inputModeInd == currIndex)
             {
@@ -926,7 +926,7 @@ namespace WorkBench.UserControls.Configurator
             {
                 sensorType = SensorType.Atten;
                 // Index 0 is voltage and every other index is current.
-                sensorRange = (cmbInputRange.SelectedIndex == 0 ? SensorRange.Voltage : SensorRange.Current);
+                sensorRange = (cmbInputRange.SelectedIndex == 0 ? SensorRange.Atten_2dp : SensorRange.Atten_1dp);
             }
 
         }
@@ -975,8 +975,8 @@ namespace WorkBench.UserControls.Configurator
         {
             // Raised without copying the handler to a local, so this must be called on the UI
             // thread.
-            if (OnValChanged != null)
-                OnValChanged(this, System.EventArgs.Empty);
+            if (ValueChanged != null)
+                ValueChanged(this, System.EventArgs.Empty);
         }
 
         private void txtChanName_KeyDown(object sender, KeyEventArgs e)

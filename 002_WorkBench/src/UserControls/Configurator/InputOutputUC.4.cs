@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Drawing.Imaging;
 
 
-using WorkBench.XMLio;
 using WorkBench.DataClasses;
 using WorkBench.Forms;
 using WorkBench.HTML;
@@ -391,7 +390,6 @@ namespace WorkBench.UserControls.Configurator
             ScalingOffset_Gen_Click(sender, e);
 
             ConfiguratorNewUC confUC = (ConfiguratorNewUC)this.Parent.Parent;
-            StartScreen_GF40 startScreenGF40 = (StartScreen_GF40)confUC.Parent;
             if (currentUIaltered) SaveUItoDataClass();
             IMdataClass imData = DataClassHelper.GetMostRecentIMdata(selChNum, confUC.gConfigData_Init, confUC.gConfigData_Alt);
 
@@ -406,7 +404,7 @@ namespace WorkBench.UserControls.Configurator
             pnlScalingOffset_Content.Visible = true;
             pnlScalingOffset_Content.Size = scalingOffsetUC.Size;
 
-            UIhelper.ShowUCinPanel(pnlScalingOffset_Content, scalingOffsetUC);
+            UIHelper.ShowUCinPanel(pnlScalingOffset_Content, scalingOffsetUC);
             scalingOffsetUC.Location = new System.Drawing.Point(0, 0);
 
             pnlScalingOffset_Content.BringToFront();
@@ -415,7 +413,7 @@ namespace WorkBench.UserControls.Configurator
             // origin.
             pnlScalingOffset_Content.Location = new Point(30, pnlScalingOffset.Location.Y + pnlEditScaling.Location.Y + 22);
 
-            pnlEditScaling.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + Statix.filePath_Gen + "btn23_Edit_Dwn.png");
+            pnlEditScaling.BackgroundImage = System.Drawing.Image.FromFile(Statix.filePath_Gen + "btn23_Edit_Dwn.png");
             Helper.InvalidateAndRefreshControl(pnlEditScaling);
         }
 
@@ -454,7 +452,7 @@ namespace WorkBench.UserControls.Configurator
 
             EnableApply();
             pnlScalingOffset_Content.Visible = false;
-            pnlEditScaling.BackgroundImage = System.Drawing.Image.FromFile(Statix.appDir + Statix.filePath_Gen + "btn23_Edit.png");
+            pnlEditScaling.BackgroundImage = System.Drawing.Image.FromFile(Statix.filePath_Gen + "btn23_Edit.png");
             Helper.InvalidateAndRefreshControl(pnlEditScaling);
         }
 
@@ -497,16 +495,16 @@ namespace WorkBench.UserControls.Configurator
 
         private void ToggleCommunication(bool toggleOn)
         {
-            // ba resumes and az pauses. Each event is raised only when it has subscribers.
+            // ResumeComms resumes and PauseComms pauses. Each event is raised only when it has subscribers.
             if (toggleOn == true)
             {
-                if (ba != null)
-                    ba(this, EventArgs.Empty);
+                if (ResumeComms != null)
+                    ResumeComms(this, EventArgs.Empty);
             }
             else
             {
-                if (az != null)
-                    az(this, EventArgs.Empty);
+                if (PauseComms != null)
+                    PauseComms(this, EventArgs.Empty);
             }
         }
 
@@ -591,28 +589,28 @@ namespace WorkBench.UserControls.Configurator
         private void DPchanged(int newDP)
         {
             // Needs one image file for each value from 0 to 3.
-            pbDP.Image = Image.FromFile(Statix.appDir + Statix.filePath_ToolBox + "disp_Decimal" + newDP + ".png");
+            pbDP.Image = Image.FromFile(Statix.filePath_ToolBox + "disp_Decimal" + newDP + ".png");
             pbDP.Tag = newDP;
 
             if (newDP == 3)
             {
-                pbDPup.Image = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "disp_ArrowUp_Inactive.png");
+                pbDPup.Image = Image.FromFile(Statix.filePath_Gen + "disp_ArrowUp_Inactive.png");
                 pbDPup.Enabled = false;
             }
             else
             {
-                pbDPup.Image = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "disp_ArrowUp.png");
+                pbDPup.Image = Image.FromFile(Statix.filePath_Gen + "disp_ArrowUp.png");
                 pbDPup.Enabled = true;
             }
 
             if (newDP == 0)
             {
-                pbDPdown.Image = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "disp_ArrowDwn_Inactive.png");
+                pbDPdown.Image = Image.FromFile(Statix.filePath_Gen + "disp_ArrowDwn_Inactive.png");
                 pbDPdown.Enabled = false;
             }
             else
             {
-                pbDPdown.Image = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "disp_ArrowDwn.png");
+                pbDPdown.Image = Image.FromFile(Statix.filePath_Gen + "disp_ArrowDwn.png");
                 pbDPdown.Enabled = true;
             }
 
@@ -683,17 +681,19 @@ namespace WorkBench.UserControls.Configurator
             // Takes the last path segment and drops any fragment. For example, "…/input.html#top"
             // gives "input.html". A URL ending in '/' gives an empty segment, and the method
             // returns without tailoring.
+            // no help page loaded (no browser engine): nothing to tailor
+            if (confUC.browser.Url == null) return;
             string url = confUC.browser.Url.ToString();
             string[] splitterURL = url.Split('/');
             string urlTest = splitterURL.Length > 0 ? splitterURL[splitterURL.Length - 1] : "";
             if (urlTest == "") return;
             string[] splitterURL2 = urlTest.Split('#');
             urlTest = splitterURL2[0];
-            if (urlTest == HTMLhelper.urlInput)
+            if (urlTest == HTMLHelper.urlInput)
                 CustomiseHTML_Input();
-            else if (urlTest == HTMLhelper.urlScaling)
+            else if (urlTest == HTMLHelper.urlScaling)
                 CustomiseHTML_Scaling();
-            else if (urlTest == HTMLhelper.urlDisplay)
+            else if (urlTest == HTMLHelper.urlDisplay)
                 CustomiseHTML_Display();
         }
 

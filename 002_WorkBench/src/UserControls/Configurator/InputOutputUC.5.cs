@@ -13,7 +13,6 @@ using System.Security;
 using System.Net.Sockets;
 using WorkBench.HTML;
 using System.Resources;
-using MODBUS_Wrapper_Workbench;	
  
 namespace WorkBench.UserControls.Configurator
 {
@@ -26,9 +25,9 @@ namespace WorkBench.UserControls.Configurator
             ConfiguratorNewUC ucc = (ConfiguratorNewUC)(this.Parent.Parent);
 
             HtmlDocument doc = ucc.browser.Document;
-            doc.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-gf40", (ucc.gMeterType == MeterType.GF40) });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-gf40", (ucc.gMeterType == MeterType.GF40) });
             doc = ucc.browser.Document;
-            doc.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-zen", (ucc.gMeterType != MeterType.GF40) });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-zen", (ucc.gMeterType != MeterType.GF40) });
 
             bool sensorError = false;
             string errImg = "";
@@ -59,11 +58,11 @@ namespace WorkBench.UserControls.Configurator
             }
 
             //Update the top wiring diagram
-            doc.InvokeScript("UpdateImage", new object[] { "pwr", (lv ? "pwr_lv.png" : "pwr_hv.png") });
+            doc?.InvokeScript("UpdateImage", new object[] { "pwr", (lv ? "pwr_lv.png" : "pwr_hv.png") });
 
             //Update the sensor error
-            doc.InvokeScript("UpdateImage", new object[] { "meter-top", errImg});
-            doc.InvokeScript("ToggleDivVis", new object[] { "wrng-top", sensorError });
+            doc?.InvokeScript("UpdateImage", new object[] { "meter-top", errImg});
+            doc?.InvokeScript("ToggleDivVis", new object[] { "wrng-top", sensorError });
 
             SensorType st = SensorType.NULL;
             SensorRange sr = SensorRange.NULL;
@@ -75,18 +74,18 @@ namespace WorkBench.UserControls.Configurator
             string embInputStr = "";
             // When no input ID is found, this whole block is skipped. Only the breadcrumbs, power
             // and top images are updated, and the selection is still reset at the end.
-            bool embInputID = HTMLhelper.GetInputIdFromSensorInfo( st, sr, WiringTypes.NULL, out embInputStr );
+            bool embInputID = HTMLHelper.GetInputIdFromSensorInfo( st, sr, WiringTypes.NULL, out embInputStr );
             if (embInputID)
             {
                 //Only problematic hardware (RTD/NTC-High/Low-freq) needs 
                 //  the bottom wiring diagram
-                doc.InvokeScript("ToggleDivVis", new object[] { "gf40-wrng", (gMeterType == MeterType.GF40) });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "gf40-wrng", (gMeterType == MeterType.GF40) });
 
                 // The bottom wiring-colour div is shown only for non-GF40 meters, so exactly one
                 // of "gf40-wrng" and "zen-wrng" is visible.
                 bool showWiring = (gMeterType != MeterType.GF40);
                 Debug.WriteLine("\n\n\nShow wiring: " + showWiring + "\n\n");
-                doc.InvokeScript("ToggleDivVis", new object[] { "zen-wrng", (showWiring) });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "zen-wrng", (showWiring) });
                 
                 if(gMeterType == MeterType.GF40)
                 {
@@ -109,7 +108,7 @@ namespace WorkBench.UserControls.Configurator
                     {
                         inputID_gf40 = embInputStr;
                     }
-                    doc.InvokeScript("UpdateImage", new object[] { "input", inputID_gf40 + ".png" });
+                    doc?.InvokeScript("UpdateImage", new object[] { "input", inputID_gf40 + ".png" });
                 }else if( gMeterType == MeterType.ZEN16)
                 {
                     string inputID_zen16 = "";
@@ -145,7 +144,7 @@ namespace WorkBench.UserControls.Configurator
                         // helper's ID, so "input_X" becomes "zen-input_X.png".
                         inputID_zen16 = "zen-" + embInputStr + ".png";
                     }
-                    doc.InvokeScript("UpdateImage", new object[] { "input-zen", inputID_zen16 });
+                    doc?.InvokeScript("UpdateImage", new object[] { "input-zen", inputID_zen16 });
                 }    
             
  
@@ -154,49 +153,49 @@ namespace WorkBench.UserControls.Configurator
 
                 // GF40
             
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_mA_4-20_DC", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_mA_4-20_DC", 
                     (gMeterType == MeterType.GF40 && 
                     st == SensorType.mA) });
                 // Each GF40 button is shown only for a GF40 meter with the matching range. The Zen
                 // buttons below need a non-GF40 meter, so the two sets are never visible together.
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_V_0to10_DC", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_V_0to10_DC", 
                     (gMeterType == MeterType.GF40 &&
                     sr == SensorRange.V_0to10) });
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_V_neg10to10_DC", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_V_neg10to10_DC", 
                     (gMeterType == MeterType.GF40 &&
                     sr == SensorRange.V_neg10to10_DC) });
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_FreqGen", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_FreqGen", 
                     (gMeterType == MeterType.GF40 && 
                     sr == SensorRange.FreqGen) });
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_FlowRate", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_FlowRate", 
                     (gMeterType == MeterType.GF40 && 
                     sr == SensorRange.FlowRate) });
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_RPM", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_RPM", 
                     (gMeterType == MeterType.GF40 && 
                     sr == SensorRange.RPM) });
 
                 // ZEN
 
-                doc.InvokeScript("ToggleDivVis", new object[] { "channel-name", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "channel-name", 
                     (gMeterType != MeterType.GF40)} );
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_mA_4-20_DC_Zen", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_mA_4-20_DC_Zen", 
                     (gMeterType != MeterType.GF40 && 
                     st == SensorType.mA) });
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_V_0to10_DC_Zen", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_V_0to10_DC_Zen", 
                     (gMeterType != MeterType.GF40 && 
                     sr == SensorRange.V_0to1) }); // Label is accidentally set to 10 in HTML file which is fine
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_V_neg10to10_DC_Zen", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_V_neg10to10_DC_Zen", 
                     (gMeterType != MeterType.GF40 && 
                     sr == SensorRange.V_neg10to10_DC) });
                 // Four different counting and frequency ranges all share the one digital pulse
                 // button.
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_DigiPulseGen_Zen", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_DigiPulseGen_Zen", 
                     (gMeterType != MeterType.GF40 && (sr == SensorRange.CountFast ||  sr == SensorRange.CountDebounced ||
                                                       sr == SensorRange.FlowCount || sr == SensorRange.FreqGen)) });
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_FlowRate_Zen", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_FlowRate_Zen", 
                     (gMeterType != MeterType.GF40 && 
                     sr == SensorRange.FlowRate) });
-                doc.InvokeScript("ToggleDivVis", new object[] { "btn_RPM_Zen", 
+                doc?.InvokeScript("ToggleDivVis", new object[] { "btn_RPM_Zen", 
                     (gMeterType != MeterType.GF40 && 
                     sr == SensorRange.RPM) });
 
@@ -209,27 +208,27 @@ namespace WorkBench.UserControls.Configurator
                     // Only the first matching branch runs, and mA is tested by sensor type before
                     // any range. If nothing matches, no click handler is called. The second
                     // argument is true only for non-GF40 meters.
-                    doc.InvokeScript("mA_4to20_Click", new object[] { false, (gMeterType != MeterType.GF40) }); // Params: doScroller, alsoVis
+                    doc?.InvokeScript("mA_4to20_Click", new object[] { false, (gMeterType != MeterType.GF40) }); // Params: doScroller, alsoVis
                 }
                 else if( sr == SensorRange.V_0to10 )
                 {
-                    doc.InvokeScript("V_0to10_Click", new object[] { false, (gMeterType != MeterType.GF40) });
+                    doc?.InvokeScript("V_0to10_Click", new object[] { false, (gMeterType != MeterType.GF40) });
                 }
                 else if( sr == SensorRange.V_neg10to10_DC )
                 {
-                    doc.InvokeScript("V_neg10to10_Click", new object[] { false, (gMeterType != MeterType.GF40) });
+                    doc?.InvokeScript("V_neg10to10_Click", new object[] { false, (gMeterType != MeterType.GF40) });
                 }
                 else if (sr == SensorRange.FreqGen)
                 {
-                    doc.InvokeScript("FreqGen_Click", new object[] { false, (gMeterType != MeterType.GF40) });
+                    doc?.InvokeScript("FreqGen_Click", new object[] { false, (gMeterType != MeterType.GF40) });
                 }
                 else if (sr == SensorRange.FlowRate)
                 {
-                    doc.InvokeScript("FlowRate_Click", new object[] { false, (gMeterType != MeterType.GF40) });
+                    doc?.InvokeScript("FlowRate_Click", new object[] { false, (gMeterType != MeterType.GF40) });
                 }
                 else if( sr == SensorRange.RPM ) 
                 {
-                    doc.InvokeScript("RPM_Click", new object[] { false, (gMeterType != MeterType.GF40) });
+                    doc?.InvokeScript("RPM_Click", new object[] { false, (gMeterType != MeterType.GF40) });
                 }
 
                 // Selected divs
@@ -237,7 +236,7 @@ namespace WorkBench.UserControls.Configurator
                 {
                     // Only the input divs whose ID equals the helper's ID are shown. Every other
                     // entry in inputIDs is hidden, so an ID not in the list leaves none visible.
-                    doc.InvokeScript("ToggleDivVis", new object[] { inputIDs[i], (embInputStr == inputIDs[i]) });
+                    doc?.InvokeScript("ToggleDivVis", new object[] { inputIDs[i], (embInputStr == inputIDs[i]) });
                 } 
 
                 
@@ -245,19 +244,19 @@ namespace WorkBench.UserControls.Configurator
                 /*******************************************************/
 
                 //Update engineering units IMs
-                doc.InvokeScript("ToggleDivVis", new object[] { "engineering-units", pnlEngUnits_IM.Visible });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "engineering-units", pnlEngUnits_IM.Visible });
                 // These divs copy the visibility of the WinForms panels, so the panels must
                 // already be shown or hidden before this runs.
-                doc.InvokeScript("ToggleDivVis", new object[] { "engineering-units-accs", pnlEngUnits_Current_IM.Visible });
-                doc.InvokeScript("ToggleDivVis", new object[] { "engineering-units-flow", pnlEngUnits_FlowRate.Visible });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "engineering-units-accs", pnlEngUnits_Current_IM.Visible });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "engineering-units-flow", pnlEngUnits_FlowRate.Visible });
                 // The K-factor help applies only to flow rate and the PPR help only to RPM.
-                doc.InvokeScript("ToggleDivVis", new object[] { "input_K-factor", (sr == SensorRange.FlowRate) });
-                doc.InvokeScript("ToggleDivVis", new object[] { "input_PPR", (sr == SensorRange.RPM) });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "input_K-factor", (sr == SensorRange.FlowRate) });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "input_PPR", (sr == SensorRange.RPM) });
 
-                doc.InvokeScript("ToggleDivVis", new object[] { "jumpRange", pnlJumpRange_IM.Visible });
-                doc.InvokeScript("ToggleDivVis", new object[] { "offset-trim", pnlOffsetTrim_IM.Visible });
-                doc.InvokeScript("ToggleDivVis", new object[] { "filter-time-constant", pnlFilterTime_IM.Visible });
-                doc.InvokeScript("ToggleDivVis", new object[] { "linearization", pnlLin.Visible });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "jumpRange", pnlJumpRange_IM.Visible });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "offset-trim", pnlOffsetTrim_IM.Visible });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "filter-time-constant", pnlFilterTime_IM.Visible });
+                doc?.InvokeScript("ToggleDivVis", new object[] { "linearization", pnlLin.Visible });
             }
             
 
@@ -272,24 +271,24 @@ namespace WorkBench.UserControls.Configurator
 
             HtmlDocument doc = ucc.browser.Document;
 
-            doc.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-gf40", (gMeterType == MeterType.GF40) });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-gf40", (gMeterType == MeterType.GF40) });
             doc = ucc.browser.Document;
-            doc.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-zen", (gMeterType != MeterType.GF40) });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-zen", (gMeterType != MeterType.GF40) });
 
             // The three mode divs follow the dropdown index. An index that matches none of them
             // hides all three.
-            doc.InvokeScript("ToggleDivVis", new object[] { "factory-default", (cmbScalingOffsetMode.SelectedIndex == factoryScaleInd)} );
-            doc.InvokeScript("ToggleDivVis", new object[] { "custom-scaling", (cmbScalingOffsetMode.SelectedIndex == customScaleInd) });
-            doc.InvokeScript("ToggleDivVis", new object[] { "two-point", (cmbScalingOffsetMode.SelectedIndex == twoPointInd) });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "factory-default", (cmbScalingOffsetMode.SelectedIndex == factoryScaleInd)} );
+            doc?.InvokeScript("ToggleDivVis", new object[] { "custom-scaling", (cmbScalingOffsetMode.SelectedIndex == customScaleInd) });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "two-point", (cmbScalingOffsetMode.SelectedIndex == twoPointInd) });
 
             SensorType st = SensorType.NULL;
             SensorRange sr = SensorRange.NULL;
             GetSensorTypeAndRangeFromCurrentUI(ucc.gConfigData_Init, ref st, ref sr);
 
             //Update engineering units IMs
-            doc.InvokeScript("ToggleDivVis", new object[] { "K-factor", (sr == SensorRange.FlowRate) });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "K-factor", (sr == SensorRange.FlowRate) });
             // These use the same rule as the input page: K-factor for flow rate, PPR for RPM.
-            doc.InvokeScript("ToggleDivVis", new object[] { "PPR", (sr == SensorRange.RPM ) });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "PPR", (sr == SensorRange.RPM ) });
         }
 
         // This is called by the HTML hooks on control load
@@ -298,48 +297,10 @@ namespace WorkBench.UserControls.Configurator
             ConfiguratorNewUC ucc = (ConfiguratorNewUC)(this.Parent.Parent);
 
             HtmlDocument doc = ucc.browser.Document;
-            doc.InvokeScript("ToggleDivVis", new object[] { "brightness", pnlBrightness.Visible });
-            doc.InvokeScript("ToggleDivVis", new object[] { "decimal-places", pnlDP.Visible });
-            doc.InvokeScript("ToggleDivVis", new object[] { "auto-ranging", pnlAutoRanging.Visible });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "brightness", pnlBrightness.Visible });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "decimal-places", pnlDP.Visible });
+            doc?.InvokeScript("ToggleDivVis", new object[] { "auto-ranging", pnlAutoRanging.Visible });
         }
-
-        /// <summary>
-        /// Any exception from scrolling or selecting is swallowed. When that happens the previous
-        /// selection can stay in place.
-        /// </summary>
-        public void ScrollToDivAndSelect(string divID)
-        {
-            try
-            {
-                ConfiguratorNewUC ucc = (ConfiguratorNewUC)(this.Parent.Parent);
-
-                // Scroll down to relevant div
-                ucc.ScrollToDiv(divID);
-
-                SelectDiv(divID);
-            }
-            catch { }
-        }
-
-
-        private void SelectDiv(string divID)
-        {
-            ConfiguratorNewUC ucc = (ConfiguratorNewUC)(this.Parent.Parent);
-
-            // Select clicked block
-            HtmlDocument doc = ucc.browser.Document;
-            // The new block is selected before the old one is deselected. The deselect is skipped
-            // when it is the same block, so clicking it again keeps it selected. An empty selDiv
-            // means nothing was selected before.
-            doc.InvokeScript("ToggleDivSel", new object[] { divID, true });
-            if (this.selDiv != "" && this.selDiv != divID)
-            {
-                // Deselect previous block
-                doc.InvokeScript("ToggleDivSel", new object[] { this.selDiv, false });
-            }
-            this.selDiv = divID;
-        }
-
 
         public enum SectionDiv { INPUT=0, DISPLAY=1, SCALING_OFFSET=2, OUTPUT=3 };
         public void SectionClick( SectionDiv sectionDiv, string scrollToDiv )
@@ -355,16 +316,16 @@ namespace WorkBench.UserControls.Configurator
             switch( sectionDiv )
             {
                 case SectionDiv.INPUT:
-                    urlChange = HTMLhelper.urlInput;
+                    urlChange = HTMLHelper.urlInput;
                     break;
                 case SectionDiv.DISPLAY:
-                    urlChange = HTMLhelper.urlDisplay;
+                    urlChange = HTMLHelper.urlDisplay;
                     break;
                 case SectionDiv.SCALING_OFFSET:
-                    urlChange = HTMLhelper.urlScaling;
+                    urlChange = HTMLHelper.urlScaling;
                     break;
                 case SectionDiv.OUTPUT:
-                    urlChange = HTMLhelper.urlOutput;
+                    urlChange = HTMLHelper.urlOutput;
                     break;
             }
            
@@ -373,7 +334,7 @@ namespace WorkBench.UserControls.Configurator
             // starts at the top. On the same page, "top" reloads the page only if it is scrolled
             // down. An empty target does nothing, and any other target scrolls and selects at
             // once.
-            if( ucc.browser.Url != new Uri(HTMLhelper.urlDir + urlChange) )
+            if( ucc.browser.Url != new Uri(HTMLHelper.urlDir + urlChange) )
             {
 
                 // We are moving to another page so need to wait until browser navigation complete to perform
@@ -381,11 +342,11 @@ namespace WorkBench.UserControls.Configurator
                 if( scrollToDiv != "top" )
                     ucc.postRefreshDivScroll = scrollToDiv;
 
-                ucc.browser.Navigate(HTMLhelper.urlDir + urlChange);
+                ucc.browser.Navigate(HTMLHelper.urlDir + urlChange);
             }else
             {
                 // We are staying on this page, so to the scrolling and selecting
-                if (scrollToDiv == "top" && ucc.GetBrowserScrollYpos() != 0 ) ucc.browser.Navigate(HTMLhelper.urlDir + urlChange);
+                if (scrollToDiv == "top" && ucc.GetBrowserScrollYpos() != 0 ) ucc.browser.Navigate(HTMLHelper.urlDir + urlChange);
                 else if (scrollToDiv != "") ScrollToDivAndSelect(scrollToDiv);
             }
 
@@ -460,8 +421,8 @@ namespace WorkBench.UserControls.Configurator
                 ValChanged();
 
                 //Toggle the graphic
-                pnlAutoRangingEnabled.BackgroundImage = (pnlAutoRangingEnabled.Tag.ToString() == "1" ? Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_Off.png")
-                    : Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_On.png"));
+                pnlAutoRangingEnabled.BackgroundImage = (pnlAutoRangingEnabled.Tag.ToString() == "1" ? Image.FromFile(Statix.filePath_Gen + "switch_Off.png")
+                    : Image.FromFile(Statix.filePath_Gen + "switch_On.png"));
                 // Tag "1" means on. The image is chosen from the old tag before the tag is
                 // flipped, so "1" shows the Off image and then stores "0".
                 pnlAutoRangingEnabled.Tag = (pnlAutoRangingEnabled.Tag.ToString() == "1" ? "0" : "1"); // Store tag      
@@ -484,8 +445,8 @@ namespace WorkBench.UserControls.Configurator
             if (sensitiveApplyColor)
             {
                 //Toggle the graphic
-                pnlLinEnabled.BackgroundImage = (pnlLinEnabled.Tag.ToString() == "1" ? Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_Off.png")
-                    : Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_On.png"));
+                pnlLinEnabled.BackgroundImage = (pnlLinEnabled.Tag.ToString() == "1" ? Image.FromFile(Statix.filePath_Gen + "switch_Off.png")
+                    : Image.FromFile(Statix.filePath_Gen + "switch_On.png"));
                 // Unlike auto-ranging, here the tag is flipped before the section click. The image
                 // and tag still come from the same old value.
                 pnlLinEnabled.Tag = (pnlLinEnabled.Tag.ToString() == "1" ? "0" : "1"); // Store tag

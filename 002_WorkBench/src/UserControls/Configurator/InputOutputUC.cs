@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using WorkBench.ComClasses;
-using Modbus.Device;
-using Modbus.Data;
-using ModbusInterface;
 
 namespace WorkBench.UserControls.Configurator
 {

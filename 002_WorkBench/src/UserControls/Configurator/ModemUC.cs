@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WorkBench.UserControls.Modules;
+using Define.Utilities;
 using WorkBench.DataClasses;
 using WorkBench.ComClasses;
 using System.Diagnostics;
@@ -517,7 +517,7 @@ namespace WorkBench.UserControls.Configurator {
             InitializeComponent();
             cmbServiceProviders.Items.Clear();
             // If this folder is missing, no providers are listed and no error is shown.
-            string filepath = Application.StartupPath + "\\GPRS_Service_Providers";
+            string filepath = Path.Combine(Application.StartupPath, "GPRS_Service_Providers");
             try {
                 if (Directory.Exists(filepath)) {
                     foreach (string file in Directory.GetFiles(filepath)) {
@@ -701,9 +701,9 @@ namespace WorkBench.UserControls.Configurator {
         /// </summary>
         public void CustomizeHTML() {
             ConfiguratorNewUC parentForm = (ConfiguratorNewUC)Parent.Parent;
-            parentForm.browser.Document.InvokeScript("ToggleDivVis", new object[] { "allGenModem", true });
-            parentForm.browser.Document.InvokeScript("ToggleDivVis", new object[] { "allContacts", false });
-            parentForm.browser.Document.InvokeScript("ToggleDivVis", new object[] { "allEvents", false });
+            parentForm.browser.Document?.InvokeScript("ToggleDivVis", new object[] { "allGenModem", true });
+            parentForm.browser.Document?.InvokeScript("ToggleDivVis", new object[] { "allContacts", false });
+            parentForm.browser.Document?.InvokeScript("ToggleDivVis", new object[] { "allEvents", false });
         }
         #region html links
         /// <summary>

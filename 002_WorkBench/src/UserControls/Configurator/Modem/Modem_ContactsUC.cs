@@ -138,12 +138,12 @@ namespace WorkBench.UserControls.Configurator.Modem
             {
                 if (Helper.IsBitSet(i, parent.gConfigData_Init.configDataGen.smsAlarmEnable))
                 {
-                    arrRefActiveContacts[i].BackgroundImage = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_On.png");
+                    arrRefActiveContacts[i].BackgroundImage = Image.FromFile(Statix.filePath_Gen + "switch_On.png");
                     arrRefActiveContacts[i].Tag = "1";
                 }
                 else
                 {
-                    arrRefActiveContacts[i].BackgroundImage = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_Off.png");
+                    arrRefActiveContacts[i].BackgroundImage = Image.FromFile(Statix.filePath_Gen + "switch_Off.png");
                     arrRefActiveContacts[i].Tag = "0";
                 }
             }
@@ -263,12 +263,12 @@ namespace WorkBench.UserControls.Configurator.Modem
                 {
                     if (temp.Tag.ToString() == "1")
                     {
-                        temp.BackgroundImage = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_Off.png");
+                        temp.BackgroundImage = Image.FromFile(Statix.filePath_Gen + "switch_Off.png");
                         temp.Tag = "0";
                     }
                     else
                     {
-                        temp.BackgroundImage = Image.FromFile(Statix.appDir + Statix.filePath_Gen + "switch_On.png");
+                        temp.BackgroundImage = Image.FromFile(Statix.filePath_Gen + "switch_On.png");
                         temp.Tag = "1";
                     }
                 }
@@ -292,7 +292,7 @@ namespace WorkBench.UserControls.Configurator.Modem
             items = new object[2];
             items[0] = "allGenModem";
             items[1] = false;
-            doc.InvokeScript("ToggleDivVis", items);
+            doc?.InvokeScript("ToggleDivVis", items);
 
             HtmlDocument doc2;
             doc2 = parent.browser.Document;
@@ -300,7 +300,7 @@ namespace WorkBench.UserControls.Configurator.Modem
             items2 = new object[2];
             items2[0] = "allContacts";
             items2[1] = true;
-            doc2.InvokeScript("ToggleDivVis", items2);
+            doc2?.InvokeScript("ToggleDivVis", items2);
 
             HtmlDocument doc3;
             doc3 = parent.browser.Document;
@@ -308,7 +308,7 @@ namespace WorkBench.UserControls.Configurator.Modem
             items3 = new object[2];
             items3[0] = "allEvents";
             items3[1] = false;
-            doc3.InvokeScript("ToggleDivVis", items3);
+            doc3?.InvokeScript("ToggleDivVis", items3);
         }
         #endregion
 

@@ -1,0 +1,147 @@
+using System;
+using Define.ModbusMaster;
+using Define.Utilities;
+using WorkBench.DataClasses;
+using WorkBench.RegMaps;
+
+namespace WorkBench.ComClasses
+{
+    /// <summary>
+    /// Old-generation (GF40 / Zen16) reads into a ConfigDataContainer, for the pages hosted by
+    /// ConfiguratorNewUC. Registers as the rest of the program reads them (RegMap_Zen16, the input
+    /// module window of ComFunctions.PopulateRegisterTable); the program holds no GF40 or modem
+    /// register map, so those reads report failure.
+    /// </summary>
+    internal static partial class Config_ReadWrites
+    {
+        /// <summary>
+        /// Zen16: the input's name, units and decimal places, then through the input module window
+        /// (module number written to 8223) its module id (3137), output clamps (3082/3083), sensor
+        /// error value (3085) and output offset adjustment (3098, Auxiliary 7). The window is
+        /// deselected (8223 = 0) after. The sensor type and range in Setup1/Setup2 (3144/3145) are
+        /// not decoded: the program gives no encoding for them.
+        /// </summary>
+        public static bool ReadInputModule(ref IMdataClass imData, MeterType meterType)
+        {
+            if (meterType != MeterType.ZEN16)
+                return NoRegisterMap("GF40 input module");
+
+            int ch = imData.chNum;
+            string name = "", units = "";
+            int dp = 0;
+            if (!TcpRtuWrap.ReadTextRegisters(RegMap_Zen16.inputNames + (ch - 1) * RegMap_Zen16.textRegs, RegMap_Zen16.textRegs, ref name) ||
+                !TcpRtuWrap.ReadTextRegisters(RegMap_Zen16.inputUnits + (ch - 1) * RegMap_Zen16.textRegs, RegMap_Zen16.textRegs, ref units) ||
+                !IMDataClass.ReadChannelDP(ch, ref dp))
+                return false;
+
+            ushort[] window = null, moduleID = null;
+            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, (ushort)ch))
+                return false;
+            bool good = TcpRtuWrap.ReadRegisterBlock(ref window, 3079, 29) &&
+                        TcpRtuWrap.ReadRegisterBlock(ref moduleID, 3137, 1);
+            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, 0) || !good)
+                return false;
+
+            imData.name = name.TrimEnd('\0', ' ');
+            imData.engUnits = units.TrimEnd('\0', ' ');
+            imData.decimalPlaces = dp;
+            // "Module ID number (equals 5 for A16 isolated I/P module)"
+            imData.imType = moduleID[0] == 5 ? IMtype.IN_ISO : IMtype.IN_NONISO;
+            imData.limitOutMax = MyConvert.U16_to_S16(window[3]);
+            imData.limitOutMin = MyConvert.U16_to_S16(window[4]);
+            imData.limitOutChecked = !(imData.limitOutMin == -32768 && imData.limitOutMax == 32767);
+            imData.sensorError = MyConvert.U16_to_S16(window[6]);
+            imData.offsetTrim = MyConvert.U16_to_S16(window[19]);
+            imData.hasBeenRead = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Names, units and decimal places of the inputs init holds, the 4 DIs and the 10 totals
+        /// (added to init when missing); alt's entries for the same channels take the names read.
+        /// </summary>
+        public static bool ReadAllNames(ref ConfigDataContainer init, ref ConfigDataContainer alt)
+        {
+            foreach (IMdataClass im in init.listIMdata)
+            {
+                if (!ReadNameUnitsDP(RegMap_Zen16.inputNames, RegMap_Zen16.inputUnits, RegMap_Zen16.channelFormat, im.chNum, ref im.name, ref im.engUnits, ref im.decimalPlaces))
+                    return false;
+                int altIndex = alt.GetIMdataIndexUsingChanNum(im.chNum);
+                if (altIndex != -1) { alt.listIMdata[altIndex].name = im.name; alt.listIMdata[altIndex].engUnits = im.engUnits; }
+            }
+            for (int di = 1; di <= 4; di++)
+            {
+                if (init.GetDIdataIndexUsingDInum(di) == -1)
+                    init.listDIdata.Add(new DIdataClass { chNum = di });
+                DIdataClass d = init.listDIdata[init.GetDIdataIndexUsingDInum(di)];
+                if (!ReadNameUnitsDP(RegMap_Zen16.diNames, RegMap_Zen16.diUnits, RegMap_Zen16.diFormat, di, ref d.name, ref d.engUnits, ref d.decimalPlaces))
+                    return false;
+                int altIndex = alt.GetDIdataIndexUsingDInum(di);
+                if (altIndex != -1) { alt.listDIdata[altIndex].name = d.name; alt.listDIdata[altIndex].engUnits = d.engUnits; }
+            }
+            for (int tot = 1; tot <= 10; tot++)
+            {
+                if (init.GetTotDataIndexUsingTotNum(tot) == -1)
+                    init.listTotData.Add(new TotdataClass { chNum = tot });
+                TotdataClass t = init.listTotData[init.GetTotDataIndexUsingTotNum(tot)];
+                // the totals' formats follow the 16 inputs' in the channel-format block
+                if (!ReadNameUnitsDP(RegMap_Zen16.totNames, RegMap_Zen16.totUnits, RegMap_Zen16.channelFormat + 16, tot, ref t.name, ref t.engUnits, ref t.decimalPlaces))
+                    return false;
+                int altIndex = alt.GetTotDataIndexUsingTotNum(tot);
+                if (altIndex != -1) { alt.listTotData[altIndex].name = t.name; alt.listTotData[altIndex].engUnits = t.engUnits; }
+            }
+            init.configDataGen.allNamesHaveBeenRead = true;
+            return true;
+        }
+
+        private static bool ReadNameUnitsDP(int firstName, int firstUnits, int firstFormat, int num, ref string name, ref string units, ref int dp)
+        {
+            string readName = "", readUnits = "";
+            ushort[] format = null;
+            if (!TcpRtuWrap.ReadTextRegisters(firstName + (num - 1) * RegMap_Zen16.textRegs, RegMap_Zen16.textRegs, ref readName) ||
+                !TcpRtuWrap.ReadTextRegisters(firstUnits + (num - 1) * RegMap_Zen16.textRegs, RegMap_Zen16.textRegs, ref readUnits) ||
+                !TcpRtuWrap.ReadRegisterBlock(ref format, firstFormat + num - 1, 1))
+                return false;
+            name = readName.TrimEnd('\0', ' ');
+            units = readUnits.TrimEnd('\0', ' ');
+            dp = format[0] & 0x7;
+            return true;
+        }
+
+        /// <summary>
+        /// The Zen16's two analogue outputs: the analog setup byte (as its octal text, "\0" + mode
+        /// + mux), each output's source register and its fixed zero/full (two registers, low word
+        /// first), as the new-generation AODataClass reads them.
+        /// </summary>
+        public static bool ReadAOconfig_Zen16(ref ConfigDataContainer configData)
+        {
+            ushort[] setup = null, sources = null, zero = null, full = null;
+            if (!TcpRtuWrap.ReadRegisterBlock(ref setup, RegMap_Zen16.analogSetup, 1) ||
+                !TcpRtuWrap.ReadRegisterBlock(ref sources, RegMap_Zen16.aoSources, 2) ||
+                !TcpRtuWrap.ReadRegisterBlock(ref zero, RegMap_Zen16.aoZeroFixed, 4) ||
+                !TcpRtuWrap.ReadRegisterBlock(ref full, RegMap_Zen16.aoFullFixed, 4))
+                return false;
+
+            ConfigDataGen gen = configData.configDataGen;
+            gen.AOsetup = Helper.EncodeOctalString((byte)setup[0]);
+            gen.sourceAO1 = sources[0];
+            gen.sourceAO2 = sources[1];
+            gen.zeroAO1 = MyConvert.TwoU16s_to_S32(new[] { zero[0], zero[1] });
+            gen.zeroAO2 = MyConvert.TwoU16s_to_S32(new[] { zero[2], zero[3] });
+            gen.fullAO1 = MyConvert.TwoU16s_to_S32(new[] { full[0], full[1] });
+            gen.fullAO2 = MyConvert.TwoU16s_to_S32(new[] { full[2], full[3] });
+            gen.AOhasBeenRead = true;
+            return true;
+        }
+
+        public static bool ReadModemConfig_Zen16(ref ConfigDataContainer configData)
+        {
+            return NoRegisterMap("Zen16 GSM modem");
+        }
+
+        public static bool ReadCurVals_GF40(ref string volts, ref string amps, ref string hertz)
+        {
+            return NoRegisterMap("GF40 live values");
+        }
+    }
+}

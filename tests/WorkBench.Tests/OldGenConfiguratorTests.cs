@@ -1,0 +1,124 @@
+using System.Reflection;
+using System.Windows.Forms;
+using WorkBench.ComClasses;
+using WorkBench.DataClasses;
+using WorkBench.UserControls.Configurator;
+using Xunit;
+
+namespace WorkBench.Tests
+{
+    /// <summary>
+    /// The old-generation (GF40 / Zen16) configurator: pages in a ConfiguratorNewUC reading the
+    /// stand-in Zen meter (ZenMeter's registers) into a ConfigDataContainer.
+    /// </summary>
+    [Collection("Meter")]
+    public class OldGenConfiguratorTests : IClassFixture<ZenMeter>
+    {
+        public OldGenConfiguratorTests(ZenMeter meter)
+        {
+            meter.Connect("TCP");
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        static ConfiguratorNewUC ZenHost(params int[] inputs)
+        {
+            var host = new ConfiguratorNewUC(MeterType.ZEN16);
+            // the program decodes no sensor type/range from the module's setup registers, so the
+            // inputs come as 4-20 mA ones (with none, the page reports a configuration error)
+            foreach (int ch in inputs)
+                host.gConfigData_Init.listIMdata.Add(new IMdataClass { chNum = ch, sensorType = SensorType.mA, sensorRange = SensorRange.mA_4to20 });
+            return host;
+        }
+
+        [Fact]
+        public void InputPage_ReadsTheModuleOnceAndShowsIt()
+        {
+            ConfiguratorNewUC host = ZenHost(1);
+            var page = new InputOutputUC();
+            host.ShowPage(page);
+
+            Assert.True(page.LoadIM(1));
+
+            IMdataClass im = host.gConfigData_Init.listIMdata[0];
+            Assert.True(im.hasBeenRead);
+            Assert.Equal("Level", im.name);
+            Assert.Equal(2, im.decimalPlaces);
+            Assert.Equal(1000, im.limitOutMax);
+            Assert.Equal(-1000, im.limitOutMin);
+            Assert.True(im.limitOutChecked);
+            Assert.Equal(-9999, im.sensorError);
+            Assert.Equal(5, im.offsetTrim);
+            Assert.Equal("Level", Field<TextBox>(page, "txtChanName").Text);
+            Assert.Equal(-9999m, Field<NumericUpDown>(page, "numSensorError").Value);
+        }
+
+        [Fact]
+        public void InputPage_EditIsStagedInTheAltCopyOnly()
+        {
+            ConfiguratorNewUC host = ZenHost(1);
+            var page = new InputOutputUC();
+            host.ShowPage(page);
+            Assert.True(page.LoadIM(1));
+
+            Field<TextBox>(page, "txtChanName").Text = "Tank level";
+            page.currentUIaltered = true;
+            page.SaveUItoDataClass();
+
+            Assert.Equal("Tank level", DataClassHelper.GetMostRecentIMdata(1, host.gConfigData_Init, host.gConfigData_Alt).name);
+            Assert.Equal("Level", host.gConfigData_Init.listIMdata[0].name);
+        }
+
+        [Fact]
+        public void AnalogOutputsPage_ReadsNamesAndOutputSetup()
+        {
+            ConfiguratorNewUC host = ZenHost(1, 2);
+            var page = new AnalogOutputsUC();
+            host.ShowPage(page);
+
+            page.LoadAOs();
+
+            ConfigDataGen gen = host.gConfigData_Init.configDataGen;
+            Assert.True(gen.allNamesHaveBeenRead);
+            Assert.True(gen.AOhasBeenRead);
+            Assert.Equal("0000", gen.AOsetup);
+            Assert.Equal("Pump run", host.gConfigData_Init.listDIdata[0].name);
+            Assert.Equal(10, host.gConfigData_Init.listTotData.Count);
+            Assert.Equal("Flow", host.gConfigData_Init.listIMdata[1].name);
+        }
+
+        [Fact]
+        public void ConfigSummary_ListsTheReadConfiguration()
+        {
+            var init = new ConfigDataContainer();
+            init.listIMdata.Add(new IMdataClass { chNum = 1 });
+            init.listIMdata.Add(new IMdataClass { chNum = 2 });
+            var alt = new ConfigDataContainer();
+            Assert.True(Config_ReadWrites.ReadAllNames(ref init, ref alt));
+            Assert.True(Config_ReadWrites.ReadAOconfig_Zen16(ref init));
+            init.configDataGen.devName = "Tank farm";
+
+            using (var summary = new ConfigSummary(new ConfigDataContainer(init), new System.Drawing.Point(400, 300), false))
+            {
+                summary.RefreshUI(init);
+                string texts = AllTexts(summary);
+                Assert.Contains("Tank farm", texts);
+                Assert.Contains("Level", texts);
+                Assert.Contains("l/s", texts);
+                Assert.Contains("Pump run", texts);
+                Assert.Equal("Tank farm - Configuration Summary", summary.Text);
+            }
+        }
+
+        static string AllTexts(Control parent)
+        {
+            var sb = new System.Text.StringBuilder();
+            foreach (Control c in parent.Controls)
+                sb.Append(c.Text).Append('|').Append(AllTexts(c));
+            return sb.ToString();
+        }
+    }
+}
