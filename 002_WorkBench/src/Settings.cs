@@ -10,6 +10,7 @@ using WorkBench.ComClasses;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
 using Define.ModbusMaster;
+using DefaultXAxisTypes = WorkBench.ComClasses.RetroMethod;
 
 namespace WorkBench
 {

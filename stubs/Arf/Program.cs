@@ -3,6 +3,7 @@
 // address on UDP port 30718, waits one second for replies (30 bytes starting 00 00 00 F7, the MAC in
 // the last six) and prints, for each device that answered, "MAC" and the MAC on one line, then "IP"
 // and its address on the next, the lines the callers parse. Usage: arf.exe <broadcast address>
+// (environment variable ARF_PORT: another discovery port, so that tests can use a free one).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,10 +14,9 @@ namespace Arf
 {
     static class Program
     {
-        const int discoveryPort = 30718;
-
         static int Main(string[] args)
         {
+            int discoveryPort = int.Parse(Environment.GetEnvironmentVariable("ARF_PORT") ?? "30718");
             IPAddress target;
             if (args.Length < 1 || !IPAddress.TryParse(args[0], out target))
             {

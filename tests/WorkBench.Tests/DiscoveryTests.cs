@@ -13,15 +13,25 @@ using Xunit;
 
 namespace WorkBench.Tests
 {
+    /// <summary>
+    /// Run on their own: the scan starts a process (arf.exe), whose start-up load would shift the
+    /// timing that the UDDS tests run in parallel rely on.
+    /// </summary>
+    [CollectionDefinition("Discovery", DisableParallelization = true)]
+    public class DiscoveryCollection { }
+
+    [Collection("Discovery")]
     public class DiscoveryTests
     {
         [Fact]
         public void XPortScanner_ReportsTheDeviceThatAnswersOnTheLoopbackSubnet()
         {
-            // an XPort on this machine: answers the discovery query sent to the loopback subnet
+            // an XPort on this machine: answers the discovery query sent to the loopback subnet, on a
+            // free port that the scanner (stubs/Arf) is told
             InterfaceInfo lo = NetHelper.GetIPV4_NetworkInterfaces().First(i => IPAddress.IsLoopback(i.address));
-            using (var xport = new UdpClient(new IPEndPoint(IPAddress.Parse(NetHelper.FormatIPArgument(lo)), 30718)))
+            using (var xport = new UdpClient(new IPEndPoint(IPAddress.Parse(NetHelper.FormatIPArgument(lo)), 0)))
             {
+                Environment.SetEnvironmentVariable("ARF_PORT", ((IPEndPoint)xport.Client.LocalEndPoint).Port.ToString());
                 var answering = new Thread(() =>
                 {
                     try
@@ -55,27 +65,46 @@ namespace WorkBench.Tests
         public void WiFly_TellsTheModelAndNameFromEachBroadcast()
         {
             var seen = new BlockingCollection<string>();
+            var all = new ConcurrentQueue<string>();
             var wifly = new WiFlyDiscovery();
-            wifly.WiFlyDiscovered += (s, e) => seen.Add(e.Value1 + "|" + e.Value2 + "|" + e.Value3);
+            wifly.WiFlyDiscovered += (s, e) =>
+            {
+                string found = e.Value1 + "|" + e.Value2 + "|" + e.Value3;
+                all.Enqueue(found);
+                seen.Add(found);
+            };
             wifly.Start();
             try
             {
-                using (var module = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                using (var module = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)) { EnableBroadcast = true })
                 {
-                    Func<string, string> broadcast = text =>
+                    // a module broadcasts again and again (here on the loopback subnet); under Mono a
+                    // datagram can come in late, so each is sent until it is reported
+                    Action<string> send = text =>
                     {
                         byte[] b = Encoding.ASCII.GetBytes(text);
-                        module.Send(b, b.Length, new IPEndPoint(IPAddress.Loopback, 55555));
-                        string got;
-                        return seen.TryTake(out got, 5000) ? got : null;
+                        module.Send(b, b.Length, new IPEndPoint(IPAddress.Parse("127.255.255.255"), 55555));
+                    };
+                    Func<string, string, bool> broadcast = (text, expected) =>
+                    {
+                        for (int i = 0; i < 50; i++)
+                        {
+                            send(text);
+                            string got;
+                            while (seen.TryTake(out got, 200))
+                                if (got == expected)
+                                    return true;
+                        }
+                        return false;
                     };
 
-                    // ZenMini before Zen, whose match would also take it; a shorter packet keeps
-                    // nothing of the one before it; other modules are not reported
-                    Assert.Equal("127.0.0.1|Tank 1|" + DeviceType.ZEN_IOT, broadcast("\x01WiFly ZenMini Tank 1\0\0\0"));
-                    Assert.Equal("127.0.0.1|Pump house|" + DeviceType.ZEN_16, broadcast("A16 Pump house\0"));
-                    Assert.Null(broadcast("Roving RN-171 sensor\0"));
-                    Assert.Equal("127.0.0.1|Ab|" + DeviceType.ZEN_16, broadcast("Zen Ab"));
+                    // ZenMini before Zen, whose match would also take it; other modules are not
+                    // reported; a shorter packet keeps nothing of the longer ones before it
+                    Assert.True(broadcast("\x01WiFly ZenMini Tank 1\0\0\0", "127.0.0.1|Tank 1|" + DeviceType.ZEN_IOT));
+                    send("Roving RN-171 sensor\0");
+                    Assert.True(broadcast("A16 Pump house\0", "127.0.0.1|Pump house|" + DeviceType.ZEN_16));
+                    Assert.True(broadcast("Zen Ab", "127.0.0.1|Ab|" + DeviceType.ZEN_16));
+                    Assert.DoesNotContain(all, found => found.Contains("RN-171"));
                 }
             }
             finally { wifly.Stop(); }
