@@ -28,6 +28,7 @@ namespace WorkBench.DataClasses
         /// <summary>Analog output setup byte as Helper.EncodeOctalString gives it ("0" and three octal fields).</summary>
         public string AOsetup = Helper.EncodeOctalString(0);
         public int loggingInterval = 0;     // tenths of a second
+        public int meshID = 0;
 
         public bool allNamesHaveBeenRead = false;
         public bool analogOutputAltered = false;
@@ -38,6 +39,14 @@ namespace WorkBench.DataClasses
         public bool digitalInputsActiveHigh = false;
         public bool hasIotMacro = false;
         public bool isHeadMountNewCase = false;
+
+        // display and analog output settings of the ToolBox families (no register map here)
+        public int brightness = 0;
+        public bool enableTare = false;
+        public bool saveTareValOnReset = false;
+        public bool aoFailHigh = false;
+        public int inputZeroAO_mA = 0, inputFullAO_mA = 0, outputZeroAO_mA = 4000, outputFullAO_mA = 20000;
+        public int inputZeroAO_mV = 0, inputFullAO_mV = 0, outputZeroAO_mV = 0, outputFullAO_mV = 10000;
 
         public List<IMDataClass> listIMdata = new List<IMDataClass>();
         public List<DIDataClass> listDIdata = new List<DIDataClass>();
@@ -63,6 +72,17 @@ namespace WorkBench.DataClasses
         public bool isP2P
         {
             get { return deviceType == DeviceType.P2P_INPUT || deviceType == DeviceType.P2P_OUTPUT || deviceType == DeviceType.P2P_REPEATER; }
+        }
+
+        /// <summary>The radio devices: the P2P family and the indicators with Zigbee setpoints.</summary>
+        public bool isZigbee
+        {
+            get { return isP2P || deviceType == DeviceType.IND || deviceType == DeviceType.SRE_IND; }
+        }
+
+        public bool isSentryOrMerlinV2Plus
+        {
+            get { return deviceType == DeviceType.SENTRY || deviceType == DeviceType.MERLIN_2_0; }
         }
 
         public bool isMerlinSentry
@@ -241,20 +261,33 @@ namespace WorkBench.DataClasses
 
         private bool ReadAllNamesAndUnits()
         {
-            List<BaseChannelDataClass> channels = new List<BaseChannelDataClass>();
-            channels.AddRange(listIMdata);
-            channels.AddRange(listDIdata);
-            channels.AddRange(listTotData);
-            channels.AddRange(listSPdata);
-            channels.AddRange(listRelayData);
-            channels.AddRange(listAOData);
-            foreach (BaseChannelDataClass channel in channels)
+            foreach (BaseChannelDataClass channel in AllChannels())
             {
                 if (!channel.name.ReadValue() || !channel.engUnits.ReadValue())
                     return false;
             }
             allNamesHaveBeenRead = true;
             return true;
+        }
+
+        /// <summary>
+        /// Reads every channel's name and units; the edited copies in alt made before (with no
+        /// name yet) take the names read.
+        /// </summary>
+        public void ReadAllNames(ref Device alt)
+        {
+            if (!ReadAllNamesAndUnits())
+                return;
+            List<BaseChannelDataClass> altChannels = alt.AllChannels();
+            foreach (BaseChannelDataClass channel in AllChannels())
+            {
+                BaseChannelDataClass copy = altChannels.Find(c => c.GetType() == channel.GetType() && c.channel == channel.channel);
+                if (copy != null && copy.name.value == "")
+                {
+                    copy.name.value = channel.name.value;
+                    copy.engUnits.value = channel.engUnits.value;
+                }
+            }
         }
 
         private bool ReadGeneralSettings()
@@ -407,6 +440,49 @@ namespace WorkBench.DataClasses
                     return false;
             }
             return true;
+        }
+
+        #endregion
+
+        #region configuration files
+
+        private List<BaseChannelDataClass> AllChannels()
+        {
+            List<BaseChannelDataClass> channels = new List<BaseChannelDataClass>();
+            channels.AddRange(listIMdata);
+            channels.AddRange(listDIdata);
+            channels.AddRange(listTotData);
+            channels.AddRange(listSPdata);
+            channels.AddRange(listAOData);
+            channels.AddRange(listRelayData);
+            return channels;
+        }
+
+        /// <summary>
+        /// Rebuilds each channel's property list and parent after the device was read from a
+        /// configuration file (neither is stored in it).
+        /// </summary>
+        public void PopulateAllDeviceProperties()
+        {
+            foreach (BaseChannelDataClass channel in AllChannels())
+            {
+                channel.parentDevice = this;
+                channel.allProperties.Clear();
+                if (channel is AO_Relay_Base)
+                    ((AO_Relay_Base)channel).PopulateAllProperties_AO_Relay();
+                else
+                    channel.PopulateAllProperties_BaseChannel();
+            }
+        }
+
+        /// <summary>Marks every channel property to be written whether or not it differs (an imported configuration).</summary>
+        public void SetAllWriteFlags()
+        {
+            foreach (BaseChannelDataClass channel in AllChannels())
+            {
+                foreach (IDeviceProperty property in channel.allProperties)
+                    property.GetType().GetField("forceWrite").SetValue(property, true);
+            }
         }
 
         #endregion
