@@ -9,7 +9,7 @@ using Xunit;
 
 namespace WorkBench.Tests
 {
-    // Statix and TcpRtuWrap hold the program's state; tests that change them run one at a time.
+    // Statix and TcpRtuWrap hold the program's state; tests that change it run one at a time.
     [Collection("Meter")]
     public class MainFormTests : IClassFixture<TempAppData>
     {

@@ -354,6 +354,85 @@ namespace WorkBench.ComClasses
 
         #endregion
 
+        #region station address (RTU, one device on the port)
+
+        /// <summary>
+        /// Shows the station address of the device on comPort.
+        /// </summary>
+        public static bool ReadStationID(string comPort)
+        {
+            byte stationID = 0;
+            bool found = FindStationOnComPort(comPort, ref stationID);
+            TcpRtuWrap.CloseConnections();
+
+            if (found)
+                MyMessageBox.Show("Station address: " + stationID, MyMessageBox.Icons.TICK);
+            else
+                MyMessageBox.Show("No device answered on " + comPort, MyMessageBox.Icons.CROSS);
+            return found;
+        }
+
+        /// <summary>
+        /// Gives the device on comPort the station address id on the port it is linked through.
+        /// </summary>
+        public static bool SetStationID(int id, string comPort)
+        {
+            byte stationID = 0;
+            int portNum = 0;
+            bool done = FindStationOnComPort(comPort, ref stationID) &&
+                Device.ReadConnectedPort(ref portNum) && new Port(portNum).WriteStationIDForPort((byte)id);
+            TcpRtuWrap.CloseConnections();
+            if (done)
+            {
+                TcpRtuWrap.stationID = (byte)id;
+                MyMessageBox.Show("Station address set to " + id, MyMessageBox.Icons.TICK);
+            }
+            else
+                MyMessageBox.Show("Unable to set the station address on " + comPort, MyMessageBox.Icons.CROSS);
+            return done;
+        }
+
+        /// <summary>
+        /// Opens comPort at the known baud (9600 while none is known) and asks station addresses 1
+        /// to 247 in turn, 100 ms each, which port the link uses; the first that answers is the
+        /// device's, and TcpRtuWrap keeps it as its station address. The timeout is put back.
+        /// </summary>
+        private static bool FindStationOnComPort(string comPort, ref byte stationID)
+        {
+            TcpRtuWrap.CloseConnections();
+            TcpRtuWrap.conType = ConType.RTU;
+            TcpRtuWrap.comPort = comPort;
+            if (TcpRtuWrap.baud == -1)
+                TcpRtuWrap.baud = 9600;
+            if (!TcpRtuWrap.OpenConnections())
+                return false;
+
+            byte savedStationID = TcpRtuWrap.stationID;
+            int savedTimeout = TcpRtuWrap.timeout;
+            TcpRtuWrap.timeout = 100;
+            try
+            {
+                int portNum = 0;
+                for (int id = 1; id <= 247; id++)
+                {
+                    TcpRtuWrap.stationID = (byte)id;
+                    if (Device.ReadConnectedPort(ref portNum))
+                    {
+                        stationID = (byte)id;
+                        return true;
+                    }
+                }
+                TcpRtuWrap.stationID = savedStationID;
+                return false;
+            }
+            finally
+            {
+                TcpRtuWrap.timeout = savedTimeout;
+            }
+        }
+
+        #endregion
+
         #region device details (data log)
 
         /// <summary>How many samples the data log holds (two registers, low word first).</summary>
@@ -411,92 +490,6 @@ namespace WorkBench.ComClasses
             }
             texts = read;
             return true;
-        }
-
-        #endregion
-
-        #region station address on a COM port (the data viewer's Settings dialog)
-
-        /// <summary>
-        /// Tells the user the address the meter on comPort answers at.
-        /// </summary>
-        public static bool ReadStationID(string comPort)
-        {
-            int stationID = -1;
-            bool found = FindStationOnComPort(comPort, ref stationID, -1);
-            if (found)
-                MyMessageBox.Show("The meter on " + comPort + " has station address " + stationID, MyMessageBox.Icons.TICK);
-            else
-                MyMessageBox.Show("No meter answered on " + comPort, MyMessageBox.Icons.CROSS);
-            return found;
-        }
-
-        /// <summary>
-        /// Gives the meter on comPort the station address id on the port it is linked on.
-        /// </summary>
-        public static bool SetStationID(int id, string comPort)
-        {
-            int stationID = -1;
-            bool done = FindStationOnComPort(comPort, ref stationID, id);
-            if (done)
-                MyMessageBox.Show("Station address " + id + " set", MyMessageBox.Icons.TICK);
-            else
-                MyMessageBox.Show("Error setting the station address on " + comPort, MyMessageBox.Icons.CROSS);
-            return done;
-        }
-
-        /// <summary>
-        /// Looks for the meter on comPort over Modbus RTU, at each baud rate (the known one first)
-        /// and station address 1-255, until it answers with the number of the port it is linked
-        /// on; with newID above 0 that port's station address is then written. TcpRtuWrap's link
-        /// settings are put back afterwards.
-        /// </summary>
-        private static bool FindStationOnComPort(string comPort, ref int stationID, int newID)
-        {
-            ConType conType = TcpRtuWrap.conType;
-            string com = TcpRtuWrap.comPort;
-            byte sid = TcpRtuWrap.stationID;
-            int baud = TcpRtuWrap.baud, timeout = TcpRtuWrap.timeout;
-            bool found = false;
-            ushort[] portNum = null;
-            try
-            {
-                TcpRtuWrap.CloseConnections();
-                TcpRtuWrap.conType = ConType.RTU;
-                TcpRtuWrap.comPort = comPort;
-                TcpRtuWrap.timeout = 100;
-                List<int> bauds = new List<int>(TcpRtuWrap.arrBauds);
-                if (bauds.Remove(baud))
-                    bauds.Insert(0, baud);
-                foreach (int b in bauds)
-                {
-                    TcpRtuWrap.baud = b;
-                    if (!TcpRtuWrap.OpenConnections())
-                        break;
-                    for (int id = 1; id < 256 && !found; id++)
-                    {
-                        TcpRtuWrap.stationID = (byte)id;
-                        found = TcpRtuWrap.ReadRegisterBlock(ref portNum, RegMap_Zen16.serialPortNumInUse, 1);
-                    }
-                    if (found)
-                    {
-                        stationID = TcpRtuWrap.stationID;
-                        if (newID > 0)
-                            found = TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.portStationIDs + portNum[0] - 1, (ushort)newID);
-                        break;
-                    }
-                }
-            }
-            finally
-            {
-                TcpRtuWrap.CloseConnections();
-                TcpRtuWrap.conType = conType;
-                TcpRtuWrap.comPort = com;
-                TcpRtuWrap.stationID = sid;
-                TcpRtuWrap.baud = baud;
-                TcpRtuWrap.timeout = timeout;
-            }
-            return found;
         }
 
         #endregion
