@@ -6,55 +6,51 @@ using System.Windows.Forms;
 namespace WorkBench
 {
     /// <summary>
-    /// Asks which of this machine's IPv4 addresses to scan the LAN from; OK leaves the choice in
-    /// selecIP as "address/mask".
+    /// Picks the network interface a LAN scan runs on when this computer has several IPv4
+    /// addresses; selecIP is the chosen address and its mask as "a.b.c.d/m.m.m.m".
     /// </summary>
     public class MultipleIP : Form
     {
         public string selecIP = "";
-
-        private ListBox listIPs = new ListBox();
-        private Button btnOK = new Button();
-        private Button btnCancel = new Button();
+        private ListBox listAddresses = new ListBox();
+        private List<string> addrs, masks;
 
         public MultipleIP(List<string> addrs, List<string> masks)
         {
-            Text = "Network Interfaces";
+            this.addrs = addrs;
+            this.masks = masks;
+            Text = "Select a network";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            ShowInTaskbar = false;
+            MaximizeBox = MinimizeBox = ShowIcon = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(260, 170);
+            ClientSize = new Size(300, 180);
 
-            Label lblInfo = new Label();
-            lblInfo.Text = "This computer has several network addresses. Scan from:";
-            lblInfo.SetBounds(10, 8, 240, 28);
-
-            listIPs.SetBounds(10, 40, 240, 90);
+            listAddresses.SetBounds(12, 12, 276, 120);
+            listAddresses.Parent = this;
             for (int i = 0; i < addrs.Count; i++)
-                listIPs.Items.Add(addrs[i] + "/" + masks[i]);
-            if (listIPs.Items.Count > 0)
-                listIPs.SelectedIndex = 0;
-            listIPs.DoubleClick += btnOK_Click;
+                listAddresses.Items.Add(addrs[i] + "  (mask " + masks[i] + ")");
+            listAddresses.SelectedIndex = 0;
+            listAddresses.DoubleClick += btnOK_Click;
 
+            Button btnOK = new Button();
             btnOK.Text = "OK";
-            btnOK.SetBounds(94, 138, 75, 23);
+            btnOK.SetBounds(122, 142, 80, 28);
+            btnOK.Parent = this;
             btnOK.Click += btnOK_Click;
+            Button btnCancel = new Button();
             btnCancel.Text = "Cancel";
-            btnCancel.SetBounds(175, 138, 75, 23);
             btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.SetBounds(208, 142, 80, 28);
+            btnCancel.Parent = this;
             AcceptButton = btnOK;
             CancelButton = btnCancel;
-
-            Controls.AddRange(new Control[] { lblInfo, listIPs, btnOK, btnCancel });
         }
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (listIPs.SelectedIndex == -1)
-                return;
-            selecIP = listIPs.SelectedItem.ToString();
+            selecIP = addrs[listAddresses.SelectedIndex] + "/" + masks[listAddresses.SelectedIndex];
             DialogResult = DialogResult.OK;
+            Close();
         }
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Reflection;
-using Define.ModbusMaster;
 using System.Windows.Forms;
-using Define;
 using Define.UICommon;
 
 namespace WorkBench.Helpers

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Define.ModbusMaster;
 using Define.ProductInfo;
 using Define.Utilities;
 using WorkBench.DataClasses;
@@ -11,8 +12,8 @@ namespace WorkBench.UserControls
 {
     /// <summary>
     /// The program's main control, the only child of MainForm: a header (title, maximise, close),
-    /// the navigation, one entry per Tab whose page the program has, and the content panel the
-    /// page of the open tab sits in. Pages find this control as Parent.Parent.
+    /// the navigation, one entry per Tab whose page the program has (and Disconnect), and the
+    /// content panel the page of the open tab sits in. Pages find this control as Parent.Parent.
     /// </summary>
     public partial class MainUC : UserControl
     {
@@ -36,12 +37,24 @@ namespace WorkBench.UserControls
 
             lblTitle.Text = Statix.softwareName;
 
+            AddNavEntry(Tab.CONNECT, "Connect", false, () =>
+            {
+                ConSettUC uc = new ConSettUC(false);
+                ConSettUC.SuccConnConfig += ConSett_SuccConnConfig;
+                uc.Disposed += (s, e) => ConSettUC.SuccConnConfig -= ConSett_SuccConnConfig;
+                return uc;
+            });
             AddNavEntry(Tab.SIMULATOR, "Simulator", false, () =>
             {
                 SimulatorUC uc = new SimulatorUC();
                 uc.SimulateClicked += Simulator_SimulateClicked;
                 return uc;
             });
+            AddNavEntry(Tab.DATAVIEWER, "Data Viewer", false, () => new DataSource_UC());
+            LinkDataViewerEvents(true);
+            Disposed += (sender, e) => LinkDataViewerEvents(false);
+            // no page: the entry ends the connection or simulation
+            AddNavEntry(Tab.DISCONNECT, "Disconnect", true, null);
         }
 
         /// <summary>
@@ -110,7 +123,7 @@ namespace WorkBench.UserControls
         {
             foreach (Tab tab in navEntries.Keys)
             {
-                if (configuratorTabs.Contains(tab) == isConfiguratorTab)
+                if (configuratorTabs.Contains(tab) == isConfiguratorTab && pageBuilders[tab] != null)
                 {
                     OpenTab(tab);
                     break;
@@ -120,7 +133,60 @@ namespace WorkBench.UserControls
 
         private void NavEntry_Click(object sender, EventArgs e)
         {
-            OpenTab((Tab)((Label)sender).Tag);
+            Tab tab = (Tab)((Label)sender).Tag;
+            if (tab == Tab.DISCONNECT)
+                Disconnect();
+            else
+                OpenTab(tab);
+        }
+
+        /// <summary>
+        /// Pages built for the previous device are dropped, so the configurator tabs show the
+        /// next device's.
+        /// </summary>
+        private void CloseDevicePages()
+        {
+            foreach (Tab tab in configuratorTabs)
+            {
+                UserControl page;
+                if (pages.TryGetValue(tab, out page))
+                {
+                    pages.Remove(tab);
+                    page.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// ReadWriteStatus has read the device into Statix.device; an empty copy of the same model
+        /// takes the edits, and the configurator tabs show and the first opens.
+        /// </summary>
+        private void ConSett_SuccConnConfig(object sender, EventArgs e)
+        {
+            CloseDevicePages();
+            Statix.deviceAlt = new Device(Statix.device.stampProductInfo);
+            Statix.isSimMode = false;
+            Statix.appState = APPSTATE.CONNECTED;
+
+            LayoutNavEntries();
+            OpenFirstTab(true);
+        }
+
+        /// <summary>
+        /// Closes the link and forgets the device (connected or simulated); the configurator tabs
+        /// hide and the first tab opens.
+        /// </summary>
+        private void Disconnect()
+        {
+            TcpRtuWrap.CloseConnections();
+            CloseDevicePages();
+            Statix.device = new Device();
+            Statix.deviceAlt = new Device();
+            Statix.isSimMode = false;
+            Statix.appState = APPSTATE.DISCONNECTED;
+
+            LayoutNavEntries();
+            OpenFirstTab(false);
         }
 
         /// <summary>
@@ -134,6 +200,119 @@ namespace WorkBench.UserControls
             Statix.isSimMode = true;
 
             LayoutNavEntries();
+            OpenFirstTab(true);
+        }
+
+        // Data viewer //
+        // The data source page leads to the range page, which leads to the viewer; each takes the
+        // place of the one before as the DATAVIEWER tab's page. Their events are static, so this
+        // control lets go of them when it is disposed.
+        private void LinkDataViewerEvents(bool link)
+        {
+            if (link)
+            {
+                DataSource_UC.OnlineClick += DataSource_OnlineClick;
+                DataSource_UC.OfflineClick += DataSource_OfflineClick;
+                DataSource_UC.SDcardClick += DataSource_SDcardClick;
+                DataSource_UC.BackClick += DataViewer_StartScreenClick;
+                GraphRangeAndSettUC.BackClick += DataViewer_DataSourceClick;
+                GraphRangeAndSettUC.LoadClick += GraphRange_LoadClick;
+                DataViewerUC.ProgressChangedGeneric += DataViewer_ProgressChanged;
+                DataViewerUC.DataViewerHasLoaded += DataViewer_HasLoaded;
+                DataViewerUC.DataSourceClicked += DataViewer_DataSourceClick;
+                DataViewerUC.DataViewerClicked += DataViewer_DataSourceClick;
+                DataViewerUC.StartScreenClicked += DataViewer_StartScreenClick;
+                DataViewerUC.ConfiguratorClicked += DataViewer_ConfiguratorClick;
+            }
+            else
+            {
+                DataSource_UC.OnlineClick -= DataSource_OnlineClick;
+                DataSource_UC.OfflineClick -= DataSource_OfflineClick;
+                DataSource_UC.SDcardClick -= DataSource_SDcardClick;
+                DataSource_UC.BackClick -= DataViewer_StartScreenClick;
+                GraphRangeAndSettUC.BackClick -= DataViewer_DataSourceClick;
+                GraphRangeAndSettUC.LoadClick -= GraphRange_LoadClick;
+                DataViewerUC.ProgressChangedGeneric -= DataViewer_ProgressChanged;
+                DataViewerUC.DataViewerHasLoaded -= DataViewer_HasLoaded;
+                DataViewerUC.DataSourceClicked -= DataViewer_DataSourceClick;
+                DataViewerUC.DataViewerClicked -= DataViewer_DataSourceClick;
+                DataViewerUC.StartScreenClicked -= DataViewer_StartScreenClick;
+                DataViewerUC.ConfiguratorClicked -= DataViewer_ConfiguratorClick;
+            }
+        }
+
+        /// <summary>
+        /// The page before is disposed once the event that replaced it has been handled.
+        /// </summary>
+        private void ShowDataViewerPage(UserControl page)
+        {
+            UserControl previous;
+            if (pages.TryGetValue(Tab.DATAVIEWER, out previous) && previous != page)
+                BeginInvoke(new MethodInvoker(previous.Dispose));
+            pages[Tab.DATAVIEWER] = page;
+            OpenTab(Tab.DATAVIEWER);
+        }
+
+        private void DataSource_OnlineClick(object sender, EventArgs e)
+        {
+            ShowDataViewerPage(new GraphRangeAndSettUC(DVtype.ONLINE, ""));
+        }
+
+        private void DataSource_OfflineClick(object sender, EventArgs e)
+        {
+            ShowDataViewerPage(new GraphRangeAndSettUC(DVtype.OFFLINE, ""));
+        }
+
+        /// <summary>
+        /// The card's file is imported into a table of its own, which the range page then shows.
+        /// </summary>
+        private void DataSource_SDcardClick(object sender, EventArgs e)
+        {
+            using (ParseSD parseSD = new ParseSD())
+            {
+                if (parseSD.ShowDialog() == DialogResult.OK)
+                    ShowDataViewerPage(new GraphRangeAndSettUC(DVtype.SDCARD, parseSD.tblName));
+            }
+        }
+
+        /// <summary>
+        /// A stored range shows at once; a connected logger's shows once its first samples are
+        /// read, with the transfer's progress until then.
+        /// </summary>
+        private void GraphRange_LoadClick(object sender, EventArgs e)
+        {
+            DVtype dvType = ((GraphRangeAndSettUC)sender).gDVtype;
+            if (dvType == DVtype.ONLINE)
+                ShowDataViewerPage(new Configurator.DataViewer.TransferringDataUC(false));
+            DataViewerUC viewer = new DataViewerUC(dvType);
+            if (dvType != DVtype.ONLINE)
+                ShowDataViewerPage(viewer);
+        }
+
+        private void DataViewer_ProgressChanged(object sender, EventArgs e)
+        {
+            Configurator.DataViewer.TransferringDataUC transferring = pages[Tab.DATAVIEWER] as Configurator.DataViewer.TransferringDataUC;
+            if (transferring != null)
+                transferring.UpdateProgress(((DataViewerUC)sender).progressPerc, ((DataViewerUC)sender).timeRemain);
+        }
+
+        private void DataViewer_HasLoaded(object sender, EventArgs e)
+        {
+            ShowDataViewerPage((DataViewerUC)sender);
+        }
+
+        private void DataViewer_DataSourceClick(object sender, EventArgs e)
+        {
+            ShowDataViewerPage(new DataSource_UC());
+        }
+
+        private void DataViewer_StartScreenClick(object sender, EventArgs e)
+        {
+            OpenFirstTab(false);
+        }
+
+        private void DataViewer_ConfiguratorClick(object sender, EventArgs e)
+        {
             OpenFirstTab(true);
         }
 

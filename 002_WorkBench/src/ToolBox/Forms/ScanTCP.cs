@@ -9,16 +9,17 @@ using WorkBench.Net;
 namespace WorkBench.ToolBox.Forms
 {
     /// <summary>
-    /// Scans the LAN once from each of this machine's IPv4 addresses (XPortInterfaceScanner, arf.exe)
-    /// and closes when every scan has finished: Yes with the devices in stListDiscoveredDevices
-    /// ("MAC: ...  |  IP: ..."), No when none answered, Cancel when there is no IPv4 address to scan
-    /// from, Abort when the scan could not be started.
+    /// "Scan LAN": runs the XPort scan (XPortInterfaceScanner, arf.exe) once on the subnet of each
+    /// IPv4 address of this machine and closes when every scan has ended. The result tells the
+    /// outcome: Yes with the devices in stListDiscoveredDevices ("MAC: ...  |  IP: a.b.c.d"), No
+    /// when none answered, Cancel when there is no IPv4 interface to scan, Abort when the scan
+    /// could not be started.
     /// </summary>
     public class ScanTCP : Form
     {
         public List<string> stListDiscoveredDevices = new List<string>();
 
-        private int scansRunning;
+        private int scansRunning = 0;
 
         public ScanTCP()
         {
@@ -27,12 +28,13 @@ namespace WorkBench.ToolBox.Forms
             ControlBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(260, 60);
+            ClientSize = new Size(280, 60);
 
-            Label lblSearching = new Label();
-            lblSearching.Text = "Searching for devices on the LAN...";
-            lblSearching.SetBounds(12, 22, 236, 16);
-            Controls.Add(lblSearching);
+            Label lblScanning = new Label();
+            lblScanning.AutoSize = true;
+            lblScanning.Location = new Point(20, 22);
+            lblScanning.Text = "Searching for devices on the LAN...";
+            Controls.Add(lblScanning);
 
             Shown += ScanTCP_Shown;
         }
@@ -41,6 +43,7 @@ namespace WorkBench.ToolBox.Forms
         {
             try
             {
+                // one scan per subnet: two addresses on one subnet give the same argument
                 List<string> ipArguments = new List<string>();
                 foreach (InterfaceInfo interfaceInfo in NetHelper.GetIPV4_NetworkInterfaces())
                 {
@@ -59,8 +62,8 @@ namespace WorkBench.ToolBox.Forms
                 foreach (string ipArgument in ipArguments)
                 {
                     XPortInterfaceScanner scanner = new XPortInterfaceScanner(ipArgument);
-                    scanner.DeviceDiscovered += scanner_DeviceDiscovered;
-                    scanner.ScanCompleted += scanner_ScanCompleted;
+                    scanner.DeviceDiscovered += Scanner_DeviceDiscovered;
+                    scanner.ScanCompleted += Scanner_ScanCompleted;
                     scanner.Start();
                 }
             }
@@ -70,7 +73,8 @@ namespace WorkBench.ToolBox.Forms
             }
         }
 
-        private void scanner_DeviceDiscovered(object sender, EventArgs<string, string> e)
+        // raised on the scanners' worker threads
+        private void Scanner_DeviceDiscovered(object sender, EventArgs<string, string> e)
         {
             string entry = "MAC: " + e.Value2 + "  |  IP: " + e.Value1;
             lock (stListDiscoveredDevices)
@@ -80,7 +84,7 @@ namespace WorkBench.ToolBox.Forms
             }
         }
 
-        private void scanner_ScanCompleted(object sender, EventArgs e)
+        private void Scanner_ScanCompleted(object sender, EventArgs e)
         {
             if (Interlocked.Decrement(ref scansRunning) > 0)
                 return;
