@@ -479,7 +479,7 @@ namespace WorkBench.UserControls.Configurator
 {
     public interface IBaseChannelClass
     {
-        void LoadChannel(string channel);
+        bool LoadChannel(string channel);
     }
 }
 

@@ -35,11 +35,16 @@ namespace WorkBench.Tests
         private readonly string dir;
         private readonly Process meter, socat;
 
-        public MeterLink()
+        public MeterLink() : this(Registers)
+        {
+        }
+
+        /// <summary>A stand-in meter serving the given register file (format: stubs/MeterStandIn).</summary>
+        protected MeterLink(string registers)
         {
             dir = Path.Combine(Path.GetTempPath(), "meterlink-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "registers.txt"), Registers);
+            File.WriteAllText(Path.Combine(dir, "registers.txt"), registers);
 
             rtuDevice = Path.Combine(dir, "master");
             string meterDevice = Path.Combine(dir, "meter");

@@ -39,6 +39,17 @@ namespace WorkBench.DataClasses
         public bool hasIotMacro = false;
         public bool isHeadMountNewCase = false;
 
+        // Merlin/Sentry display and analog output, as the input page shows them: display
+        // brightness, the tare (zero) switch and whether a reset keeps the tare value, the output's
+        // points for current and for voltage modes (inputs in the channel's units x 10^dp, outputs
+        // in thousandths of a mA or V) and whether the output fails high.
+        public byte brightness = 0;
+        public bool enableTare = false;
+        public bool saveTareValOnReset = false;
+        public int inputZeroAO_mA, inputFullAO_mA, outputZeroAO_mA, outputFullAO_mA;
+        public int inputZeroAO_mV, inputFullAO_mV, outputZeroAO_mV, outputFullAO_mV;
+        public bool aoFailHigh = false;
+
         public List<IMDataClass> listIMdata = new List<IMDataClass>();
         public List<DIDataClass> listDIdata = new List<DIDataClass>();
         public List<TotDataClass> listTotData = new List<TotDataClass>();
@@ -63,6 +74,18 @@ namespace WorkBench.DataClasses
         public bool isP2P
         {
             get { return deviceType == DeviceType.P2P_INPUT || deviceType == DeviceType.P2P_OUTPUT || deviceType == DeviceType.P2P_REPEATER; }
+        }
+
+        /// <summary>The Sentry and the Merlin from version 2: those with a tare (zero) switch.</summary>
+        public bool isSentryOrMerlinV2Plus
+        {
+            get { return deviceType == DeviceType.SENTRY || deviceType == DeviceType.MERLIN_2_0; }
+        }
+
+        /// <summary>Devices on a Zigbee mesh: the P2P family and the IND indicators.</summary>
+        public bool isZigbee
+        {
+            get { return isP2P || deviceType == DeviceType.IND || deviceType == DeviceType.SRE_IND; }
         }
 
         public bool isMerlinSentry
@@ -239,7 +262,7 @@ namespace WorkBench.DataClasses
             return true;
         }
 
-        private bool ReadAllNamesAndUnits()
+        public bool ReadAllNamesAndUnits()
         {
             List<BaseChannelDataClass> channels = new List<BaseChannelDataClass>();
             channels.AddRange(listIMdata);

@@ -120,6 +120,24 @@ namespace WorkBench.DataClasses
         }
 
         /// <summary>
+        /// The input's mode as text, for devices whose inputs are fixed (Nimbus, IoT Bridge):
+        /// "mA (4-20mA)"; the type alone where the range has no text.
+        /// </summary>
+        public string GetNimbusInputFormattedString()
+        {
+            string type;
+            switch (sensorType)
+            {
+                case SensorType.NTC: type = "NTC Thermistor"; break;
+                case SensorType.TC: type = "Thermocouple"; break;
+                case SensorType.V: type = "VDC"; break;
+                default: type = sensorType.ToString(); break;
+            }
+            string range = DataClassHelper.GetSensorRangeValText_IM(sensorRange);
+            return range == "" ? type : type + " (" + range + ")";
+        }
+
+        /// <summary>
         /// The channel's decimal places: the low three bits of its channel format register.
         /// </summary>
         public static bool ReadChannelDP(int ch, ref int dp)

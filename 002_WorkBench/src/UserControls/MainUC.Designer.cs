@@ -20,8 +20,11 @@ namespace WorkBench.UserControls
             this.lblMaximize = new System.Windows.Forms.Label();
             this.lblClose = new System.Windows.Forms.Label();
             this.pnlNav = new System.Windows.Forms.Panel();
+            this.cmbChannel = new System.Windows.Forms.ComboBox();
+            this.btnApply = new System.Windows.Forms.Button();
             this.pnlContent = new System.Windows.Forms.Panel();
             this.pnlHeader.SuspendLayout();
+            this.pnlNav.SuspendLayout();
             this.SuspendLayout();
             // 
             // pnlHeader
@@ -80,17 +83,41 @@ namespace WorkBench.UserControls
             // pnlNav
             // 
             this.pnlNav.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(235)))), ((int)(((byte)(235)))), ((int)(((byte)(235)))));
+            this.pnlNav.Controls.Add(this.cmbChannel);
+            this.pnlNav.Controls.Add(this.btnApply);
             this.pnlNav.Dock = System.Windows.Forms.DockStyle.Left;
             this.pnlNav.Location = new System.Drawing.Point(0, 40);
             this.pnlNav.Name = "pnlNav";
             this.pnlNav.Size = new System.Drawing.Size(221, 561);
             this.pnlNav.TabIndex = 1;
             // 
+            // cmbChannel
+            // 
+            this.cmbChannel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbChannel.Location = new System.Drawing.Point(20, 0);
+            this.cmbChannel.Name = "cmbChannel";
+            this.cmbChannel.Size = new System.Drawing.Size(181, 21);
+            this.cmbChannel.TabIndex = 0;
+            this.cmbChannel.Visible = false;
+            this.cmbChannel.SelectedIndexChanged += new System.EventHandler(this.cmbChannel_SelectedIndexChanged);
+            // 
+            // btnApply
+            // 
+            this.btnApply.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnApply.Location = new System.Drawing.Point(20, 520);
+            this.btnApply.Name = "btnApply";
+            this.btnApply.Size = new System.Drawing.Size(181, 28);
+            this.btnApply.TabIndex = 1;
+            this.btnApply.Text = "Apply";
+            this.btnApply.Visible = false;
+            this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
+            // 
             // pnlContent
             // 
             this.pnlContent.BackColor = System.Drawing.Color.White;
             this.pnlContent.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlContent.Location = new System.Drawing.Point(221, 40);
+            this.pnlContent.AutoScroll = true;
             this.pnlContent.Name = "pnlContent";
             this.pnlContent.Size = new System.Drawing.Size(610, 561);
             this.pnlContent.TabIndex = 2;
@@ -107,6 +134,7 @@ namespace WorkBench.UserControls
             this.Size = new System.Drawing.Size(831, 601);
             this.pnlHeader.ResumeLayout(false);
             this.pnlHeader.PerformLayout();
+            this.pnlNav.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
@@ -115,6 +143,8 @@ namespace WorkBench.UserControls
         private System.Windows.Forms.Label lblMaximize;
         private System.Windows.Forms.Label lblClose;
         private System.Windows.Forms.Panel pnlNav;
+        private System.Windows.Forms.ComboBox cmbChannel;
+        private System.Windows.Forms.Button btnApply;
         private System.Windows.Forms.Panel pnlContent;
     }
 }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Define.ProductInfo;
 using Define.Utilities;
 using WorkBench.DataClasses;
 using WorkBench.UI.UserControls_Gen;
+using WorkBench.UserControls.Configurator;
 
 namespace WorkBench.UserControls
 {
@@ -26,6 +28,12 @@ namespace WorkBench.UserControls
         private Dictionary<Tab, Func<UserControl>> pageBuilders = new Dictionary<Tab, Func<UserControl>>();
         private Dictionary<Tab, UserControl> pages = new Dictionary<Tab, UserControl>();
         private List<Tab> configuratorTabs = new List<Tab>();
+        private Tab openTab = Tab.NULL;
+
+        // Channel pages show one channel at a time, chosen in cmbChannel from the device's
+        // channels of the page's kind; a tab whose device has none of them does not show.
+        private Dictionary<Tab, Func<IEnumerable<BaseChannelDataClass>>> channelLists = new Dictionary<Tab, Func<IEnumerable<BaseChannelDataClass>>>();
+        private List<string> channelsShown = new List<string>();
 
         private static readonly Color clrNavEntry = Color.FromArgb(235, 235, 235);
         private static readonly Color clrNavEntrySelected = Color.White;
@@ -42,6 +50,9 @@ namespace WorkBench.UserControls
                 uc.SimulateClicked += Simulator_SimulateClicked;
                 return uc;
             });
+            AddChannelTab(Tab.INPUTS, "Inputs", () => new InputsUC(), () => Statix.device.listIMdata);
+            AddChannelTab(Tab.RETRANS, "Retransmission", () => new RetransmissionUC(), () => Statix.device.listAOData);
+            AddChannelTab(Tab.RELAYS, "Relays", () => new RelaysUC(), () => Statix.device.listRelayData);
         }
 
         /// <summary>
@@ -78,17 +89,25 @@ namespace WorkBench.UserControls
             LayoutNavEntries();
         }
 
+        private void AddChannelTab(Tab tab, string text, Func<BaseChannelClassUC> buildPage, Func<IEnumerable<BaseChannelDataClass>> channels)
+        {
+            channelLists.Add(tab, channels);
+            AddNavEntry(tab, text, true, buildPage);
+        }
+
         private void LayoutNavEntries()
         {
             bool deviceOpen = Statix.isSimMode || Statix.appStateIsConnOrPausedConn;
             int nextY = 20;
             foreach (KeyValuePair<Tab, Label> pair in navEntries)
             {
-                if (configuratorTabs.Contains(pair.Key) && !deviceOpen)
+                if (configuratorTabs.Contains(pair.Key) && (!deviceOpen ||
+                    (channelLists.ContainsKey(pair.Key) && !channelLists[pair.Key]().Any())))
                     pair.Value.Visible = false;
                 else
                     UIHelper.AddPanelToUI_Vertical(pair.Value, 0, 1, ref nextY);
             }
+            cmbChannel.Location = new Point(cmbChannel.Location.X, nextY + 20);
         }
 
         private void OpenTab(Tab tab)
@@ -103,7 +122,80 @@ namespace WorkBench.UserControls
             foreach (KeyValuePair<Tab, Label> pair in navEntries)
                 pair.Value.BackColor = (pair.Key == tab) ? clrNavEntrySelected : clrNavEntry;
 
+            openTab = tab;
             UIHelper.ShowUCinPanel(pnlContent, page);
+            ShowChannels(tab, page);
+        }
+
+        /// <summary>
+        /// A channel page: cmbChannel lists the device's channels of its kind and selects the one
+        /// the page showed last (else the first), which loads it.
+        /// </summary>
+        private void ShowChannels(Tab tab, UserControl page)
+        {
+            Func<IEnumerable<BaseChannelDataClass>> channels;
+            cmbChannel.Visible = channelLists.TryGetValue(tab, out channels);
+            if (!cmbChannel.Visible)
+                return;
+
+            // A channel page sizes itself to the panels it shows; the content panel scrolls it.
+            page.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+
+            channelsShown.Clear();
+            cmbChannel.Items.Clear();
+            foreach (BaseChannelDataClass channel in channels())
+            {
+                channelsShown.Add(channel.channel);
+                cmbChannel.Items.Add(channel.channel + "  (" + channel.name.value + ")");
+            }
+            int index = channelsShown.IndexOf(((BaseChannelClassUC)page).selChannel);
+            if (channelsShown.Count > 0)
+                cmbChannel.SelectedIndex = index == -1 ? 0 : index;
+        }
+
+        private void cmbChannel_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cmbChannel.SelectedIndex == -1)
+                return;
+            UserControl page = pages[openTab];
+            if (!((IBaseChannelClass)page).LoadChannel(channelsShown[cmbChannel.SelectedIndex]))
+                MyMessageBox.Show("Unable to read channel " + channelsShown[cmbChannel.SelectedIndex], MyMessageBox.Icons.CROSS);
+
+            // The channel shows from its top (the content panel may have scrolled to a control
+            // that had the focus while the page was laid out).
+            pnlContent.AutoScrollPosition = new Point(0, 0);
+            page.Location = new Point(0, 0);
+        }
+
+        // Apply //
+
+        /// <summary>
+        /// A page staged an edit in Statix.deviceAlt: Apply offers to write it to the device.
+        /// </summary>
+        public void ShowApply()
+        {
+            btnApply.Visible = true;
+        }
+
+        /// <summary>
+        /// The open page's pending edits are staged (reloading its channel saves them), then the
+        /// staged configuration is written where it differs from the device's.
+        /// </summary>
+        private void btnApply_Click(object sender, EventArgs e)
+        {
+            BaseChannelClassUC page;
+            UserControl openPage;
+            if (pages.TryGetValue(openTab, out openPage) && (page = openPage as BaseChannelClassUC) != null && page.currentUIaltered)
+                ((IBaseChannelClass)page).LoadChannel(page.selChannel);
+
+            using (ReadWriteStatus write = new ReadWriteStatus(Statix.device, Statix.deviceAlt))
+            {
+                write.ShowDialog(this);
+                if (write.success)
+                    btnApply.Visible = false;
+                else
+                    MyMessageBox.Show("Unable to write the configuration. " + write.err, MyMessageBox.Icons.CROSS);
+            }
         }
 
         private void OpenFirstTab(bool isConfiguratorTab)
@@ -132,6 +224,18 @@ namespace WorkBench.UserControls
             Statix.device = new Device(e.Value);
             Statix.deviceAlt = new Device(e.Value);
             Statix.isSimMode = true;
+
+            // Pages shown for an earlier device are built anew.
+            foreach (Tab tab in configuratorTabs)
+            {
+                UserControl page;
+                if (pages.TryGetValue(tab, out page))
+                {
+                    pages.Remove(tab);
+                    page.Dispose();
+                }
+            }
+            btnApply.Visible = false;
 
             LayoutNavEntries();
             OpenFirstTab(true);

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using WorkBench.DataLogReader;
-using Macros;
 using WorkBench.DataClasses;
-using WorkBench.Messages;
 
 
 
@@ -26,7 +24,7 @@ namespace WorkBench.UserControls.Configurator
     }
 
 
-    public partial class OutputUC : BaseChannelClassUC
+    public partial class OutputUC : BaseChannelClassUC, IBaseChannelClass
     {
         public bool fieldDPHaveBeenRead = false;
         int[] fieldDP = new int[16];

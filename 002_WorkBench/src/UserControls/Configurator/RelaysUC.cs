@@ -12,7 +12,7 @@ namespace WorkBench.UserControls.Configurator
     /// <summary>
     /// Edits one relay channel: its name, trigger source and triggered state.
     /// </summary>
-    public class RelaysUC : BaseChannelClassUC
+    public class RelaysUC : BaseChannelClassUC, IBaseChannelClass
     {
         #region Local Definitions
 

@@ -5,7 +5,7 @@ using WorkBench.DataClasses;
 using WorkBench.Helpers;
 
 namespace WorkBench.UserControls.Configurator {
-    public partial class RetransmissionUC : BaseChannelClassUC {
+    public partial class RetransmissionUC : BaseChannelClassUC, IBaseChannelClass {
         public RetransmissionUC() {
             InitializeComponent();
 
@@ -34,7 +34,7 @@ namespace WorkBench.UserControls.Configurator {
         const string id_outputScaling = "op-scaling-offset";
 
         public bool LoadChannel(string channel) {
-            if (!Statix.device.allNamesHaveBeenRead) Statix.device.ReadAllNames(ref Statix.deviceAlt);
+            if (!Statix.device.allNamesHaveBeenRead) Statix.device.ReadAllNamesAndUnits();
 
             isLoading = true;
 

@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Define.ModbusMaster;
+using Define.ProductInfo;
+using WorkBench.DataClasses;
+using WorkBench.UI.UserControls_Gen;
+using WorkBench.UserControls;
+using WorkBench.UserControls.Configurator;
+using Xunit;
+
+namespace WorkBench.Tests
+{
+    /// <summary>A stand-in meter with every register up to 32767 (all 0), so writes anywhere land.</summary>
+    public class PagesMeter : MeterLink
+    {
+        public PagesMeter() : base("0..32767 0\n")
+        {
+        }
+    }
+
+    [Collection("Statix")]
+    public class ConfiguratorPagesTests : IClassFixture<PagesMeter>
+    {
+        private readonly PagesMeter meter;
+
+        public ConfiguratorPagesTests(PagesMeter meter)
+        {
+            this.meter = meter;
+        }
+
+        /// <summary>
+        /// Mono's WindowsFormsSynchronizationContext posts to the thread that made the first one
+        /// (perhaps another test's), so the dialog's workers report back through the form.
+        /// </summary>
+        sealed class FormContext : SynchronizationContext
+        {
+            readonly Control form;
+            public FormContext(Control form) { this.form = form; }
+            public override void Post(SendOrPostCallback d, object state) { form.BeginInvoke(d, state); }
+            public override void Send(SendOrPostCallback d, object state) { form.Invoke(d, state); }
+        }
+
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return Assert.IsType<T>(Assert.Single(parent.Controls.Find(name, true)));
+        }
+
+        /// <summary>Simulates a device of the type through the Simulator page; returns the page MainUC opens.</summary>
+        static InputsUC Simulate(MainForm form, DeviceType type, out MainUC mainUC)
+        {
+            mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
+            form.Show();
+            Application.DoEvents();
+
+            SimulatorUC simulator = Find<Panel>(mainUC, "pnlContent").Controls.OfType<SimulatorUC>().Single();
+            Simulator_DeviceContainer tile = simulator.Controls.OfType<Simulator_DeviceContainer>().Single(t => t.deviceType == type);
+            Click(tile.Controls["lblName"]);
+            Click(simulator.Controls["pnlSimulate"]);
+            Application.DoEvents();
+
+            InputsUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
+            Assert.Same(mainUC, page.Parent.Parent);
+            return page;
+        }
+
+        static void SelectChannel(MainUC mainUC, string channel)
+        {
+            ComboBox cmbChannel = Find<ComboBox>(mainUC, "cmbChannel");
+            cmbChannel.SelectedIndex = cmbChannel.Items.Cast<string>().ToList().FindIndex(s => s.StartsWith(channel + " "));
+        }
+
+        static ushort[] ReadAll()
+        {
+            var all = new List<ushort>();
+            for (int addr = 0; addr < 32768; addr += 128)
+            {
+                ushort[] data = null;
+                Assert.True(TcpRtuWrap.ReadRegisterBlock(ref data, addr, 120));
+                all.AddRange(data.Take(120));
+                Assert.True(TcpRtuWrap.ReadRegisterBlock(ref data, addr + 120, 8));
+                all.AddRange(data.Take(8));
+            }
+            return all.ToArray();
+        }
+
+        [Fact]
+        public void SimulatedDevice_InputsPageShowsTheSelectedChannelsData()
+        {
+            Device device = Statix.device, deviceAlt = Statix.deviceAlt;
+            bool isSimMode = Statix.isSimMode;
+            try
+            {
+                using (var form = new MainForm(false))
+                {
+                    InputsUC page = Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
+                    Assert.Equal("1", page.selChannel);
+                    Assert.Equal("Input_1", Find<TextBox>(page, "txtChanName").Text);
+                    Assert.Equal("mA", Find<TextBox>(page, "txtEngUnits_IM").Text);
+                    Assert.Equal("mA", Find<ComboBox>(page, "cmbInputMode").Text);
+                    Assert.Equal("4-20mA", Find<ComboBox>(page, "cmbInputRange").Text);
+
+                    // a thermocouple in degF with a trim of 1.5 (raw 15 at one place)
+                    foreach (Device d in new[] { Statix.device, Statix.deviceAlt })
+                    {
+                        IMDataClass im = d.listIMdata[d.GetIMdataIndexUsingChanNum("2")];
+                        im.name.value = "Oven";
+                        im.sensorType = SensorType.TC;
+                        im.sensorRange = SensorRange.K;
+                        im.tempScaleIsCelcius = false;
+                        im.decimalPlaces = 1;
+                        im.offsetTrim = 15;
+                    }
+                    SelectChannel(mainUC, "2");
+
+                    Assert.Equal("2", page.selChannel);
+                    Assert.Equal("Oven", Find<TextBox>(page, "txtChanName").Text);
+                    Assert.Equal("Temperature", Find<ComboBox>(page, "cmbInputMode").Text);
+                    Assert.Equal("Thermocouple", Find<ComboBox>(page, "cmbInputType").Text);
+                    Assert.Equal("K type", Find<ComboBox>(page, "cmbInputRange").Text);
+                    Assert.Equal((char)176 + "F", Find<ComboBox>(page, "cmbTemp").Text);
+                    Assert.Equal(1.5m, Find<NumericUpDown>(page, "numOffsetTrim").Value);
+                    Assert.True(Find<Panel>(page, "pnlTempScale").Visible);
+                    Assert.False(Find<Panel>(page, "pnlEngUnits_IM").Visible);
+                    Assert.False(page.currentUIaltered);
+                    Assert.False(Find<Button>(mainUC, "btnApply").Visible);
+                }
+            }
+            finally
+            {
+                Statix.device = device;
+                Statix.deviceAlt = deviceAlt;
+                Statix.isSimMode = isSimMode;
+            }
+        }
+
+        [Fact]
+        public void Edit_IsStagedInDeviceAlt_AndApplyWritesOnlyTheChange()
+        {
+            Device device = Statix.device, deviceAlt = Statix.deviceAlt;
+            bool isSimMode = Statix.isSimMode;
+            SynchronizationContext context = SynchronizationContext.Current;
+            try
+            {
+                meter.Connect("TCP");
+                using (var form = new MainForm(false))
+                {
+                    InputsUC page = Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
+                    Button btnApply = Find<Button>(mainUC, "btnApply");
+
+                    Find<TextBox>(page, "txtChanName").Text = "Boiler";
+                    Find<NumericUpDown>(page, "numOffsetTrim").Value = 1.5m;
+                    Assert.True(page.currentUIaltered);
+                    Assert.True(btnApply.Visible);
+
+                    // leaving the channel stages its edits in deviceAlt, not in the device's copy
+                    SelectChannel(mainUC, "2");
+                    IMDataClass alt1 = Statix.deviceAlt.listIMdata[Statix.deviceAlt.GetIMdataIndexUsingChanNum("1")];
+                    IMDataClass init1 = Statix.device.listIMdata[Statix.device.GetIMdataIndexUsingChanNum("1")];
+                    IMDataClass alt2 = Statix.deviceAlt.listIMdata[Statix.deviceAlt.GetIMdataIndexUsingChanNum("2")];
+                    Assert.Equal(new object[] { "Boiler", (short)150 }, new object[] { alt1.name.value, alt1.offsetTrim });
+                    Assert.Equal(new object[] { "Input_1", (short)0 }, new object[] { init1.name.value, init1.offsetTrim });
+                    Assert.Equal("Input_2", alt2.name.value);
+                    Assert.False(page.currentUIaltered);
+
+                    ushort[] before = ReadAll();
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+                    Click(btnApply);
+                    Assert.False(btnApply.Visible);
+
+                    ushort[] after = ReadAll();
+                    var changed = Enumerable.Range(0, before.Length).Where(i => before[i] != after[i]).ToArray();
+                    int name1 = RegMaps.RegMap_Zen16.inputNames;
+                    // the name (3 registers of text), the module window's trim (Auxiliary 7) and
+                    // the modules' save-to-flash trigger
+                    Assert.Equal(new[] { 3098, RegMaps.RegMap_Zen16.modules_SaveFlash, name1, name1 + 1, name1 + 2 }.OrderBy(i => i), changed);
+                    string text = "";
+                    Assert.True(TcpRtuWrap.ReadTextRegisters(name1, 7, ref text));
+                    Assert.Equal("Boiler", text.TrimEnd('\0'));
+                    Assert.Equal(150, after[3098]);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                TcpRtuWrap.CloseConnections();
+                Statix.device = device;
+                Statix.deviceAlt = deviceAlt;
+                Statix.isSimMode = isSimMode;
+            }
+        }
+    }
+}
