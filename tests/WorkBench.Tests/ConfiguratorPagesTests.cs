@@ -92,6 +92,23 @@ namespace WorkBench.Tests
             return all.ToArray();
         }
 
+        /// <summary>
+        /// Clicks Apply; returns the meter's registers after and which of them the write changed,
+        /// besides the modules' save-to-flash trigger every write sets.
+        /// </summary>
+        static ushort[] Apply(MainForm form, Button btnApply, out int[] changed)
+        {
+            ushort[] before = ReadAll();
+            SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+            Click(btnApply);
+            Assert.False(btnApply.Visible);
+            ushort[] after = ReadAll();
+            int saveFlash = RegMaps.RegMap_Zen16.modules_SaveFlash;
+            Assert.Equal(1, after[saveFlash]);
+            changed = Enumerable.Range(0, before.Length).Where(i => before[i] != after[i] && i != saveFlash).ToArray();
+            return after;
+        }
+
         [Fact]
         public void SimulatedDevice_InputsPageShowsTheSelectedChannelsData()
         {
@@ -171,21 +188,57 @@ namespace WorkBench.Tests
                     Assert.Equal("Input_2", alt2.name.value);
                     Assert.False(page.currentUIaltered);
 
-                    ushort[] before = ReadAll();
-                    SynchronizationContext.SetSynchronizationContext(new FormContext(form));
-                    Click(btnApply);
-                    Assert.False(btnApply.Visible);
-
-                    ushort[] after = ReadAll();
-                    var changed = Enumerable.Range(0, before.Length).Where(i => before[i] != after[i]).ToArray();
+                    ushort[] after = Apply(form, btnApply, out int[] changed);
                     int name1 = RegMaps.RegMap_Zen16.inputNames;
-                    // the name (3 registers of text), the module window's trim (Auxiliary 7) and
-                    // the modules' save-to-flash trigger
-                    Assert.Equal(new[] { 3098, RegMaps.RegMap_Zen16.modules_SaveFlash, name1, name1 + 1, name1 + 2 }.OrderBy(i => i), changed);
+                    // the name (3 registers of text) and the module window's trim (Auxiliary 7)
+                    Assert.Equal(new[] { 3098, name1, name1 + 1, name1 + 2 }, changed);
                     string text = "";
                     Assert.True(TcpRtuWrap.ReadTextRegisters(name1, 7, ref text));
                     Assert.Equal("Boiler", text.TrimEnd('\0'));
                     Assert.Equal(150, after[3098]);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                TcpRtuWrap.CloseConnections();
+                Statix.device = device;
+                Statix.deviceAlt = deviceAlt;
+                Statix.isSimMode = isSimMode;
+            }
+        }
+
+        [Fact]
+        public void Relay_SeveralSetpoints_AreStagedAsAnOrMask_AndApplyWritesSourceAndMask()
+        {
+            Device device = Statix.device, deviceAlt = Statix.deviceAlt;
+            bool isSimMode = Statix.isSimMode;
+            SynchronizationContext context = SynchronizationContext.Current;
+            try
+            {
+                meter.Connect("TCP");
+                using (var form = new MainForm(false))
+                {
+                    Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
+                    Click(Find<Label>(mainUC, "navRELAYS"));
+                    RelaysUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<RelaysUC>().Single(c => c.Visible);
+                    Assert.Equal("A", page.selChannel);
+
+                    Find<ComboBox>(page, "cmbSource").SelectedIndex = 5;     // Setpoint(s)
+                    Click(Find<Panel>(page, "pnlRelay_SP2"));
+                    Click(Find<Panel>(page, "pnlRelay_SP5"));
+                    Assert.True(page.currentUIaltered);
+
+                    ushort[] after = Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
+
+                    // relay A's source is the first free OR mask (257), whose register holds
+                    // setpoints 2 and 5 as bits 1 and 4
+                    Relay relayA = Statix.deviceAlt.listRelayData[Statix.deviceAlt.GetRelayDataIndexUsingChannelString("A")];
+                    Assert.Equal(RegMaps.RegMap_Zen16.relaySource_SP_ORs_Start, relayA.dataSourceReg.value);
+                    Assert.Equal(0x12, Statix.deviceAlt.arrusSetpointLogicalORs[0]);
+                    int source = RegMaps.RegMap_Zen16.relaySources, mask = RegMaps.RegMap_Zen16.relayModule_LogicalORs;
+                    Assert.Equal(new[] { mask, source }, changed);
+                    Assert.Equal(new[] { 257, 0x12 }, new int[] { after[source], after[mask] });
                 }
             }
             finally
