@@ -60,6 +60,7 @@ namespace WorkBench.Tests
             mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
             form.Show();
             Application.DoEvents();
+            Click(Find<Label>(mainUC, "navSIMULATOR"));
 
             SimulatorUC simulator = Find<Panel>(mainUC, "pnlContent").Controls.OfType<SimulatorUC>().Single();
             Simulator_DeviceContainer tile = simulator.Controls.OfType<Simulator_DeviceContainer>().Single(t => t.deviceType == type);
@@ -167,10 +168,11 @@ namespace WorkBench.Tests
             SynchronizationContext context = SynchronizationContext.Current;
             try
             {
-                meter.Connect("TCP");
                 using (var form = new MainForm(false))
                 {
                     InputsUC page = Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
+                    // the simulated device's writes go to the stand-in
+                    meter.Connect("TCP");
                     Button btnApply = Find<Button>(mainUC, "btnApply");
 
                     Find<TextBox>(page, "txtChanName").Text = "Boiler";
@@ -216,10 +218,10 @@ namespace WorkBench.Tests
             SynchronizationContext context = SynchronizationContext.Current;
             try
             {
-                meter.Connect("TCP");
                 using (var form = new MainForm(false))
                 {
                     Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
+                    meter.Connect("TCP");
                     Click(Find<Label>(mainUC, "navRELAYS"));
                     RelaysUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<RelaysUC>().Single(c => c.Visible);
                     Assert.Equal("A", page.selChannel);
