@@ -14,10 +14,14 @@ using Xunit;
 
 namespace WorkBench.Tests
 {
-    /// <summary>A stand-in meter with every register up to 32767 (all 0), so writes anywhere land.</summary>
+    /// <summary>
+    /// A stand-in Zen logger ("Tank farm", analog setup 012, daylight saving on) with every
+    /// register up to 32767, so writes anywhere land.
+    /// </summary>
     public class PagesMeter : MeterLink
     {
-        public PagesMeter() : base("0..32767 0\n")
+        public PagesMeter() : base("0..32767 0\n540 57920 1\n16564 \"A16\"\n20000 \"1:ZEN-LOG:HV:ETH\"\n" +
+                                   "20016 \"Tank farm\"\n20024 10\n8530 3\n20100 \"Level\"\n")
         {
         }
     }
@@ -207,6 +211,51 @@ namespace WorkBench.Tests
                 Statix.device = device;
                 Statix.deviceAlt = deviceAlt;
                 Statix.isSimMode = isSimMode;
+            }
+        }
+
+        [Fact]
+        public void ConnectedDevice_ApplyWritesOnlyTheEdit_NotTheDevicesOwnSettings()
+        {
+            Device device = Statix.device, deviceAlt = Statix.deviceAlt;
+            bool isSimMode = Statix.isSimMode;
+            APPSTATE appState = Statix.appState;
+            SynchronizationContext context = SynchronizationContext.Current;
+            try
+            {
+                using (var form = new MainForm(false))
+                {
+                    MainUC mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
+                    form.Show();
+                    Application.DoEvents();
+
+                    // the device as the connect page reads it, then MainUC's handler of its success
+                    meter.Connect("TCP");
+                    var stamp = new StampProductInfo();
+                    Assert.True(ComClasses.Config_ReadWrites.TestForWorkBenchDevices(ref stamp));
+                    Statix.device = new Device(stamp);
+                    string err = "";
+                    Assert.True(Statix.device.InitialRead(ref err), err);
+                    typeof(MainUC).GetMethod("ConSett_SuccConnConfig", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(mainUC, new object[] { null, EventArgs.Empty });
+
+                    InputsUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
+                    Assert.Equal(Statix.device.listIMdata[0].name.value, Find<TextBox>(page, "txtChanName").Text);
+                    Find<TextBox>(page, "txtChanName").Text = "Tank 1";
+
+                    Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
+                    int name1 = RegMaps.RegMap_Zen16.inputNames;
+                    Assert.Equal(new[] { name1, name1 + 1, name1 + 2 }, changed);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                TcpRtuWrap.CloseConnections();
+                Statix.device = device;
+                Statix.deviceAlt = deviceAlt;
+                Statix.isSimMode = isSimMode;
+                Statix.appState = appState;
             }
         }
 

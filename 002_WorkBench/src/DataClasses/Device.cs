@@ -149,6 +149,25 @@ namespace WorkBench.DataClasses
         }
 
         /// <summary>
+        /// The copy the configurator pages stage edits in (Statix.deviceAlt): this device's own
+        /// settings (name, analog setup, daylight saving, setpoint masks...) and no channels; a
+        /// page adds a copy of a channel the first time it edits it. The write compares the two
+        /// and sends only what differs. Ports, which no page edits, are shared.
+        /// </summary>
+        public Device CopyForEditing()
+        {
+            Device copy = (Device)MemberwiseClone();
+            copy.listIMdata = new List<IMDataClass>();
+            copy.listDIdata = new List<DIDataClass>();
+            copy.listTotData = new List<TotDataClass>();
+            copy.listSPdata = new List<SPDataClass>();
+            copy.listAOData = new List<AODataClass>();
+            copy.listRelayData = new List<Relay>();
+            copy.arrusSetpointLogicalORs = (ushort[])arrusSetpointLogicalORs.Clone();
+            return copy;
+        }
+
+        /// <summary>
         /// The Zen channels: the present inputs (of 16), DIs A-D, totals 1-10, setpoints 1-16, and
         /// the device's own relays and analog outputs A and B.
         /// </summary>

@@ -251,13 +251,13 @@ namespace WorkBench.UserControls
         }
 
         /// <summary>
-        /// ReadWriteStatus has read the device into Statix.device; an empty copy of the same model
-        /// takes the edits, and the configurator tabs show and the first opens.
+        /// ReadWriteStatus has read the device into Statix.device; a copy of its settings takes
+        /// the edits, and the configurator tabs show and the first opens.
         /// </summary>
         private void ConSett_SuccConnConfig(object sender, EventArgs e)
         {
             CloseDevicePages();
-            Statix.deviceAlt = new Device(Statix.device.stampProductInfo);
+            Statix.deviceAlt = Statix.device.CopyForEditing();
             Statix.isSimMode = false;
             Statix.appState = APPSTATE.CONNECTED;
 
