@@ -560,6 +560,25 @@ namespace WorkBench.DataClasses
             return listPorts.Find(port => port.portNum == portNum);
         }
 
+        /// <summary>Bridges port 1 (the network module) to port 3 at the given baud; port 1 takes stationId.</summary>
+        public bool SetPort1To3Bridge(Port.Baud baud, int stationId)
+        {
+            Port port1 = GetPortUsingNum(1), port3 = GetPortUsingNum(3);
+            if (port1 == null || port3 == null)
+                return false;
+            return port1.WritePortBaud(baud) && port1.WriteStationIDForPort((byte)stationId) &&
+                port1.WritePortMode(Port.Mode.BRIDGE3) && port3.WritePortMode(Port.Mode.BRIDGE1);
+        }
+
+        /// <summary>Ends the port 1 to port 3 bridge: port 3 back to Modbus slave, port 1 to the given mode.</summary>
+        public bool RemovePort1To3Bridge(Port.Mode port1Mode)
+        {
+            Port port1 = GetPortUsingNum(1), port3 = GetPortUsingNum(3);
+            if (port1 == null || port3 == null)
+                return false;
+            return port3.WritePortMode(Port.Mode.MB_RTU_SLAVE) && port1.WritePortMode(port1Mode);
+        }
+
         #endregion
     }
 }

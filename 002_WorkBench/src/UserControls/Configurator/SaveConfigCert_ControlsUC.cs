@@ -1,4 +1,3 @@
-using Define.DataClasses;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
