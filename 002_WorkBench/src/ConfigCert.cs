@@ -182,8 +182,9 @@ namespace WorkBench
         {
             PdfDocument doc = new PdfDocument();
             doc.Info.Title = "Configuration Certificate";
-            XFont fontH1 = new XFont("Arial", 18, XFontStyle.Bold), fontH2 = new XFont("Arial", 13, XFontStyle.Bold);
-            XFont fontH3 = new XFont("Arial", 11, XFontStyle.Bold), font = new XFont("Arial", 10);
+            XPdfFontOptions ansi = new XPdfFontOptions(PdfFontEncoding.WinAnsi);
+            XFont fontH1 = new XFont("Arial", 18, XFontStyle.Bold, ansi), fontH2 = new XFont("Arial", 13, XFontStyle.Bold, ansi);
+            XFont fontH3 = new XFont("Arial", 11, XFontStyle.Bold, ansi), font = new XFont("Arial", 10, XFontStyle.Regular, ansi);
             const double margin = 50, lineH = 16;
             XGraphics gfx = null;
             double y = 0, bottom = 0;
