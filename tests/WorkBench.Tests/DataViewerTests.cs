@@ -143,15 +143,14 @@ namespace WorkBench.Tests
             return path;
         }
 
-        [Fact]
-        public void SDCardFile_ImportsThroughParseSD_AndGraphs()
+        /// <summary>
+        /// Imports the file through the SD card tile's dialog (modal: filled in and Import pressed
+        /// once it is up) and returns the range page that opens on it.
+        /// </summary>
+        static GraphRangeAndSettUC ImportSDFile(MainForm form, string sdFile)
         {
-            string sdFile = WriteSDFile(12);
-            using (new TempAppData())
-            using (MainForm form = new MainForm(false))
             using (Timer fillIn = new Timer())
             {
-                // the import dialog is modal: fill it in and press Import once it is up
                 fillIn.Interval = 50;
                 fillIn.Tick += (s, e) =>
                 {
@@ -165,6 +164,17 @@ namespace WorkBench.Tests
                 fillIn.Start();
                 GraphRangeAndSettUC rangePage = OpenRangePage(form, "pnlSDcard");
                 File.Delete(sdFile);
+                return rangePage;
+            }
+        }
+
+        [Fact]
+        public void SDCardFile_ImportsThroughParseSD_AndGraphs()
+        {
+            using (new TempAppData())
+            using (MainForm form = new MainForm(false))
+            {
+                GraphRangeAndSettUC rangePage = ImportSDFile(form, WriteSDFile(12));
 
                 Assert.Equal("77", Statix.devSerial);
                 Assert.Equal("card_1", Find<ComboBox>(rangePage, "cmbDataSource").SelectedItem);
@@ -174,6 +184,18 @@ namespace WorkBench.Tests
                 PointPair[] points = MainCurve(viewer, 16);
                 Assert.Equal(Enumerable.Range(0, 12).Select(n => n + 4.0), points.Select(p => p.Y));
                 Assert.Equal(Math.Round((double)new XDate(t0.AddMinutes(11)), 6), Math.Round(points[11].X, 6));
+            }
+        }
+
+        [Fact]
+        public void SDCardFileWithoutSamples_OpensTheRangePageEmpty()
+        {
+            using (new TempAppData())
+            using (MainForm form = new MainForm(false))
+            {
+                GraphRangeAndSettUC rangePage = ImportSDFile(form, WriteSDFile(0));
+                Assert.Equal("card_1", Find<ComboBox>(rangePage, "cmbDataSource").SelectedItem);
+                Assert.Equal("0", Find<System.Windows.Forms.Label>(rangePage, "lblSampleCount").Text);
             }
         }
     }

@@ -156,7 +156,7 @@ namespace WorkBench.UserControls
             // failed read or an empty result, leaving the labels unchanged.
             if (!DBMethods.GenericDBread("SELECT DateTime(MAX(TimeStamp)) FROM " + tblName, ref dtRange))
                 return false;
-            if ((dtRange == null) || (dtRange.Rows.Count < 1) || (dtRange.Columns.Count < 1))
+            if ((dtRange == null) || (dtRange.Rows.Count < 1) || (dtRange.Columns.Count < 1) || (dtRange.Rows[0][0] == DBNull.Value))
                 return false;
 
             string stMax = dtRange.Rows[0][0].ToString();
@@ -168,8 +168,6 @@ namespace WorkBench.UserControls
 
             string stMin = dtRange.Rows[0][0].ToString();
 
-            // An empty table gives a NULL MIN/MAX, so the string is empty and Convert.ToDateTime
-            // throws here.
             DateTime dtMax = Convert.ToDateTime(stMax);
             DateTime dtMin = Convert.ToDateTime(stMin);
 

@@ -27,6 +27,7 @@ namespace WorkBench.UserControls
         private Dictionary<Tab, Func<UserControl>> pageBuilders = new Dictionary<Tab, Func<UserControl>>();
         private Dictionary<Tab, UserControl> pages = new Dictionary<Tab, UserControl>();
         private List<Tab> configuratorTabs = new List<Tab>();
+        private UserControl replacedDataViewerPage;
 
         private static readonly Color clrNavEntry = Color.FromArgb(235, 235, 235);
         private static readonly Color clrNavEntrySelected = Color.White;
@@ -242,13 +243,18 @@ namespace WorkBench.UserControls
         }
 
         /// <summary>
-        /// The page before is disposed once the event that replaced it has been handled.
+        /// The page before stays hidden until the next page replaces this one, so the event that
+        /// replaced it (often raised by that page) has been handled before it is disposed.
         /// </summary>
         private void ShowDataViewerPage(UserControl page)
         {
             UserControl previous;
             if (pages.TryGetValue(Tab.DATAVIEWER, out previous) && previous != page)
-                BeginInvoke(new MethodInvoker(previous.Dispose));
+            {
+                if (replacedDataViewerPage != null)
+                    replacedDataViewerPage.Dispose();
+                replacedDataViewerPage = previous;
+            }
             pages[Tab.DATAVIEWER] = page;
             OpenTab(Tab.DATAVIEWER);
         }
