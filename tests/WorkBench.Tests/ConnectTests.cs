@@ -14,22 +14,13 @@ using Xunit;
 
 namespace WorkBench.Tests
 {
-    /// <summary>A stand-in Zen logger: model "A16", serial 123456, stamped ZEN-LOG.</summary>
-    public class ConnectMeter : MeterLink
-    {
-        public ConnectMeter() : base("0..32767 0\n540 57920 1\n4105 1234\n16564 \"A16\"\n" +
-                                     "20000 \"1:ZEN-LOG:HV:ETH\"\n20016 \"Tank farm\"\n")
-        {
-        }
-    }
-
     // Statix, TcpRtuWrap and the database folder are the program's state; tests that change them run one at a time.
-    [Collection("Statix")]
-    public class ConnectTests : IClassFixture<ConnectMeter>, IClassFixture<TempAppData>
+    [Collection("Meter")]
+    public class ConnectTests : IClassFixture<ZenMeter>, IClassFixture<TempAppData>
     {
-        private readonly ConnectMeter meter;
+        private readonly ZenMeter meter;
 
-        public ConnectTests(ConnectMeter meter, TempAppData appData)
+        public ConnectTests(ZenMeter meter, TempAppData appData)
         {
             this.meter = meter;
         }
