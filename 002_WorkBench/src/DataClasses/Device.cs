@@ -599,5 +599,33 @@ namespace WorkBench.DataClasses
         }
 
         #endregion
+
+        #region network adapter
+
+        [NonSerialized]
+        private XPortProComms xPortProComms;
+
+        /// <summary>Bridges port 1 (the network adapter) to port 3 as its command line takes it (as XPortProComms does).</summary>
+        public bool SetXPortBridging()
+        {
+            return SetPort1To3Bridge(Port.Baud._9600, 100);
+        }
+
+        /// <summary>Opens the network adapter's command line through the bridge.</summary>
+        public bool Connect()
+        {
+            xPortProComms = new XPortProComms();
+            return xPortProComms.EnterXPortProCLI();
+        }
+
+        /// <summary>Leaves the adapter's command line: the bridge ends and the adapter resets to its stored settings.</summary>
+        public void SetToModbusSlave()
+        {
+            if (xPortProComms != null)
+                xPortProComms.ExitXPortProCLI();
+            xPortProComms = null;
+        }
+
+        #endregion
     }
 }

@@ -7,8 +7,10 @@ using Define.ModbusMaster;
 using Define.ProductInfo;
 using Define.Utilities;
 using WorkBench.DataClasses;
+using WorkBench.Forms;
 using WorkBench.UI.UserControls_Gen;
 using WorkBench.UserControls.Configurator;
+using WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink;
 
 namespace WorkBench.UserControls
 {
@@ -63,6 +65,8 @@ namespace WorkBench.UserControls
             AddChannelTab(Tab.RETRANS, "Retransmission", () => new RetransmissionUC(), () => Statix.device.listAOData);
             AddChannelTab(Tab.RELAYS, "Relays", () => new RelaysUC(), () => Statix.device.listRelayData);
             AddNavEntry(Tab.DATAVIEWER, "Data Viewer", false, () => new DataSource_UC());
+            // no page: the entry runs the link wizard in its own dialog
+            AddNavEntry(Tab.REMOTEIO, "Remote I/O", true, null);
             LinkDataViewerEvents(true);
             Disposed += (sender, e) => LinkDataViewerEvents(false);
             // no page: the entry ends the connection or simulation
@@ -116,7 +120,8 @@ namespace WorkBench.UserControls
             foreach (KeyValuePair<Tab, Label> pair in navEntries)
             {
                 if (configuratorTabs.Contains(pair.Key) && (!deviceOpen ||
-                    (channelLists.ContainsKey(pair.Key) && !channelLists[pair.Key]().Any())))
+                    (channelLists.ContainsKey(pair.Key) && !channelLists[pair.Key]().Any()) ||
+                    (pair.Key == Tab.REMOTEIO && (Statix.isSimMode || !Statix.device.isZenMaxi))))
                     pair.Value.Visible = false;
                 else
                     UIHelper.AddPanelToUI_Vertical(pair.Value, 0, 1, ref nextY);
@@ -229,8 +234,34 @@ namespace WorkBench.UserControls
             Tab tab = (Tab)((Label)sender).Tag;
             if (tab == Tab.DISCONNECT)
                 Disconnect();
+            else if (tab == Tab.REMOTEIO)
+                ConfigureRemoteIOLink();
             else
                 OpenTab(tab);
+        }
+
+        // The wizard's pages raise static events that each wizard subscribes to for good, so the
+        // program keeps one wizard.
+        private static ConfigureLinkUC remoteIOLink;
+
+        /// <summary>
+        /// The wired (RS485) Remote I/O link wizard writes the connected device itself. If the
+        /// cable did not come back to this device at the end, the connection is closed.
+        /// </summary>
+        private void ConfigureRemoteIOLink()
+        {
+            if (remoteIOLink == null)
+                remoteIOLink = new ConfigureLinkUC { linkType = RemIO_LinkType.RS485 };
+            remoteIOLink.SetupTitleImages();
+            remoteIOLink.LoadWired(Statix.device);
+            using (FormContainer form = new FormContainer(remoteIOLink, false))
+            {
+                form.UpdateTitle("Remote I/O Link");
+                form.ShowDialog(this);
+                remoteIOLink.Parent = null;
+            }
+            if (remoteIOLink.badControlReconnection)
+                Disconnect();
         }
 
         /// <summary>

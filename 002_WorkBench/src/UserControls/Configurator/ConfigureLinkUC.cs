@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Threading;
 
 using WorkBench.ComClasses;
+using WorkBench.Forms;
 using WorkBench.DataClasses;
 using WorkBench.RegMaps;
 using Define.Utilities;
