@@ -154,6 +154,8 @@ namespace WorkBench.Tests
                     Assert.False(Find<Panel>(page, "pnlEngUnits_IM").Visible);
                     Assert.False(page.currentUIaltered);
                     Assert.False(Find<Button>(mainUC, "btnApply").Visible);
+                    // the link wizard writes the device itself: not for a simulated one
+                    Assert.False(Find<Label>(mainUC, "navREMOTEIO").Visible);
                 }
             }
             finally
@@ -239,6 +241,7 @@ namespace WorkBench.Tests
                     typeof(MainUC).GetMethod("ConSett_SuccConnConfig", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(mainUC, new object[] { null, EventArgs.Empty });
 
+                    Assert.True(Find<Label>(mainUC, "navREMOTEIO").Visible);
                     InputsUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
                     Assert.Equal(Statix.device.listIMdata[0].name.value, Find<TextBox>(page, "txtChanName").Text);
                     Find<TextBox>(page, "txtChanName").Text = "Tank 1";
