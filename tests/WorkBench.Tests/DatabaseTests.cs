@@ -216,5 +216,38 @@ namespace WorkBench.Tests
             DBMethods.GenericDBread("SELECT ID FROM tbData_P7", ref dt);
             Assert.Equal(1L, dt.Rows[0][0]);
         }
+
+        [Fact]
+        public void GraphSettings_SavedFromThePanel_AreLoadedByTheNextPanel()
+        {
+            using (GraphSettUC uc = new GraphSettUC(DVtype.OFFLINE))
+            {
+                uc.chkAutoScroll.Checked = true;
+                uc.numDays.Value = 1; uc.numHours.Value = 2; uc.numMins.Value = 3; uc.numSecs.Value = 4;
+                uc.chkLineBreak.Checked = true;
+                uc.numLineBreak.Value = 2;
+                uc.cmbLineBreak.SelectedIndex = 3; // weeks
+                uc.chkExcludeOver.Checked = true;
+                uc.numExcludeOverVal.Value = 50;
+                uc.numPreviewSamples.Value = 250;
+                GraphSettClass.SaveGraphSettToClassAndDB(uc);
+            }
+            GraphSettClass.autoScroll = false;
+            GraphSettClass.autoScrollRange = TimeSpan.Zero;
+            GraphSettClass.lineBreakRange = TimeSpan.Zero;
+            GraphSettClass.previewSamples = 10;
+
+            using (GraphSettUC uc = new GraphSettUC(DVtype.OFFLINE))
+            {
+                Assert.True(uc.chkAutoScroll.Checked);
+                Assert.Equal(new TimeSpan(1, 2, 3, 4), GraphSettClass.autoScrollRange);
+                Assert.Equal(new TimeSpan(14, 0, 0, 0), GraphSettClass.lineBreakRange);
+                Assert.Equal(3, uc.cmbLineBreak.SelectedIndex);
+                Assert.Equal(2, uc.numLineBreak.Value);
+                Assert.True(uc.chkExcludeOver.Checked);
+                Assert.Equal(50, uc.numExcludeOverVal.Value);
+                Assert.Equal(250, uc.numPreviewSamples.Value);
+            }
+        }
     }
 }
