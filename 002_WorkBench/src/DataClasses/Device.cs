@@ -149,6 +149,25 @@ namespace WorkBench.DataClasses
         }
 
         /// <summary>
+        /// The copy the configurator pages stage edits in (Statix.deviceAlt): this device's own
+        /// settings (name, analog setup, daylight saving, setpoint masks...) and no channels; a
+        /// page adds a copy of a channel the first time it edits it. The write compares the two
+        /// and sends only what differs. Ports, which no page edits, are shared.
+        /// </summary>
+        public Device CopyForEditing()
+        {
+            Device copy = (Device)MemberwiseClone();
+            copy.listIMdata = new List<IMDataClass>();
+            copy.listDIdata = new List<DIDataClass>();
+            copy.listTotData = new List<TotDataClass>();
+            copy.listSPdata = new List<SPDataClass>();
+            copy.listAOData = new List<AODataClass>();
+            copy.listRelayData = new List<Relay>();
+            copy.arrusSetpointLogicalORs = (ushort[])arrusSetpointLogicalORs.Clone();
+            return copy;
+        }
+
+        /// <summary>
         /// The Zen channels: the present inputs (of 16), DIs A-D, totals 1-10, setpoints 1-16, and
         /// the device's own relays and analog outputs A and B.
         /// </summary>
@@ -258,7 +277,7 @@ namespace WorkBench.DataClasses
             return true;
         }
 
-        private bool ReadAllNamesAndUnits()
+        public bool ReadAllNamesAndUnits()
         {
             foreach (BaseChannelDataClass channel in AllChannels())
             {
@@ -558,6 +577,53 @@ namespace WorkBench.DataClasses
         public Port GetPortUsingNum(int portNum)
         {
             return listPorts.Find(port => port.portNum == portNum);
+        }
+
+        /// <summary>Bridges port 1 (the network module) to port 3 at the given baud; port 1 takes stationId.</summary>
+        public bool SetPort1To3Bridge(Port.Baud baud, int stationId)
+        {
+            Port port1 = GetPortUsingNum(1), port3 = GetPortUsingNum(3);
+            if (port1 == null || port3 == null)
+                return false;
+            return port1.WritePortBaud(baud) && port1.WriteStationIDForPort((byte)stationId) &&
+                port1.WritePortMode(Port.Mode.BRIDGE3) && port3.WritePortMode(Port.Mode.BRIDGE1);
+        }
+
+        /// <summary>Ends the port 1 to port 3 bridge: port 3 back to Modbus slave, port 1 to the given mode.</summary>
+        public bool RemovePort1To3Bridge(Port.Mode port1Mode)
+        {
+            Port port1 = GetPortUsingNum(1), port3 = GetPortUsingNum(3);
+            if (port1 == null || port3 == null)
+                return false;
+            return port3.WritePortMode(Port.Mode.MB_RTU_SLAVE) && port1.WritePortMode(port1Mode);
+        }
+
+        #endregion
+
+        #region network adapter
+
+        [NonSerialized]
+        private XPortProComms xPortProComms;
+
+        /// <summary>Bridges port 1 (the network adapter) to port 3 as its command line takes it (as XPortProComms does).</summary>
+        public bool SetXPortBridging()
+        {
+            return SetPort1To3Bridge(Port.Baud._9600, 100);
+        }
+
+        /// <summary>Opens the network adapter's command line through the bridge.</summary>
+        public bool Connect()
+        {
+            xPortProComms = new XPortProComms();
+            return xPortProComms.EnterXPortProCLI();
+        }
+
+        /// <summary>Leaves the adapter's command line: the bridge ends and the adapter resets to its stored settings.</summary>
+        public void SetToModbusSlave()
+        {
+            if (xPortProComms != null)
+                xPortProComms.ExitXPortProCLI();
+            xPortProComms = null;
         }
 
         #endregion
