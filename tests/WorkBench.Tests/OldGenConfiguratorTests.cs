@@ -113,6 +113,31 @@ namespace WorkBench.Tests
             }
         }
 
+        [Fact]
+        public void ModemContacts_LoadFromTheReadCopyAndStageEdits()
+        {
+            ConfiguratorNewUC host = ZenHost();
+            ConfigDataGen init = host.gConfigData_Init.configDataGen;
+            init.email1_GSM = "ops@example.com";
+            init.auth2_GSM = "+441234567890";
+            init.smsAlarmEnable = 0x05;
+            init.emailUpdateIntv = 30;
+            init.startOfDay = 8 * 60;
+            init.endOfDay = 17 * 60 + 30;
+
+            host.modemContactsUC.LoadUI();
+            Assert.Equal("+441234567890", Field<TextBox>(host.modemContactsUC, "txtSMS2").Text);
+            Field<TextBox>(host.modemContactsUC, "txtEmail1").Text = "night@example.com";
+            host.modemContactsUC.SaveUI();
+
+            ConfigDataGen alt = host.gConfigData_Alt.configDataGen;
+            Assert.Equal("night@example.com", alt.email1_GSM);
+            Assert.Equal("ops@example.com", init.email1_GSM);
+            Assert.Equal(0x05, alt.smsAlarmEnable);
+            Assert.Equal(new[] { 480, 1050 }, new int[] { alt.startOfDay, alt.endOfDay });
+            Assert.Equal(30, alt.emailUpdateIntv);
+        }
+
         static string AllTexts(Control parent)
         {
             var sb = new System.Text.StringBuilder();

@@ -67,6 +67,16 @@ namespace WorkBench.UserControls
             AddNavEntry(Tab.DATAVIEWER, "Data Viewer", false, () => new DataSource_UC());
             // no page: the entry runs the link wizard in its own dialog
             AddNavEntry(Tab.REMOTEIO, "Remote I/O", true, null);
+            // the old-generation GSM modem page of a Zen with a modem, in its host
+            AddNavEntry(Tab.MODEM, "Modem", true, () =>
+            {
+                ConfiguratorNewUC host = new ConfiguratorNewUC(MeterType.ZEN16);
+                ModemUC modem = new ModemUC();
+                host.ShowPage(modem);
+                if (!modem.LoadModemInfo(host.gConfigData_Init))
+                    MyMessageBox.Show("Unable to read the modem settings", MyMessageBox.Icons.CROSS);
+                return host;
+            });
             LinkDataViewerEvents(true);
             Disposed += (sender, e) => LinkDataViewerEvents(false);
             // no page: the entry ends the connection or simulation
@@ -121,7 +131,8 @@ namespace WorkBench.UserControls
             {
                 if (configuratorTabs.Contains(pair.Key) && (!deviceOpen ||
                     (channelLists.ContainsKey(pair.Key) && !channelLists[pair.Key]().Any()) ||
-                    (pair.Key == Tab.REMOTEIO && (Statix.isSimMode || !Statix.device.isZenMaxi))))
+                    (pair.Key == Tab.REMOTEIO && (Statix.isSimMode || !Statix.device.isZenMaxi)) ||
+                    (pair.Key == Tab.MODEM && (!Statix.device.isZen || !Statix.device.listPorts.Exists(p => p.type == PortType.MODEM)))))
                     pair.Value.Visible = false;
                 else
                     UIHelper.AddPanelToUI_Vertical(pair.Value, 0, 1, ref nextY);
