@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WorkBench.ComClasses;
@@ -70,6 +71,42 @@ namespace WorkBench.Tests
 
             Assert.Equal("Tank level", DataClassHelper.GetMostRecentIMdata(1, host.gConfigData_Init, host.gConfigData_Alt).name);
             Assert.Equal("Level", host.gConfigData_Init.listIMdata[0].name);
+        }
+
+        [Fact]
+        public void InputPage_ScalingEditorStagesSpanScaleAndOffset()
+        {
+            ConfiguratorNewUC host = ZenHost(1);
+            IMdataClass im = host.gConfigData_Init.listIMdata[0];
+            im.hasBeenRead = true;
+            im.decimalPlaces = 1;
+            im.scaleOffsetType = ScaleOffsetType.CUSTOM_SPAN;
+            im.zeroPt1_In = 4000; im.spanPt2_In = 20000;    // 4.000 to 20.000 mA
+            im.zeroPt1_Out = 0; im.spanPt2_Out = 1000;      // to 0.0 to 100.0
+            var page = new InputOutputUC();
+            host.ShowPage(page);
+            using (var window = new Form())
+            {
+                window.Controls.Add(host);
+                window.Show();
+                Assert.True(page.LoadIM(1));
+
+                Invoke(page, "pnlEditScaling_Click", null, System.EventArgs.Empty);
+                Scaling editor = Assert.IsType<Scaling>(Assert.Single(page.scalingOffsetUC.Controls.Cast<Control>()));
+                Field<Button>(editor, "btnApply").PerformClick();
+            }
+
+            IMdataClass staged = host.gConfigData_Alt.listIMdata[host.gConfigData_Alt.GetIMdataIndexUsingChanNum(1)];
+            Assert.Equal(ScaleOffsetType.CUSTOM_SPAN, staged.scaleOffsetType);
+            Assert.Equal(0.0625f, staged.scalar);
+            Assert.Equal(-250, staged.offset);
+            Assert.True(staged.scaleOffsetConfigAltered);
+            Assert.Equal(1f, im.scalar);
+        }
+
+        static void Invoke(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
         }
 
         [Fact]
