@@ -85,8 +85,9 @@ namespace WorkBench.UserControls
             if (this.gDVtype == DVtype.ONLINE)
             {
                 // Online mode charts the table of the connected device; OnlineLoad reads
-                // stSourceTableName, so it is set here.
+                // stSourceTableName, so it is set here, and the table made if this device has none yet.
                 Statix.stSourceTableName = "tbData_" + Statix.devSerial;
+                DBMethods.CreateTempTable(Statix.stSourceTableName);
                 this.onlineRangeUC = new OnlineRangeUC();
                 // This panel is created in code, not in InitializeComponent, so it has to be
                 // parented here before it can show.

@@ -398,6 +398,7 @@ namespace WorkBench.UserControls
 
         private void DataSource_OnlineClick(object sender, EventArgs e)
         {
+            Statix.devSerial = Statix.device.serial;
             ShowDataViewerPage(new GraphRangeAndSettUC(DVtype.ONLINE, ""));
         }
 

@@ -33,6 +33,8 @@ namespace WorkBench.UserControls
                 return false;
 
             int numRows = DBMethods.GetNumRowsInTable(Statix.stSourceTableName);
+            if (numRows < 1)
+                return false;
             DataTable dtbl = null;
             if (!DBMethods.GenericDBread("SELECT DateTime(MIN(TimeStamp)) FROM " + Statix.stSourceTableName, ref dtbl))
                 return false;
