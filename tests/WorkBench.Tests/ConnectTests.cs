@@ -29,7 +29,7 @@ namespace WorkBench.Tests
         /// The dialog's workers report back on the UI thread. Mono's WindowsFormsSynchronizationContext
         /// posts to the thread that first made one (perhaps another test's), so here they post to the form.
         /// </summary>
-        sealed class FormContext : SynchronizationContext
+        internal sealed class FormContext : SynchronizationContext
         {
             readonly Control form;
             public FormContext(Control form) { this.form = form; }
@@ -51,7 +51,7 @@ namespace WorkBench.Tests
         /// Presses Connect on the page as a user does: the ReadWriteStatus dialog runs its task and
         /// closes; a message box it leads to is closed too, and its text returned.
         /// </summary>
-        static string PressConnect(MainForm form, ConSettUC page)
+        internal static string PressConnect(MainForm form, ConSettUC page)
         {
             var messages = new List<string>();
             SynchronizationContext testContext = SynchronizationContext.Current;
@@ -87,7 +87,7 @@ namespace WorkBench.Tests
         }
 
         /// <summary>The connect page as the program opens it, set to Modbus TCP on 127.0.0.1.</summary>
-        static ConSettUC ShowConnectPage(MainForm form, int tcpPort)
+        internal static ConSettUC ShowConnectPage(MainForm form, int tcpPort)
         {
             form.Show();
             Application.DoEvents();
@@ -106,7 +106,7 @@ namespace WorkBench.Tests
             return form.Controls[0].Controls["pnlNav"].Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Name).ToList();
         }
 
-        static void ResetState()
+        internal static void ResetState()
         {
             TcpRtuWrap.CloseConnections();
             Statix.device = new Device();

@@ -1,0 +1,132 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using WorkBench.UserControls;
+using Xunit;
+using ZedGraph;
+
+namespace WorkBench.Tests
+{
+    /// <summary>
+    /// The Zen logger with a data log: its 16 inputs logged as F32, 20 records a minute apart
+    /// (input c of record n = 10n + c; shown with the inputs' decimals), write pointer after the last, room for 1000.
+    /// </summary>
+    public class LoggingZenMeter : MeterLink
+    {
+        public static readonly DateTime t0 = new DateTime(2024, 3, 15, 8, 30, 0);
+
+        static string LogRegisters()
+        {
+            var file = new StringBuilder(ZenMeter.ZenRegisters + "4591..4606 0\n486 1000 0\n488 20 0\nloginfo 1234 0\n");
+            for (int c = 0; c < 16; c++)
+                file.Append("logchan " + (1193 + 2 * c) + " F32 001\n");
+            for (int n = 0; n < 20; n++)
+                file.Append("logrec 26 " + t0.AddMinutes(n).ToString("yyyy-MM-dd HH:mm:ss.00", CultureInfo.InvariantCulture) + " " +
+                    string.Join(" ", Enumerable.Range(1, 16).Select(c => (10 * n + c).ToString(CultureInfo.InvariantCulture))) + "\n");
+            return file.ToString();
+        }
+
+        public LoggingZenMeter() : base(LogRegisters())
+        {
+        }
+    }
+
+    [Collection("Meter")]
+    public class OnlineViewerTests : IClassFixture<LoggingZenMeter>, IClassFixture<TempAppData>
+    {
+        private readonly LoggingZenMeter meter;
+        // DataViewerUC makes its executable's folder the process's current directory
+        readonly string currentDirectory = Environment.CurrentDirectory;
+
+        public OnlineViewerTests(LoggingZenMeter meter, TempAppData appData)
+        {
+            this.meter = meter;
+        }
+
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        static Control Page(MainForm form)
+        {
+            Application.DoEvents();
+            return form.Controls[0].Controls["pnlContent"].Controls.Cast<Control>().Single(c => c.Visible);
+        }
+
+        [Fact]
+        public void ConnectedLogger_DownloadsItsLogIntoTheDeviceTable_AndGraphsIt()
+        {
+            try
+            {
+                using (var form = new MainForm(false))
+                {
+                    Assert.Equal("", ConnectTests.PressConnect(form, ConnectTests.ShowConnectPage(form, meter.tcpPort)));
+
+                    // Data Viewer -> the connected logger's tile -> the range page -> View data
+                    Click(form.Controls[0].Controls.Find("navDATAVIEWER", true).Single());
+                    Click(Assert.IsType<DataSource_UC>(Page(form)).Controls.Find("pnlConnected", true).Single());
+                    GraphRangeAndSettUC rangePage = Assert.IsType<GraphRangeAndSettUC>(Page(form));
+                    SynchronizationContext testContext = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new ConnectTests.FormContext(form));
+                    DataViewerUC viewer = null;
+                    string message = "";
+                    try
+                    {
+                        // the download runs in the background; the viewer replaces the progress page when done
+                        using (var closer = new System.Windows.Forms.Timer { Interval = 100 })
+                        {
+                            // a message box instead would wait for a user: note its text and close it
+                            closer.Tick += (s, e) =>
+                            {
+                                foreach (var box in Application.OpenForms.OfType<Define.UICommon.MyMessageBoxInstance>().ToList())
+                                {
+                                    message += box.Controls.Find("lblMessage1", true).Single().Text;
+                                    box.Close();
+                                }
+                            };
+                            closer.Start();
+                            Click(rangePage.Controls.Find("btnViewData", true).Single());
+                            for (DateTime deadline = DateTime.Now.AddSeconds(30); viewer == null && message == "" && DateTime.Now < deadline; Thread.Sleep(20))
+                                viewer = Page(form) as DataViewerUC;
+                        }
+                    }
+                    finally
+                    {
+                        SynchronizationContext.SetSynchronizationContext(testContext);
+                    }
+                    Assert.Equal("", message);
+                    Assert.NotNull(viewer);
+
+                    // the log's records (all but the newest, which the next poll reads) in the device's table
+                    DataTable stored = null;
+                    Assert.True(DBMethods.GenericDBread("SELECT DateTime(TimeStamp), V1, V2, V3, V4, V5, V6, V7, V8, V9, V10, V11, V12, V13, V14, V15, V16 FROM tbData_123456 ORDER BY TimeStamp", ref stored));
+                    int count = stored.Rows.Count;
+                    Assert.InRange(count, 19, 20);
+                    for (int n = 0; n < count; n++)
+                    {
+                        Assert.Equal(LoggingZenMeter.t0.AddMinutes(n).ToString("yyyy-MM-dd HH:mm:ss"), stored.Rows[n][0]);
+                        Assert.Equal(Enumerable.Range(1, 16).Select(c => 10.0 * n + c), Enumerable.Range(1, 16).Select(c => double.Parse(stored.Rows[n][c].ToString(), CultureInfo.InvariantCulture)));
+                    }
+
+                    // and on the main graph at their times
+                    CurveItem curve = viewer.zgcMain.GraphPane.CurveList[2];
+                    PointPair[] points = Enumerable.Range(0, curve.Points.Count).Select(i => curve.Points[i]).ToArray();
+                    Assert.Equal(Enumerable.Range(0, count).Select(n => 10.0 * n + 3), points.Select(p => p.Y));
+                    Assert.Equal(Math.Round((double)new XDate(LoggingZenMeter.t0.AddMinutes(count - 1)), 6), Math.Round(points[count - 1].X, 6));
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = currentDirectory;
+                Statix.devSerial = "";
+                ConnectTests.ResetState();
+            }
+        }
+    }
+}
