@@ -103,7 +103,9 @@ namespace WorkBench.Tests
                     Assert.Equal("", message);
                     Assert.NotNull(viewer);
 
-                    // the log's records (all but the newest, which the next poll reads) in the device's table
+                    // the log's records (all but the newest, which the next poll reads) in the device's table,
+                    // the one sample table the data sources list
+                    Assert.Equal(new object[] { "tbData_123456" }, DBMethods.GetTablesList().Rows.Cast<DataRow>().Select(r => r["name"]));
                     DataTable stored = null;
                     Assert.True(DBMethods.GenericDBread("SELECT DateTime(TimeStamp), V1, V2, V3, V4, V5, V6, V7, V8, V9, V10, V11, V12, V13, V14, V15, V16 FROM tbData_123456 ORDER BY TimeStamp", ref stored));
                     int count = stored.Rows.Count;
