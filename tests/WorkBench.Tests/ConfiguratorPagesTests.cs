@@ -27,13 +27,28 @@ namespace WorkBench.Tests
     }
 
     [Collection("Statix")]
-    public class ConfiguratorPagesTests : IClassFixture<PagesMeter>
+    public class ConfiguratorPagesTests : IClassFixture<PagesMeter>, IDisposable
     {
         private readonly PagesMeter meter;
+        // the program's state each test changes, put back after it
+        private readonly Device device = Statix.device, deviceAlt = Statix.deviceAlt;
+        private readonly bool isSimMode = Statix.isSimMode;
+        private readonly APPSTATE appState = Statix.appState;
+        private readonly SynchronizationContext context = SynchronizationContext.Current;
 
         public ConfiguratorPagesTests(PagesMeter meter)
         {
             this.meter = meter;
+        }
+
+        public void Dispose()
+        {
+            SynchronizationContext.SetSynchronizationContext(context);
+            TcpRtuWrap.CloseConnections();
+            Statix.device = device;
+            Statix.deviceAlt = deviceAlt;
+            Statix.isSimMode = isSimMode;
+            Statix.appState = appState;
         }
 
         /// <summary>
@@ -117,191 +132,136 @@ namespace WorkBench.Tests
         [Fact]
         public void SimulatedDevice_InputsPageShowsTheSelectedChannelsData()
         {
-            Device device = Statix.device, deviceAlt = Statix.deviceAlt;
-            bool isSimMode = Statix.isSimMode;
-            try
+            using (var form = new MainForm(false))
             {
-                using (var form = new MainForm(false))
+                InputsUC page = Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
+                Assert.Equal("1", page.selChannel);
+                Assert.Equal("Input_1", Find<TextBox>(page, "txtChanName").Text);
+                Assert.Equal("mA", Find<TextBox>(page, "txtEngUnits_IM").Text);
+                Assert.Equal("mA", Find<ComboBox>(page, "cmbInputMode").Text);
+                Assert.Equal("4-20mA", Find<ComboBox>(page, "cmbInputRange").Text);
+
+                // a thermocouple in degF with a trim of 1.5 (raw 15 at one place)
+                foreach (Device d in new[] { Statix.device, Statix.deviceAlt })
                 {
-                    InputsUC page = Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
-                    Assert.Equal("1", page.selChannel);
-                    Assert.Equal("Input_1", Find<TextBox>(page, "txtChanName").Text);
-                    Assert.Equal("mA", Find<TextBox>(page, "txtEngUnits_IM").Text);
-                    Assert.Equal("mA", Find<ComboBox>(page, "cmbInputMode").Text);
-                    Assert.Equal("4-20mA", Find<ComboBox>(page, "cmbInputRange").Text);
-
-                    // a thermocouple in degF with a trim of 1.5 (raw 15 at one place)
-                    foreach (Device d in new[] { Statix.device, Statix.deviceAlt })
-                    {
-                        IMDataClass im = d.listIMdata[d.GetIMdataIndexUsingChanNum("2")];
-                        im.name.value = "Oven";
-                        im.sensorType = SensorType.TC;
-                        im.sensorRange = SensorRange.K;
-                        im.tempScaleIsCelcius = false;
-                        im.decimalPlaces = 1;
-                        im.offsetTrim = 15;
-                    }
-                    SelectChannel(mainUC, "2");
-
-                    Assert.Equal("2", page.selChannel);
-                    Assert.Equal("Oven", Find<TextBox>(page, "txtChanName").Text);
-                    Assert.Equal("Temperature", Find<ComboBox>(page, "cmbInputMode").Text);
-                    Assert.Equal("Thermocouple", Find<ComboBox>(page, "cmbInputType").Text);
-                    Assert.Equal("K type", Find<ComboBox>(page, "cmbInputRange").Text);
-                    Assert.Equal((char)176 + "F", Find<ComboBox>(page, "cmbTemp").Text);
-                    Assert.Equal(1.5m, Find<NumericUpDown>(page, "numOffsetTrim").Value);
-                    Assert.True(Find<Panel>(page, "pnlTempScale").Visible);
-                    Assert.False(Find<Panel>(page, "pnlEngUnits_IM").Visible);
-                    Assert.False(page.currentUIaltered);
-                    Assert.False(Find<Button>(mainUC, "btnApply").Visible);
-                    // the link wizard writes the device itself: not for a simulated one
-                    Assert.False(Find<Label>(mainUC, "navREMOTEIO").Visible);
+                    IMDataClass im = d.listIMdata[d.GetIMdataIndexUsingChanNum("2")];
+                    im.name.value = "Oven";
+                    im.sensorType = SensorType.TC;
+                    im.sensorRange = SensorRange.K;
+                    im.tempScaleIsCelcius = false;
+                    im.decimalPlaces = 1;
+                    im.offsetTrim = 15;
                 }
-            }
-            finally
-            {
-                Statix.device = device;
-                Statix.deviceAlt = deviceAlt;
-                Statix.isSimMode = isSimMode;
+                SelectChannel(mainUC, "2");
+
+                Assert.Equal("2", page.selChannel);
+                Assert.Equal("Oven", Find<TextBox>(page, "txtChanName").Text);
+                Assert.Equal("Temperature", Find<ComboBox>(page, "cmbInputMode").Text);
+                Assert.Equal("Thermocouple", Find<ComboBox>(page, "cmbInputType").Text);
+                Assert.Equal("K type", Find<ComboBox>(page, "cmbInputRange").Text);
+                Assert.Equal((char)176 + "F", Find<ComboBox>(page, "cmbTemp").Text);
+                Assert.Equal(1.5m, Find<NumericUpDown>(page, "numOffsetTrim").Value);
+                Assert.True(Find<Panel>(page, "pnlTempScale").Visible);
+                Assert.False(Find<Panel>(page, "pnlEngUnits_IM").Visible);
+                Assert.False(page.currentUIaltered);
+                Assert.False(Find<Button>(mainUC, "btnApply").Visible);
+                // the link wizard writes the device itself: not for a simulated one
+                Assert.False(Find<Label>(mainUC, "navREMOTEIO").Visible);
             }
         }
 
         [Fact]
         public void Edit_IsStagedInDeviceAlt_AndApplyWritesOnlyTheChange()
         {
-            Device device = Statix.device, deviceAlt = Statix.deviceAlt;
-            bool isSimMode = Statix.isSimMode;
-            SynchronizationContext context = SynchronizationContext.Current;
-            try
+            using (var form = new MainForm(false))
             {
-                using (var form = new MainForm(false))
-                {
-                    InputsUC page = Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
-                    // the simulated device's writes go to the stand-in
-                    meter.Connect("TCP");
-                    Button btnApply = Find<Button>(mainUC, "btnApply");
+                InputsUC page = Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
+                // the simulated device's writes go to the stand-in
+                meter.Connect("TCP");
+                Button btnApply = Find<Button>(mainUC, "btnApply");
 
-                    Find<TextBox>(page, "txtChanName").Text = "Boiler";
-                    Find<NumericUpDown>(page, "numOffsetTrim").Value = 1.5m;
-                    Assert.True(page.currentUIaltered);
-                    Assert.True(btnApply.Visible);
+                Find<TextBox>(page, "txtChanName").Text = "Boiler";
+                Find<NumericUpDown>(page, "numOffsetTrim").Value = 1.5m;
+                Assert.True(page.currentUIaltered);
+                Assert.True(btnApply.Visible);
 
-                    // leaving the channel stages its edits in deviceAlt, not in the device's copy
-                    SelectChannel(mainUC, "2");
-                    IMDataClass alt1 = Statix.deviceAlt.listIMdata[Statix.deviceAlt.GetIMdataIndexUsingChanNum("1")];
-                    IMDataClass init1 = Statix.device.listIMdata[Statix.device.GetIMdataIndexUsingChanNum("1")];
-                    IMDataClass alt2 = Statix.deviceAlt.listIMdata[Statix.deviceAlt.GetIMdataIndexUsingChanNum("2")];
-                    Assert.Equal(new object[] { "Boiler", (short)150 }, new object[] { alt1.name.value, alt1.offsetTrim });
-                    Assert.Equal(new object[] { "Input_1", (short)0 }, new object[] { init1.name.value, init1.offsetTrim });
-                    Assert.Equal("Input_2", alt2.name.value);
-                    Assert.False(page.currentUIaltered);
+                // leaving the channel stages its edits in deviceAlt, not in the device's copy
+                SelectChannel(mainUC, "2");
+                IMDataClass alt1 = Statix.deviceAlt.listIMdata[Statix.deviceAlt.GetIMdataIndexUsingChanNum("1")];
+                IMDataClass init1 = Statix.device.listIMdata[Statix.device.GetIMdataIndexUsingChanNum("1")];
+                IMDataClass alt2 = Statix.deviceAlt.listIMdata[Statix.deviceAlt.GetIMdataIndexUsingChanNum("2")];
+                Assert.Equal(new object[] { "Boiler", (short)150 }, new object[] { alt1.name.value, alt1.offsetTrim });
+                Assert.Equal(new object[] { "Input_1", (short)0 }, new object[] { init1.name.value, init1.offsetTrim });
+                Assert.Equal("Input_2", alt2.name.value);
+                Assert.False(page.currentUIaltered);
 
-                    ushort[] after = Apply(form, btnApply, out int[] changed);
-                    int name1 = RegMaps.RegMap_Zen16.inputNames;
-                    // the name (3 registers of text) and the module window's trim (Auxiliary 7)
-                    Assert.Equal(new[] { 3098, name1, name1 + 1, name1 + 2 }, changed);
-                    string text = "";
-                    Assert.True(TcpRtuWrap.ReadTextRegisters(name1, 7, ref text));
-                    Assert.Equal("Boiler", text.TrimEnd('\0'));
-                    Assert.Equal(150, after[3098]);
-                }
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-                TcpRtuWrap.CloseConnections();
-                Statix.device = device;
-                Statix.deviceAlt = deviceAlt;
-                Statix.isSimMode = isSimMode;
+                ushort[] after = Apply(form, btnApply, out int[] changed);
+                int name1 = RegMaps.RegMap_Zen16.inputNames;
+                // the name (3 registers of text) and the module window's trim (Auxiliary 7)
+                Assert.Equal(new[] { 3098, name1, name1 + 1, name1 + 2 }, changed);
+                string text = "";
+                Assert.True(TcpRtuWrap.ReadTextRegisters(name1, 7, ref text));
+                Assert.Equal("Boiler", text.TrimEnd('\0'));
+                Assert.Equal(150, after[3098]);
             }
         }
 
         [Fact]
         public void ConnectedDevice_ApplyWritesOnlyTheEdit_NotTheDevicesOwnSettings()
         {
-            Device device = Statix.device, deviceAlt = Statix.deviceAlt;
-            bool isSimMode = Statix.isSimMode;
-            APPSTATE appState = Statix.appState;
-            SynchronizationContext context = SynchronizationContext.Current;
-            try
+            using (var form = new MainForm(false))
             {
-                using (var form = new MainForm(false))
-                {
-                    MainUC mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
-                    form.Show();
-                    Application.DoEvents();
+                MainUC mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
+                form.Show();
+                Application.DoEvents();
 
-                    // the device as the connect page reads it, then MainUC's handler of its success
-                    meter.Connect("TCP");
-                    var stamp = new StampProductInfo();
-                    Assert.True(ComClasses.Config_ReadWrites.TestForWorkBenchDevices(ref stamp));
-                    Statix.device = new Device(stamp);
-                    string err = "";
-                    Assert.True(Statix.device.InitialRead(ref err), err);
-                    typeof(MainUC).GetMethod("ConSett_SuccConnConfig", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(mainUC, new object[] { null, EventArgs.Empty });
+                // the device as the connect page reads it, then MainUC's handler of its success
+                meter.Connect("TCP");
+                var stamp = new StampProductInfo();
+                Assert.True(ComClasses.Config_ReadWrites.TestForWorkBenchDevices(ref stamp));
+                Statix.device = new Device(stamp);
+                string err = "";
+                Assert.True(Statix.device.InitialRead(ref err), err);
+                typeof(MainUC).GetMethod("ConSett_SuccConnConfig", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(mainUC, new object[] { null, EventArgs.Empty });
 
-                    Assert.True(Find<Label>(mainUC, "navREMOTEIO").Visible);
-                    InputsUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
-                    Assert.Equal(Statix.device.listIMdata[0].name.value, Find<TextBox>(page, "txtChanName").Text);
-                    Find<TextBox>(page, "txtChanName").Text = "Tank 1";
+                Assert.True(Find<Label>(mainUC, "navREMOTEIO").Visible);
+                InputsUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
+                Assert.Equal(Statix.device.listIMdata[0].name.value, Find<TextBox>(page, "txtChanName").Text);
+                Find<TextBox>(page, "txtChanName").Text = "Tank 1";
 
-                    Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
-                    int name1 = RegMaps.RegMap_Zen16.inputNames;
-                    Assert.Equal(new[] { name1, name1 + 1, name1 + 2 }, changed);
-                }
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-                TcpRtuWrap.CloseConnections();
-                Statix.device = device;
-                Statix.deviceAlt = deviceAlt;
-                Statix.isSimMode = isSimMode;
-                Statix.appState = appState;
+                Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
+                int name1 = RegMaps.RegMap_Zen16.inputNames;
+                Assert.Equal(new[] { name1, name1 + 1, name1 + 2 }, changed);
             }
         }
 
         [Fact]
         public void Relay_SeveralSetpoints_AreStagedAsAnOrMask_AndApplyWritesSourceAndMask()
         {
-            Device device = Statix.device, deviceAlt = Statix.deviceAlt;
-            bool isSimMode = Statix.isSimMode;
-            SynchronizationContext context = SynchronizationContext.Current;
-            try
+            using (var form = new MainForm(false))
             {
-                using (var form = new MainForm(false))
-                {
-                    Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
-                    meter.Connect("TCP");
-                    Click(Find<Label>(mainUC, "navRELAYS"));
-                    RelaysUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<RelaysUC>().Single(c => c.Visible);
-                    Assert.Equal("A", page.selChannel);
+                Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
+                meter.Connect("TCP");
+                Click(Find<Label>(mainUC, "navRELAYS"));
+                RelaysUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<RelaysUC>().Single(c => c.Visible);
+                Assert.Equal("A", page.selChannel);
 
-                    Find<ComboBox>(page, "cmbSource").SelectedIndex = 5;     // Setpoint(s)
-                    Click(Find<Panel>(page, "pnlRelay_SP2"));
-                    Click(Find<Panel>(page, "pnlRelay_SP5"));
-                    Assert.True(page.currentUIaltered);
+                Find<ComboBox>(page, "cmbSource").SelectedIndex = 5;     // Setpoint(s)
+                Click(Find<Panel>(page, "pnlRelay_SP2"));
+                Click(Find<Panel>(page, "pnlRelay_SP5"));
+                Assert.True(page.currentUIaltered);
 
-                    ushort[] after = Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
+                ushort[] after = Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
 
-                    // relay A's source is the first free OR mask (257), whose register holds
-                    // setpoints 2 and 5 as bits 1 and 4
-                    Relay relayA = Statix.deviceAlt.listRelayData[Statix.deviceAlt.GetRelayDataIndexUsingChannelString("A")];
-                    Assert.Equal(RegMaps.RegMap_Zen16.relaySource_SP_ORs_Start, relayA.dataSourceReg.value);
-                    Assert.Equal(0x12, Statix.deviceAlt.arrusSetpointLogicalORs[0]);
-                    int source = RegMaps.RegMap_Zen16.relaySources, mask = RegMaps.RegMap_Zen16.relayModule_LogicalORs;
-                    Assert.Equal(new[] { mask, source }, changed);
-                    Assert.Equal(new[] { 257, 0x12 }, new int[] { after[source], after[mask] });
-                }
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-                TcpRtuWrap.CloseConnections();
-                Statix.device = device;
-                Statix.deviceAlt = deviceAlt;
-                Statix.isSimMode = isSimMode;
+                // relay A's source is the first free OR mask (257), whose register holds
+                // setpoints 2 and 5 as bits 1 and 4
+                Relay relayA = Statix.deviceAlt.listRelayData[Statix.deviceAlt.GetRelayDataIndexUsingChannelString("A")];
+                Assert.Equal(RegMaps.RegMap_Zen16.relaySource_SP_ORs_Start, relayA.dataSourceReg.value);
+                Assert.Equal(0x12, Statix.deviceAlt.arrusSetpointLogicalORs[0]);
+                int source = RegMaps.RegMap_Zen16.relaySources, mask = RegMaps.RegMap_Zen16.relayModule_LogicalORs;
+                Assert.Equal(new[] { mask, source }, changed);
+                Assert.Equal(new[] { 257, 0x12 }, new int[] { after[source], after[mask] });
             }
         }
     }
