@@ -60,6 +60,8 @@ namespace WorkBench
 
         private int lastUsedBaud = -1; //so we can save it in tbConSett
 
+        private DataClasses.ConfigDataContainer modemConfigAlt;
+
         private IContainer components = null;
 
         #endregion
@@ -77,11 +79,16 @@ namespace WorkBench
         }
 
 
-        public ReadWriteStatus(DataClasses.Device configDataInit, DataClasses.Device configDataAlt)
+        /// <summary>
+        /// The config write; modemConfigAlt, when given, is the modem page's staged configuration
+        /// (old generation), whose altered sections are written too.
+        /// </summary>
+        public ReadWriteStatus(DataClasses.Device configDataInit, DataClasses.Device configDataAlt, DataClasses.ConfigDataContainer modemConfigAlt = null)
         {
             InitializeComponent();
             // The task is fixed to CONFIG_WRITE before InitGen for the same reason.
             conTask = ConTask.CONFIG_WRITE;
+            this.modemConfigAlt = modemConfigAlt;
             lblConnecting.Text = "Writing configuration";
             // For writes the image panel is hidden, so the text title takes its X position.
             pnlWritingTitle.Location = new Point(pnlActionImage.Location.X, pnlWritingTitle.Location.Y);
@@ -756,6 +763,13 @@ namespace WorkBench
                     {
                         return false;
                     }
+                }
+
+                //-------------GSM modem (old-generation page)-------------
+
+                if (modemConfigAlt != null && !ComClasses.Config_ReadWrites.WriteModemConfig_Zen16(modemConfigAlt))
+                {
+                    return false;
                 }
 
                 //-------------flash & finalize-------------

@@ -9,8 +9,8 @@ namespace WorkBench.ComClasses
     /// <summary>
     /// Old-generation (GF40 / Zen16) reads into a ConfigDataContainer, for the pages hosted by
     /// ConfiguratorNewUC. Registers as the rest of the program reads them (RegMap_Zen16, the input
-    /// module window of ComFunctions.PopulateRegisterTable); the program holds no GF40 or modem
-    /// register map, so those reads report failure.
+    /// module window of ComFunctions.PopulateRegisterTable, the modem block of this program's own
+    /// layout); the program holds no GF40 register map, so those reads report failure.
     /// </summary>
     internal static partial class Config_ReadWrites
     {
@@ -134,9 +134,113 @@ namespace WorkBench.ComClasses
             return true;
         }
 
+        /// <summary>
+        /// The GSM modem's settings, contacts and SMS alarm texts (RegMap_Zen16's modem block).
+        /// </summary>
         public static bool ReadModemConfig_Zen16(ref ConfigDataContainer configData)
         {
-            return NoRegisterMap("Zen16 GSM modem");
+            int shortText = RegMap_Zen16.modemShortText, longText = RegMap_Zen16.modemLongText;
+            ushort[] numbers = null, contacts = null;
+            string[] shortTexts = new string[8], longTexts = new string[6], smtpPort = new string[1], dataLogEmail = new string[1];
+            string[] smsNums = new string[8], emails = new string[8], alarmTexts = new string[4];
+            if (!TcpRtuWrap.ReadRegisterBlock(ref numbers, RegMap_Zen16.modemServerPort, 5) ||
+                !TcpRtuWrap.ReadRegisterBlock(ref contacts, RegMap_Zen16.modemSMSalarmEnable, 4) ||
+                !ReadModemTexts(RegMap_Zen16.modemPhoneNum, shortText, shortTexts) ||
+                !ReadModemTexts(RegMap_Zen16.modemMaintEmail, longText, longTexts) ||
+                !ReadModemTexts(RegMap_Zen16.modemSMTPport, RegMap_Zen16.textRegs, smtpPort) ||
+                !ReadModemTexts(RegMap_Zen16.modemDataLogEmail, longText, dataLogEmail) ||
+                !ReadModemTexts(RegMap_Zen16.modemSMSnums, shortText, smsNums) ||
+                !ReadModemTexts(RegMap_Zen16.modemEmails, longText, emails) ||
+                !ReadModemTexts(RegMap_Zen16.modemAlarmTexts, longText, alarmTexts))
+                return false;
+
+            ConfigDataGen gen = configData.configDataGen;
+            gen.serverPort_GSM = numbers[0];
+            gen.devID_GSM = numbers[1];
+            gen.serverUpdateInt = numbers[2];
+            gen.shutdownInt_GSM = numbers[3];
+            gen.signalStrength_GSM = numbers[4];
+            gen.modemPhNum_GSM = shortTexts[0];
+            gen.peerPhNum_GSM = shortTexts[1];
+            gen.compName_GSM = shortTexts[2];
+            gen.siteName_GSM = shortTexts[3];
+            gen.serverIP_GSM = shortTexts[4];
+            gen.key_GSM = shortTexts[5];
+            gen.maintIP_GSM = shortTexts[6];
+            gen.myIP_GSM = shortTexts[7];
+            gen.maintEmail_GSM = longTexts[0];
+            gen.maintPhNum_GSM = longTexts[1];
+            gen.APN_GSM = longTexts[2];
+            gen.domain_GSM = longTexts[3];
+            gen.SMTPserv_GSM = longTexts[4];
+            gen.maintAPN_GSM = longTexts[5];
+            gen.SMTPport_GSM = smtpPort[0];
+
+            gen.smsAlarmEnable = (byte)contacts[0];
+            gen.emailUpdateIntv = MyConvert.U16_to_S16(contacts[1]);
+            gen.startOfDay = contacts[2];
+            gen.endOfDay = contacts[3];
+            gen.dataLogEmail = dataLogEmail[0];
+            gen.auth1_GSM = smsNums[0]; gen.auth2_GSM = smsNums[1]; gen.auth3_GSM = smsNums[2]; gen.auth4_GSM = smsNums[3];
+            gen.auth5_GSM = smsNums[4]; gen.auth6_GSM = smsNums[5]; gen.auth7_GSM = smsNums[6]; gen.auth8_GSM = smsNums[7];
+            gen.email1_GSM = emails[0]; gen.email2_GSM = emails[1]; gen.email3_GSM = emails[2]; gen.email4_GSM = emails[3];
+            gen.email5_GSM = emails[4]; gen.email6_GSM = emails[5]; gen.email7_GSM = emails[6]; gen.email8_GSM = emails[7];
+
+            gen.smsAlarmText1 = alarmTexts[0]; gen.smsAlarmText2 = alarmTexts[1];
+            gen.smsAlarmText3 = alarmTexts[2]; gen.smsAlarmText4 = alarmTexts[3];
+            gen.modemHasBeenRead = true;
+            return true;
+        }
+
+        /// <summary>
+        /// The modem sections configData marks altered: the settings (modemAltered; not the
+        /// signal strength or the modem's own IP, which the modem reports), the contacts with
+        /// their SMS/e-mail settings (modemContactsAltered) and the SMS alarm texts
+        /// (modemEventsAltered).
+        /// </summary>
+        public static bool WriteModemConfig_Zen16(ConfigDataContainer configData)
+        {
+            ConfigDataGen gen = configData.configDataGen;
+            int shortText = RegMap_Zen16.modemShortText, longText = RegMap_Zen16.modemLongText;
+            if (gen.modemAltered &&
+                (!TcpRtuWrap.WriteRegisterBlock(RegMap_Zen16.modemServerPort, 4, new ushort[] { (ushort)gen.serverPort_GSM, (ushort)gen.devID_GSM, (ushort)gen.serverUpdateInt, (ushort)gen.shutdownInt_GSM }) ||
+                 !WriteModemTexts(RegMap_Zen16.modemPhoneNum, shortText, gen.modemPhNum_GSM, gen.peerPhNum_GSM, gen.compName_GSM, gen.siteName_GSM, gen.serverIP_GSM, gen.key_GSM, gen.maintIP_GSM) ||
+                 !WriteModemTexts(RegMap_Zen16.modemMaintEmail, longText, gen.maintEmail_GSM, gen.maintPhNum_GSM, gen.APN_GSM, gen.domain_GSM, gen.SMTPserv_GSM, gen.maintAPN_GSM) ||
+                 !WriteModemTexts(RegMap_Zen16.modemSMTPport, RegMap_Zen16.textRegs, gen.SMTPport_GSM)))
+                return false;
+
+            if (gen.modemContactsAltered &&
+                (!TcpRtuWrap.WriteRegisterBlock(RegMap_Zen16.modemSMSalarmEnable, 4, new ushort[] { gen.smsAlarmEnable, (ushort)gen.emailUpdateIntv, gen.startOfDay, gen.endOfDay }) ||
+                 !WriteModemTexts(RegMap_Zen16.modemDataLogEmail, longText, gen.dataLogEmail) ||
+                 !WriteModemTexts(RegMap_Zen16.modemSMSnums, shortText, gen.auth1_GSM, gen.auth2_GSM, gen.auth3_GSM, gen.auth4_GSM, gen.auth5_GSM, gen.auth6_GSM, gen.auth7_GSM, gen.auth8_GSM) ||
+                 !WriteModemTexts(RegMap_Zen16.modemEmails, longText, gen.email1_GSM, gen.email2_GSM, gen.email3_GSM, gen.email4_GSM, gen.email5_GSM, gen.email6_GSM, gen.email7_GSM, gen.email8_GSM)))
+                return false;
+
+            return !gen.modemEventsAltered ||
+                   WriteModemTexts(RegMap_Zen16.modemAlarmTexts, longText, gen.smsAlarmText1, gen.smsAlarmText2, gen.smsAlarmText3, gen.smsAlarmText4);
+        }
+
+        /// <summary>Consecutive texts of regs registers each, from first on.</summary>
+        private static bool ReadModemTexts(int first, int regs, string[] texts)
+        {
+            string block = "";
+            if (!TcpRtuWrap.ReadTextRegisters(first, regs * texts.Length, ref block))
+                return false;
+            for (int i = 0; i < texts.Length; i++)
+                texts[i] = block.Substring(i * regs * 2, regs * 2).TrimEnd('\0', ' ');
+            return true;
+        }
+
+        /// <summary>
+        /// Writes texts to consecutive fields of regs registers each, from first on; each is
+        /// 0-padded (or cut) to its field, so the next text starts at its own field.
+        /// </summary>
+        private static bool WriteModemTexts(int first, int regs, params string[] texts)
+        {
+            string block = "";
+            foreach (string text in texts)
+                block += text.PadRight(regs * 2, '\0').Substring(0, regs * 2);
+            return TcpRtuWrap.WriteTextRegisters(block, first);
         }
 
         public static bool ReadCurVals_GF40(ref string volts, ref string amps, ref string hertz)

@@ -225,5 +225,41 @@ namespace WorkBench.RegMaps
         public static int aoFullFixed = 20812;
         public static int aoModuleScalar = 20816;       // float, two registers a module output
         public static int aoModuleOffset = 20848;       // two registers a module output
+
+        // GSM modem (old generation: ModemUC, Modem_ContactsUC, Modem_EventsUC), 22000-22999: one
+        // register a number; text two characters a register, sized from the pages' MaxLength: 30
+        // characters 15 registers (modemShortText), 62 characters 31 (modemLongText); the APN,
+        // domain, SMTP server and maintenance APN (no control) and the alarm texts are long text,
+        // the SMTP port 7 registers of text.
+        public static int modemShortText = 15;
+        public static int modemLongText = 31;
+        public static int modemServerPort = 22000;
+        public static int modemDeviceID = 22001;
+        public static int modemServerUpdateIntv = 22002;
+        public static int modemShutdownIntv = 22003;
+        public static int modemSignalStrength = 22004;  // read only
+        public static int modemPhoneNum = 22010;        // short text from here to modemMyIP
+        public static int modemPeerPhoneNum = 22025;
+        public static int modemCompanyName = 22040;
+        public static int modemSiteName = 22055;
+        public static int modemServerIP = 22070;
+        public static int modemKey = 22085;
+        public static int modemMaintIP = 22100;
+        public static int modemMyIP = 22115;            // read only
+        public static int modemMaintEmail = 22130;      // long text from here to modemMaintAPN
+        public static int modemMaintPhoneNum = 22161;
+        public static int modemAPN = 22192;
+        public static int modemDomain = 22223;
+        public static int modemSMTPserver = 22254;
+        public static int modemMaintAPN = 22285;
+        public static int modemSMTPport = 22316;        // 7 registers of text
+        public static int modemSMSalarmEnable = 22400;  // bit n: contact n + 1 gets the SMS alarms
+        public static int modemEmailUpdateIntv = 22401;
+        public static int modemStartOfDay = 22402;      // business hours, minutes after midnight
+        public static int modemEndOfDay = 22403;
+        public static int modemDataLogEmail = 22410;    // long text
+        public static int modemSMSnums = 22441;         // contacts 1-8, short text each
+        public static int modemEmails = 22561;          // contacts 1-8, long text each
+        public static int modemAlarmTexts = 22850;      // SMS alarm texts 1-4, long text each
     }
 }

@@ -72,7 +72,16 @@ namespace WorkBench.UserControls
             {
                 ConfiguratorNewUC host = new ConfiguratorNewUC(MeterType.ZEN16);
                 ModemUC modem = new ModemUC();
-                host.ShowPage(modem);
+                // the contacts page shows under the modem page; an edit on either offers Apply
+                host.ShowPage(modem, host.modemContactsUC);
+                EventHandler modemEdited = (sender, e) => ShowApply();
+                ModemUC.ValueChanged += modemEdited;
+                Configurator.Modem.Modem_ContactsUC.ValueChanged += modemEdited;
+                host.Disposed += (sender, e) =>
+                {
+                    ModemUC.ValueChanged -= modemEdited;
+                    Configurator.Modem.Modem_ContactsUC.ValueChanged -= modemEdited;
+                };
                 if (!modem.LoadModemInfo(host.gConfigData_Init))
                     MyMessageBox.Show("Unable to read the modem settings", MyMessageBox.Icons.CROSS);
                 return host;
@@ -209,7 +218,8 @@ namespace WorkBench.UserControls
 
         /// <summary>
         /// The open page's pending edits are staged (reloading its channel saves them), then the
-        /// staged configuration is written where it differs from the device's.
+        /// staged configuration is written where it differs from the device's, and the modem
+        /// page's (its host's) sections that are marked altered.
         /// </summary>
         private void btnApply_Click(object sender, EventArgs e)
         {
@@ -218,11 +228,20 @@ namespace WorkBench.UserControls
             if (pages.TryGetValue(openTab, out openPage) && (page = openPage as BaseChannelClassUC) != null && page.currentUIaltered)
                 ((IBaseChannelClass)page).LoadChannel(page.selChannel);
 
-            using (ReadWriteStatus write = new ReadWriteStatus(Statix.device, Statix.deviceAlt))
+            UserControl modemPage;
+            ConfiguratorNewUC modemHost = pages.TryGetValue(Tab.MODEM, out modemPage) ? modemPage as ConfiguratorNewUC : null;
+            if (modemHost != null)
+                modemHost.SaveAlteredModemPages();
+
+            using (ReadWriteStatus write = new ReadWriteStatus(Statix.device, Statix.deviceAlt, modemHost == null ? null : modemHost.gConfigData_Alt))
             {
                 write.ShowDialog(this);
                 if (write.success)
+                {
                     btnApply.Visible = false;
+                    if (modemHost != null)
+                        modemHost.AltWritten();
+                }
                 else
                     MyMessageBox.Show("Unable to write the configuration. " + write.err, MyMessageBox.Icons.CROSS);
             }

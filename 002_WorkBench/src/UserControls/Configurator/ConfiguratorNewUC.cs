@@ -49,16 +49,41 @@ namespace WorkBench.UserControls.Configurator
             modemContactsUC.Visible = modemEventsUC.Visible = false;
         }
 
-        /// <summary>Shows one page in the content panel and hides the others.</summary>
-        public void ShowPage(UserControl page)
+        /// <summary>Shows pages in the content panel, one under another, and hides the others.</summary>
+        public void ShowPage(params UserControl[] pages)
         {
-            if (!pnlContent.Controls.Contains(page))
+            int y = 0;
+            foreach (UserControl page in pages)
             {
-                page.Location = new System.Drawing.Point(0, 0);
-                pnlContent.Controls.Add(page);
+                if (!pnlContent.Controls.Contains(page))
+                    pnlContent.Controls.Add(page);
+                page.Location = new System.Drawing.Point(0, y);
+                y += page.Height;
             }
             foreach (Control other in pnlContent.Controls)
-                other.Visible = other == page;
+                other.Visible = Array.IndexOf(pages, other) != -1;
+        }
+
+        /// <summary>The modem pages' edits not yet staged go to gConfigData_Alt (before a write).</summary>
+        public void SaveAlteredModemPages()
+        {
+            foreach (Control page in pnlContent.Controls)
+                if (page is ModemUC modem && modem.currentUIaltered)
+                    modem.SaveGSM_UItoDataClass();
+            if (modemContactsUC.currUIaltered)
+                modemContactsUC.SaveUI();
+        }
+
+        /// <summary>
+        /// gConfigData_Alt has been written: the read copy takes it, and no section is left
+        /// marked altered.
+        /// </summary>
+        public void AltWritten()
+        {
+            gConfigData_Init = new ConfigDataContainer(gConfigData_Alt);
+            ConfigDataGen gen = gConfigData_Init.configDataGen;
+            gen.modemAltered = gen.modemContactsAltered = gen.modemEventsAltered = false;
+            gConfigData_Alt = new ConfigDataContainer(gConfigData_Init);
         }
 
         /// <summary>Scrolls the help page to the block with this id (nothing while no page is loaded).</summary>
