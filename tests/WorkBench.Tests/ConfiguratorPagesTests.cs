@@ -129,6 +129,24 @@ namespace WorkBench.Tests
             return after;
         }
 
+        /// <summary>
+        /// Connects to the stand-in as the connect page does (reads the device, then MainUC's
+        /// handler of its success); modemPort: the device has a modem on port 1.
+        /// </summary>
+        void ConnectDevice(MainUC mainUC, bool modemPort)
+        {
+            meter.Connect("TCP");
+            var stamp = new StampProductInfo();
+            Assert.True(ComClasses.Config_ReadWrites.TestForWorkBenchDevices(ref stamp));
+            Statix.device = new Device(stamp);
+            string err = "";
+            Assert.True(Statix.device.InitialRead(ref err), err);
+            if (modemPort)
+                Statix.device.listPorts[0].type = PortType.MODEM;
+            typeof(MainUC).GetMethod("ConSett_SuccConnConfig", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(mainUC, new object[] { null, EventArgs.Empty });
+        }
+
         [Fact]
         public void SimulatedDevice_InputsPageShowsTheSelectedChannelsData()
         {
@@ -215,15 +233,7 @@ namespace WorkBench.Tests
                 form.Show();
                 Application.DoEvents();
 
-                // the device as the connect page reads it, then MainUC's handler of its success
-                meter.Connect("TCP");
-                var stamp = new StampProductInfo();
-                Assert.True(ComClasses.Config_ReadWrites.TestForWorkBenchDevices(ref stamp));
-                Statix.device = new Device(stamp);
-                string err = "";
-                Assert.True(Statix.device.InitialRead(ref err), err);
-                typeof(MainUC).GetMethod("ConSett_SuccConnConfig", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(mainUC, new object[] { null, EventArgs.Empty });
+                ConnectDevice(mainUC, false);
 
                 Assert.True(Find<Label>(mainUC, "navREMOTEIO").Visible);
                 InputsUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
@@ -262,6 +272,46 @@ namespace WorkBench.Tests
                 int source = RegMaps.RegMap_Zen16.relaySources, mask = RegMaps.RegMap_Zen16.relayModule_LogicalORs;
                 Assert.Equal(new[] { mask, source }, changed);
                 Assert.Equal(new[] { 257, 0x12 }, new int[] { after[source], after[mask] });
+            }
+        }
+
+        [Fact]
+        public void ModemPage_ShowsTheMetersModemSettings_ApplyWritesTheEdits_AndTheyReadBack()
+        {
+            using (var form = new MainForm(false))
+            {
+                MainUC mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
+                form.Show();
+                Application.DoEvents();
+                int phone = RegMaps.RegMap_Zen16.modemPhoneNum;
+                int sms2 = RegMaps.RegMap_Zen16.modemSMSnums + RegMaps.RegMap_Zen16.modemShortText;
+                meter.Connect("TCP");
+                Assert.True(TcpRtuWrap.WriteTextRegisters("+61400999000", sms2));
+
+                ConnectDevice(mainUC, true);
+                Click(Find<Label>(mainUC, "navMODEM"));
+                ConfiguratorNewUC host = Find<Panel>(mainUC, "pnlContent").Controls.OfType<ConfiguratorNewUC>().Single(c => c.Visible);
+                Assert.Equal("+61400999000", Find<TextBox>(host, "txtSMS2").Text);
+                Assert.False(Find<Button>(mainUC, "btnApply").Visible);
+
+                Find<TextBox>(host, "txtModemPhNum_GSM").Text = "+61400111222";
+                Find<TextBox>(host, "txtSMS2").Text = "+4471";
+                ushort[] before = ReadAll();
+                SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+                Click(Find<Button>(mainUC, "btnApply"));
+                Assert.False(Find<Button>(mainUC, "btnApply").Visible);
+                ushort[] after = ReadAll();
+                // only both numbers' 6 registers: the shorter one clears the rest of the old one
+                Assert.Equal(Enumerable.Range(phone, 6).Concat(Enumerable.Range(sms2, 6)),
+                    Enumerable.Range(0, before.Length).Where(i => before[i] != after[i]));
+                Assert.Equal("+4471", host.gConfigData_Init.configDataGen.auth2_GSM);
+
+                Click(Find<Label>(mainUC, "navDISCONNECT"));
+                ConnectDevice(mainUC, true);
+                Click(Find<Label>(mainUC, "navMODEM"));
+                host = Find<Panel>(mainUC, "pnlContent").Controls.OfType<ConfiguratorNewUC>().Single(c => c.Visible);
+                Assert.Equal("+61400111222", Find<TextBox>(host, "txtModemPhNum_GSM").Text);
+                Assert.Equal("+4471", Find<TextBox>(host, "txtSMS2").Text);
             }
         }
     }
