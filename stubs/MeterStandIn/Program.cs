@@ -4,10 +4,11 @@
 // address the register file does not name gets exception 02, a bad count exception 03, any other
 // function code exception 01. Writes are kept (in memory, not in the file).
 //
-// usage: mono MeterStandIn.exe REGISTER_FILE [--tcp PORT] [--rtu PTY] [--station N]
+// usage: mono MeterStandIn.exe REGISTER_FILE... [--tcp PORT] [--rtu PTY] [--station N]
 //        (station default 1; prints "ready" once it serves). PTY is one end of a socat pair:
 //        socat pty,raw,echo=0,link=/tmp/meter pty,raw,echo=0,link=/tmp/master
 //        then the program's COM port is /tmp/master (a pty has no baud rate).
+//        Several register files are read as one, in turn: a later line sets over an earlier one.
 //
 // Register file, one entry a line, '#' starts a comment; addresses are 0-based PDU addresses:
 //   ADDR V1 V2 ...        registers from ADDR on; values decimal or 0x hex (a negative value is stored
@@ -23,13 +24,14 @@
 // 0); 16552 the record at the read pointer RP, then RP moves on; 16548 the record at the reverse
 // read pointer RRP, then RRP moves back. Records: trigger, day, month, year - 2000, hundredths of a
 // second since midnight (24 bits), then the values, all big-endian. Pointers are two registers, low
-// word first: RRP 484, samples max 486, WP 488, RP 490; those the file leaves out are added (samples
+// word first: RRP 484, samples max 486, WP 488, RP 490; those the files leave out are added (samples
 // max and WP = the number of records, the others 0).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -53,21 +55,25 @@ namespace MeterStandIn
         {
             int tcpPort = -1;
             string rtuDevice = null;
+            var files = new List<string>();
             try
             {
-                for (int i = 1; i < args.Length; i += 2)
+                for (int i = 0; i < args.Length; i++)
                 {
                     switch (args[i])
                     {
-                        case "--tcp": tcpPort = int.Parse(args[i + 1]); break;
-                        case "--rtu": rtuDevice = args[i + 1]; break;
-                        case "--station": station = byte.Parse(args[i + 1]); break;
-                        default: throw new ArgumentException("unknown option " + args[i]);
+                        case "--tcp": tcpPort = int.Parse(args[++i]); break;
+                        case "--rtu": rtuDevice = args[++i]; break;
+                        case "--station": station = byte.Parse(args[++i]); break;
+                        default:
+                            if (args[i].StartsWith("--")) throw new ArgumentException("unknown option " + args[i]);
+                            files.Add(args[i]);
+                            break;
                     }
                 }
-                if (args.Length < 1 || (tcpPort < 0 && rtuDevice == null))
-                    throw new ArgumentException("usage: MeterStandIn.exe REGISTER_FILE [--tcp PORT] [--rtu PTY] [--station N]");
-                Load(args[0]);
+                if (files.Count < 1 || (tcpPort < 0 && rtuDevice == null))
+                    throw new ArgumentException("usage: MeterStandIn.exe REGISTER_FILE... [--tcp PORT] [--rtu PTY] [--station N]");
+                Load(files);
             }
             catch (Exception ex)
             {
@@ -96,12 +102,12 @@ namespace MeterStandIn
         }
 
         #region register file
-        static void Load(string path)
+        static void Load(List<string> paths)
         {
             var recordLines = new List<string[]>();
             int firmware = 0, timeFormat = 0;
             var descriptors = new List<byte>();
-            foreach (string rawLine in File.ReadAllLines(path))
+            foreach (string rawLine in paths.SelectMany(File.ReadAllLines))
             {
                 string line = rawLine;
                 int hash = line.IndexOf('#');
