@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -14,13 +15,21 @@ using Xunit;
 
 namespace WorkBench.Tests
 {
+    /// <summary>The stand-in meter as README starts it, with the shipped register file stubs/MeterStandIn/meter.txt.</summary>
+    public class ShippedMeter : MeterLink
+    {
+        public ShippedMeter() : base(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meter.txt")))
+        {
+        }
+    }
+
     // Statix, TcpRtuWrap and the database folder are the program's state; tests that change them run one at a time.
     [Collection("Meter")]
-    public class ConnectTests : IClassFixture<ZenMeter>, IClassFixture<TempAppData>
+    public class ConnectTests : IClassFixture<ShippedMeter>, IClassFixture<TempAppData>
     {
-        private readonly ZenMeter meter;
+        private readonly ShippedMeter meter;
 
-        public ConnectTests(ZenMeter meter, TempAppData appData)
+        public ConnectTests(ShippedMeter meter, TempAppData appData)
         {
             this.meter = meter;
         }
