@@ -14,7 +14,8 @@ namespace WorkBench.Tests
 {
     /// <summary>
     /// The Zen logger with a data log: its 16 inputs logged as F32, 20 records a minute apart
-    /// (input c of record n = 10n + c; shown with the inputs' decimals), write pointer after the last, room for 1000.
+    /// (input c of record n = 10n + c; shown with the inputs' decimals), write pointer after the 15th
+    /// (a test moves it on to log the rest), room for 1000.
     /// </summary>
     public class LoggingZenMeter : MeterLink
     {
@@ -22,7 +23,7 @@ namespace WorkBench.Tests
 
         static string LogRegisters()
         {
-            var file = new StringBuilder(ZenMeter.ZenRegisters + "4591..4606 0\n486 1000 0\n488 20 0\nloginfo 1234 0\n");
+            var file = new StringBuilder(ZenMeter.ZenRegisters + "4591..4606 0\n486 1000 0\n488 15 0\nloginfo 1234 0\n");
             for (int c = 0; c < 16; c++)
                 file.Append("logchan " + (1193 + 2 * c) + " F32 001\n");
             for (int n = 0; n < 20; n++)
@@ -59,8 +60,69 @@ namespace WorkBench.Tests
             return form.Controls[0].Controls["pnlContent"].Controls.Cast<Control>().Single(c => c.Visible);
         }
 
+        /// <summary>
+        /// Presses View Data on the range page; the download runs in the background and the viewer
+        /// replaces the progress page when done. A message box instead would wait for a user: its text
+        /// is noted, the box closed, and the test fails with it.
+        /// </summary>
+        static DataViewerUC ViewData(MainForm form)
+        {
+            GraphRangeAndSettUC rangePage = Assert.IsType<GraphRangeAndSettUC>(Page(form));
+            SynchronizationContext testContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new ConnectTests.FormContext(form));
+            DataViewerUC viewer = null;
+            string message = "";
+            try
+            {
+                using (var closer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    closer.Tick += (s, e) =>
+                    {
+                        foreach (var box in Application.OpenForms.OfType<Define.UICommon.MyMessageBoxInstance>().ToList())
+                        {
+                            message += box.Controls.Find("lblMessage1", true).Single().Text;
+                            box.Close();
+                        }
+                    };
+                    closer.Start();
+                    Click(rangePage.Controls.Find("btnViewData", true).Single());
+                    for (DateTime deadline = DateTime.Now.AddSeconds(30); viewer == null && message == "" && DateTime.Now < deadline; Thread.Sleep(20))
+                        viewer = Page(form) as DataViewerUC;
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(testContext);
+            }
+            Assert.Equal("", message);
+            Assert.NotNull(viewer);
+            return viewer;
+        }
+
+        /// <summary>The device's table in time order: DateTime(TimeStamp), V1..V16.</summary>
+        static DataTable Stored()
+        {
+            DataTable stored = null;
+            Assert.True(DBMethods.GenericDBread("SELECT DateTime(TimeStamp), V1, V2, V3, V4, V5, V6, V7, V8, V9, V10, V11, V12, V13, V14, V15, V16 FROM tbData_123456 ORDER BY TimeStamp", ref stored));
+            for (int n = 0; n < stored.Rows.Count; n++)
+            {
+                Assert.Equal(LoggingZenMeter.t0.AddMinutes(n).ToString("yyyy-MM-dd HH:mm:ss"), stored.Rows[n][0]);
+                Assert.Equal(Enumerable.Range(1, 16).Select(c => 10.0 * n + c), Enumerable.Range(1, 16).Select(c => double.Parse(stored.Rows[n][c].ToString(), CultureInfo.InvariantCulture)));
+            }
+            return stored;
+        }
+
+        /// <summary>Input 3 on the main graph: records first..last at their times.</summary>
+        static void AssertGraphed(DataViewerUC viewer, int first, int last)
+        {
+            CurveItem curve = viewer.zgcMain.GraphPane.CurveList[2];
+            PointPair[] points = Enumerable.Range(0, curve.Points.Count).Select(i => curve.Points[i]).ToArray();
+            Assert.Equal(Enumerable.Range(first, last - first + 1).Select(n => 10.0 * n + 3), points.Select(p => p.Y));
+            Assert.Equal(Math.Round((double)new XDate(LoggingZenMeter.t0.AddMinutes(last)), 6), Math.Round(points[points.Length - 1].X, 6));
+        }
+
         [Fact]
-        public void ConnectedLogger_DownloadsItsLogIntoTheDeviceTable_AndGraphsIt()
+        public void ConnectedLogger_DownloadsItsLogIntoTheDeviceTable_AndGraphsIt_EachTimeItIsViewed()
         {
             try
             {
@@ -71,56 +133,24 @@ namespace WorkBench.Tests
                     // Data Viewer -> the connected logger's tile -> the range page -> View data
                     Click(form.Controls[0].Controls.Find("navDATAVIEWER", true).Single());
                     Click(Assert.IsType<DataSource_UC>(Page(form)).Controls.Find("pnlConnected", true).Single());
-                    GraphRangeAndSettUC rangePage = Assert.IsType<GraphRangeAndSettUC>(Page(form));
-                    SynchronizationContext testContext = SynchronizationContext.Current;
-                    SynchronizationContext.SetSynchronizationContext(new ConnectTests.FormContext(form));
-                    DataViewerUC viewer = null;
-                    string message = "";
-                    try
-                    {
-                        // the download runs in the background; the viewer replaces the progress page when done
-                        using (var closer = new System.Windows.Forms.Timer { Interval = 100 })
-                        {
-                            // a message box instead would wait for a user: note its text and close it
-                            closer.Tick += (s, e) =>
-                            {
-                                foreach (var box in Application.OpenForms.OfType<Define.UICommon.MyMessageBoxInstance>().ToList())
-                                {
-                                    message += box.Controls.Find("lblMessage1", true).Single().Text;
-                                    box.Close();
-                                }
-                            };
-                            closer.Start();
-                            Click(rangePage.Controls.Find("btnViewData", true).Single());
-                            for (DateTime deadline = DateTime.Now.AddSeconds(30); viewer == null && message == "" && DateTime.Now < deadline; Thread.Sleep(20))
-                                viewer = Page(form) as DataViewerUC;
-                        }
-                    }
-                    finally
-                    {
-                        SynchronizationContext.SetSynchronizationContext(testContext);
-                    }
-                    Assert.Equal("", message);
-                    Assert.NotNull(viewer);
+                    DataViewerUC viewer = ViewData(form);
 
                     // the log's records (all but the newest, which the next poll reads) in the device's table,
-                    // the one sample table the data sources list
+                    // the one sample table the data sources list, and on the main graph at their times
                     Assert.Equal(new object[] { "tbData_123456" }, DBMethods.GetTablesList().Rows.Cast<DataRow>().Select(r => r["name"]));
-                    DataTable stored = null;
-                    Assert.True(DBMethods.GenericDBread("SELECT DateTime(TimeStamp), V1, V2, V3, V4, V5, V6, V7, V8, V9, V10, V11, V12, V13, V14, V15, V16 FROM tbData_123456 ORDER BY TimeStamp", ref stored));
-                    int count = stored.Rows.Count;
-                    Assert.InRange(count, 19, 20);
-                    for (int n = 0; n < count; n++)
-                    {
-                        Assert.Equal(LoggingZenMeter.t0.AddMinutes(n).ToString("yyyy-MM-dd HH:mm:ss"), stored.Rows[n][0]);
-                        Assert.Equal(Enumerable.Range(1, 16).Select(c => 10.0 * n + c), Enumerable.Range(1, 16).Select(c => double.Parse(stored.Rows[n][c].ToString(), CultureInfo.InvariantCulture)));
-                    }
+                    int count = Stored().Rows.Count;
+                    Assert.InRange(count, 14, 15);
+                    AssertGraphed(viewer, 0, count - 1);
 
-                    // and on the main graph at their times
-                    CurveItem curve = viewer.zgcMain.GraphPane.CurveList[2];
-                    PointPair[] points = Enumerable.Range(0, curve.Points.Count).Select(i => curve.Points[i]).ToArray();
-                    Assert.Equal(Enumerable.Range(0, count).Select(n => 10.0 * n + 3), points.Select(p => p.Y));
-                    Assert.Equal(Math.Round((double)new XDate(LoggingZenMeter.t0.AddMinutes(count - 1)), 6), Math.Round(points[count - 1].X, 6));
+                    // back to the data source, the connected logger again; the logger logs the rest meanwhile,
+                    // and the second view downloads those records too
+                    Click(viewer.Controls.Find("pnlDataSource", true).Single());
+                    Click(Assert.IsType<DataSource_UC>(Page(form)).Controls.Find("pnlConnected", true).Single());
+                    Assert.True(Define.ModbusMaster.TcpRtuWrap.WriteSingleRegister(488, 20));
+                    viewer = ViewData(form);
+                    int total = Stored().Rows.Count;
+                    Assert.InRange(total, 19, 20);
+                    AssertGraphed(viewer, count, total - 1);
                 }
             }
             finally

@@ -304,7 +304,7 @@ namespace WorkBench.ComClasses
 
             // The tables are cleared and their column layout rebuilt. Row layout is Date, Trigger,
             // then Channel1 to Channel16, and the grid copy relies on this when it skips index 1.
-            if (tblInitDisplay != null) tblInitDisplay.Columns.Clear();
+            tblInitDisplay = new DataTable();
             tblInitDisplay.Columns.Add("Date", typeof(DateTime));
             tblInitDisplay.Columns.Add("Trigger", typeof(string));
             for (int x = 1; x < 17; x++) tblInitDisplay.Columns.Add("Channel" + x, typeof(string));

@@ -235,28 +235,17 @@ namespace WorkBench.UserControls
                 // offline branch.
                 if (thisDVtype == DVtype.ONLINE)
                 {
-                    // The DataLogHelper workers and events are static and outlive this control, so
-                    // they are wired only once per process; a second viewer therefore adds no
-                    // handlers of its own.
+                    // The DataLogHelper events are static: each online viewer links its handlers to
+                    // them and lets go of them when it is disposed, so the next viewer gets them.
+                    LinkDataLogHelperEvents(true);
+                    Disposed += (s, e) => LinkDataLogHelperEvents(false);
+                    // The DataLogHelper workers are static and outlive this control, so they are
+                    // wired only once per process.
                     if (DataLogHelper.eventHandlersLinked == false)
                     {
                         // The flag is set before the handlers are attached, so an exception part
                         // way through leaves it true and the remaining handlers are never added.
                         DataLogHelper.eventHandlersLinked = true;
-                        DataLogHelper.Event_ProgressChanged_Generic += new EventHandler(DataLogHelper_Event_ProgressChanged_Generic);
-                        DataLogHelper.Event_BW_InitPoll_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_InitPoll_RunWorkerCompleted);
-                        DataLogHelper.Event_BW_BackLog_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_BackLog_RunWorkerCompleted);
-                        // The wrapped read-pointer worker reuses the backlog completion handler,
-                        // so both finish through the same path.
-                        DataLogHelper.Event_BW_RP_Wrapped_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_BackLog_RunWorkerCompleted);
-                        DataLogHelper.Event_BW_RP_Poll_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RP_Poll_RunWorkerCompleted);
-                        DataLogHelper.Event_BW_RRP_DB_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RRP_DB_RunWorkerCompleted);
-                        DataLogHelper.Event_BW_RRP_PollSilent_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RRP_PollSilent_RunWorkerCompleted);
-                        DataLogHelper.Event_BW_RP_PollNoDB_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RP_PollNoDB_RunWorkerCompleted);
-                        DataLogHelper.Event_BW_RRP_withDClessthanRRP_RC_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RRP_withDClessthanRRP_RC_RunWorkerCompleted);
-                        DataLogHelper.Event_BW_RRP_DBSilent_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RRP_DBSilent_RunWorkerCompleted);
-                        DataLogHelper.Event_BW_RRP_Poll_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RRP_Poll_RunWorkerCompleted);
-
                         DataLogHelper.bwInitPoll.DoWork += new DoWorkEventHandler(DataLogHelper.bwInitPoll_DoWork);
                         DataLogHelper.bwInitPoll.RunWorkerCompleted += new RunWorkerCompletedEventHandler(DataLogHelper.bwInitPoll_RunWorkerCompleted);
                         DataLogHelper.bwInitPoll.WorkerReportsProgress = true;
@@ -353,6 +342,43 @@ namespace WorkBench.UserControls
 
         }
 
+
+        /// <summary>
+        /// Links this viewer's handlers to the static DataLogHelper events, or lets go of them.
+        /// </summary>
+        private void LinkDataLogHelperEvents(bool link)
+        {
+            if (link)
+            {
+                DataLogHelper.Event_ProgressChanged_Generic += new EventHandler(DataLogHelper_Event_ProgressChanged_Generic);
+                DataLogHelper.Event_BW_InitPoll_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_InitPoll_RunWorkerCompleted);
+                DataLogHelper.Event_BW_BackLog_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_BackLog_RunWorkerCompleted);
+                // The wrapped read-pointer worker reuses the backlog completion handler,
+                // so both finish through the same path.
+                DataLogHelper.Event_BW_RP_Wrapped_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_BackLog_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RP_Poll_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RP_Poll_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RRP_DB_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RRP_DB_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RRP_PollSilent_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RRP_PollSilent_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RP_PollNoDB_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RP_PollNoDB_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RRP_withDClessthanRRP_RC_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RRP_withDClessthanRRP_RC_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RRP_DBSilent_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RRP_DBSilent_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RRP_Poll_RunWorkerCompleted += new EventHandler(DataLogHelper_Event_BW_RRP_Poll_RunWorkerCompleted);
+            }
+            else
+            {
+                DataLogHelper.Event_ProgressChanged_Generic -= new EventHandler(DataLogHelper_Event_ProgressChanged_Generic);
+                DataLogHelper.Event_BW_InitPoll_RunWorkerCompleted -= new EventHandler(DataLogHelper_Event_BW_InitPoll_RunWorkerCompleted);
+                DataLogHelper.Event_BW_BackLog_RunWorkerCompleted -= new EventHandler(DataLogHelper_Event_BW_BackLog_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RP_Wrapped_RunWorkerCompleted -= new EventHandler(DataLogHelper_Event_BW_BackLog_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RP_Poll_RunWorkerCompleted -= new EventHandler(DataLogHelper_Event_BW_RP_Poll_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RRP_DB_RunWorkerCompleted -= new EventHandler(DataLogHelper_Event_BW_RRP_DB_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RRP_PollSilent_RunWorkerCompleted -= new EventHandler(DataLogHelper_Event_BW_RRP_PollSilent_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RP_PollNoDB_RunWorkerCompleted -= new EventHandler(DataLogHelper_Event_BW_RP_PollNoDB_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RRP_withDClessthanRRP_RC_RunWorkerCompleted -= new EventHandler(DataLogHelper_Event_BW_RRP_withDClessthanRRP_RC_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RRP_DBSilent_RunWorkerCompleted -= new EventHandler(DataLogHelper_Event_BW_RRP_DBSilent_RunWorkerCompleted);
+                DataLogHelper.Event_BW_RRP_Poll_RunWorkerCompleted -= new EventHandler(DataLogHelper_Event_BW_RRP_Poll_RunWorkerCompleted);
+            }
+        }
 
         #region "Pub Functions"
 
