@@ -70,21 +70,29 @@ namespace WorkBench.Tests
             return Enumerable.Range(0, curve.Points.Count).Select(i => curve.Points[i]).ToArray();
         }
 
+        /// <summary>
+        /// Device D42's samples as the live poll stores them: 30, one a minute from t0; sample n's
+        /// channel c is value(n, c).
+        /// </summary>
+        static void StoreDeviceSamples(Func<int, int, decimal> value)
+        {
+            DataTable poll = new DataTable();
+            poll.Columns.Add("Date", typeof(DateTime));
+            poll.Columns.Add("Trigger", typeof(string));
+            for (int c = 1; c < 17; c++) poll.Columns.Add("Channel" + c, typeof(string));
+            for (int n = 0; n < 30; n++)
+                poll.Rows.Add(new object[] { t0.AddMinutes(n), "26" }.Concat(Enumerable.Range(1, 16).Select(c => (object)value(n, c).ToString(CultureInfo.InvariantCulture))).ToArray());
+            DBMethods.InsertNewDeviceToDB("D42", "Tank", new string[16], new string[16]);
+            DBMethods.monitorInsertDataToDatabase("D42", poll);
+        }
+
         [Fact]
         public void StoredDeviceSamples_GraphFromChosenDate_AndExportToCsv()
         {
             using (new TempAppData())
             using (MainForm form = new MainForm(false))
             {
-                // a device's samples as the live poll stores them: one a minute, channel c = n + c/4
-                DataTable poll = new DataTable();
-                poll.Columns.Add("Date", typeof(DateTime));
-                poll.Columns.Add("Trigger", typeof(string));
-                for (int c = 1; c < 17; c++) poll.Columns.Add("Channel" + c, typeof(string));
-                for (int n = 0; n < 30; n++)
-                    poll.Rows.Add(new object[] { t0.AddMinutes(n), "26" }.Concat(Enumerable.Range(1, 16).Select(c => (object)(n + c / 4m).ToString(CultureInfo.InvariantCulture))).ToArray());
-                DBMethods.InsertNewDeviceToDB("D42", "Tank", new string[16], new string[16]);
-                DBMethods.monitorInsertDataToDatabase("D42", poll);
+                StoreDeviceSamples((n, c) => n + c / 4m);
 
                 GraphRangeAndSettUC rangePage = OpenRangePage(form, "pnlOffline");
                 Assert.Equal("D42", Find<ComboBox>(rangePage, "cmbDataSource").SelectedItem);
@@ -106,6 +114,48 @@ namespace WorkBench.Tests
                 Assert.Equal("Index,Time Stamp," + string.Join(",", Enumerable.Range(1, 16)), lines[0]);
                 Assert.Equal("1,2021-03-07 14:15:09,10.25,10.5,10.75", string.Join(",", lines[1].Split(',').Take(5)));
                 Assert.StartsWith("20,2021-03-07 14:34:09,29.25,", lines[20]);
+            }
+        }
+
+        /// <summary>
+        /// The distribution tab: its sample count label, and one bar series with a bar (value, count)
+        /// for each value.
+        /// </summary>
+        static void AssertDistribution(DataViewerUC viewer, int total, params double[] countsOf0To2)
+        {
+            Assert.Equal("Total count: " + total, Find<System.Windows.Forms.Label>(viewer, "lblSamplesCount").Text);
+            ZedGraphControl zgcDist = (ZedGraphControl)typeof(DataViewerUC).GetField("zgcDist", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer);
+            CurveItem bars = Assert.IsType<BarItem>(zgcDist.GraphPane.CurveList.Single());
+            Assert.Equal(new[] { 0.0, 1, 2 }.Zip(countsOf0To2, (v, n) => v + ":" + n),
+                Enumerable.Range(0, bars.Points.Count).Select(i => bars.Points[i]).OrderBy(p => p.X).Select(p => p.X + ":" + p.Y));
+        }
+
+        [Fact]
+        public void Distribution_CountsTheSamplesOnView_WithOneBarPerValue_AlsoAfterARangeChange()
+        {
+            using (new TempAppData())
+            using (MainForm form = new MainForm(false))
+            {
+                StoreDeviceSamples((n, c) => n % 3);
+                DataViewerUC viewer = ViewData(form, OpenRangePage(form, "pnlOffline"));
+                Find<TabControl>(viewer, "tabControlForm1").SelectedIndex = 2;
+                AssertDistribution(viewer, 30, 10, 10, 10);
+
+                // the viewer's Data Range: samples 10..29 (OK pressed once the dialog is up)
+                using (Timer setRange = new Timer { Interval = 50 })
+                {
+                    setRange.Tick += (s, e) =>
+                    {
+                        Form range = Application.OpenForms.OfType<WorkBench.Forms.FormContainer>().FirstOrDefault();
+                        if (range == null || !range.Visible) return;
+                        setRange.Stop();
+                        Find<DateTimePicker>(range, "dtpFromDate").Value = Find<DateTimePicker>(range, "dtpFromTime").Value = t0.AddMinutes(10);
+                        Click(Find<Button>(range, "btnOK"));
+                    };
+                    setRange.Start();
+                    Click(Find<Panel>(viewer, "pnlDataRange"));
+                }
+                AssertDistribution(viewer, 20, 6, 7, 7);
             }
         }
 

@@ -672,6 +672,7 @@ namespace WorkBench.UserControls
             int max = 100000;
 
             int totalRows = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
+            this.visibleSamplesCount = totalRows;
 
             if (totalRows > max)
             {

@@ -674,6 +674,8 @@ namespace WorkBench.UserControls
 				LoadDGVpageFromDB( 1, cslt );
 
 				PerformGraphing();
+				// The open tab's labels (the distribution's count) show the new range.
+				tabControlForm1_SelectedIndexChanged( tabControlForm1, EventArgs.Empty );
 			}
 			if ( thisDVtype == DVtype.ONLINE ) timerPoll.Start();
 		}

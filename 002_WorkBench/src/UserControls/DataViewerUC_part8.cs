@@ -487,6 +487,7 @@ namespace WorkBench.UserControls
         /// </summary>
         private void graphDistribution(PointPairList tally_pointList)
         {
+            zgcDist.GraphPane.CurveList.Clear();
             BarItem myBar = zgcDist.GraphPane.AddBar(null, tally_pointList, Color.Red);
             myBar.Bar.Fill = fillDistBar;
 
