@@ -452,7 +452,7 @@ namespace WorkBench
                 {
                     if (!ComClasses.Config_ReadWrites.ChangeDisplayDuringProg(false))
                     {
-                        return false;
+                        return WriteFailed("The Merlin/Sentry display setting", "no register map in this program");
                     }
                 }
 
@@ -463,18 +463,18 @@ namespace WorkBench
                 {
                     if (!ComClasses.Config_ReadWrites.WriteAlteredPowerRegion_Zigbee(deviceInit, deviceAlt))
                     {
-                        return false;
+                        return WriteFailed("The Zigbee power region", "no register map in this program");
                     }
 
                     if (!ComClasses.Config_ReadWrites.WriteAlteredMesh_Zigbee(deviceInit, deviceAlt))
                     {
-                        return false;
+                        return WriteFailed("The Zigbee mesh", "no register map in this program");
                     }
 
                     if (deviceAlt.deviceType == ProductInfo.DeviceType.P2P_OUTPUT &&
                         !ComClasses.Config_ReadWrites.WriteAlteredP2PO_Delay(deviceInit, deviceAlt))
                     {
-                        return false;
+                        return WriteFailed("The P2P output delay", "no register map in this program");
                     }
                 }
 
@@ -488,7 +488,7 @@ namespace WorkBench
 
                         if (!deviceAlt.WriteDeviceName())
                         {
-                            return false;
+                            return WriteFailed("The device name");
                         }
                     }
 
@@ -500,7 +500,7 @@ namespace WorkBench
 
                         if (!ComClasses.Config_ReadWrites.WriteLoggingSetupToDevice(deviceInit, deviceAlt))
                         {
-                            return false;
+                            return WriteFailed("The logging interval");
                         }
                     }
 
@@ -517,7 +517,7 @@ namespace WorkBench
 
                         if (!ComClasses.Config_ReadWrites.SyncTime(true, dsi))
                         {
-                            return false;
+                            return WriteFailed("The clock and daylight saving setting");
                         }
                     }
 
@@ -529,7 +529,7 @@ namespace WorkBench
 
                         if (!ComClasses.Config_ReadWrites.WriteAlteredDI(deviceInit, deviceAlt))
                         {
-                            return false;
+                            return WriteFailed("A digital input's setting");
                         }
                     }
 
@@ -541,7 +541,7 @@ namespace WorkBench
 
                         if (!ComClasses.Config_ReadWrites.WriteAlteredTotalizers(deviceInit, deviceAlt))
                         {
-                            return false;
+                            return WriteFailed("A totaliser's setting");
                         }
                     }
 
@@ -553,7 +553,7 @@ namespace WorkBench
                         // set.
                         if (deviceAlt.genPortDataAltered && !deviceAlt.WritePortSetup(deviceInit))
                         {
-                            return false;
+                            return WriteFailed("The port setup");
                         }
                     }
 
@@ -563,7 +563,7 @@ namespace WorkBench
                         !ComClasses.Config_ReadWrites.SetAnalogSetup(deviceAlt.AOsetup)
                         )
                     {
-                        return false;
+                        return WriteFailed("The analog output setup");
                     }
                 }
 
@@ -580,7 +580,7 @@ namespace WorkBench
                     ushort[] regVal = null;
                     if (!TcpRtuWrap.ReadRegisterBlock(ref regVal, RegMaps.RegMap_Zen16.digitalInputsGlobalState, 1))
                     {
-                        return false;
+                        return WriteFailed("The digital input polarity", "its register could not be read");
                     }
                     var wordDI = regVal[0];
                     if (deviceAlt.digitalInputsActiveHigh)
@@ -595,7 +595,7 @@ namespace WorkBench
                         !TcpRtuWrap.WriteRegisterBlock(RegMaps.RegMap_Zen16.digitalInputsGlobalState, 1, new[] {wordDI})
                         )
                     {
-                        return false;
+                        return WriteFailed("The digital input polarity");
                     }
                 }
 
@@ -610,7 +610,7 @@ namespace WorkBench
                     // whatever instances this call leaves in the locals.
                     if (!ComClasses.Config_ReadWrites.WriteAlteredInputModules(ref deviceInit, ref deviceAlt))
                     {
-                        return false;
+                        return WriteFailed("An input's setting");
                     }
 
                     // These two writes run only after the module data has been written, and never
@@ -619,12 +619,12 @@ namespace WorkBench
                     {
                         if (!TcpRtuWrap.WriteSingleRegister(8223, 0))
                         {
-                            return false;
+                            return WriteFailed("The input module selection");
                         }
 
                         if (!TcpRtuWrap.WriteRegisterBlock(RegMaps.RegMap_Zen16.modules_SaveFlash, 1, new ushort[] {1}))
                         {
-                            return false;
+                            return WriteFailed("The input modules' save to flash");
                         }
                     }
                 }
@@ -639,7 +639,7 @@ namespace WorkBench
                     {
                         if (!ComClasses.Config_ReadWrites.WriteAlteredSP_MerlinSentry(deviceInit, deviceAlt))
                         {
-                            return false;
+                            return WriteFailed("The Merlin/Sentry setpoints", "no register map in this program");
                         }
                     }
 
@@ -648,7 +648,7 @@ namespace WorkBench
                     {
                         if (!ComClasses.Config_ReadWrites.WriteAlteredSP_Zigbee(deviceInit, deviceAlt))
                         {
-                            return false;
+                            return WriteFailed("The Zigbee setpoints", "no register map in this program");
                         }
                     }
 
@@ -661,13 +661,13 @@ namespace WorkBench
                             var indexInit = deviceInit.GetSPdataIndexUsingSPnum(spData.channel);
                             if (indexInit == -1)
                             {
-                                return false;
+                                return WriteFailed("Setpoint " + spData.channel, "it is not in the read copy");
                             }
                             var spDataInit = deviceInit.listSPdata[indexInit];
 
                             if (!ComClasses.Config_ReadWrites.WriteSetpoint_Zen16(spDataInit, spData, deviceInit))
                             {
-                                return false;
+                                return WriteFailed("Setpoint " + spData.channel);
                             }
                         }
                     }
@@ -682,7 +682,7 @@ namespace WorkBench
                     {
                         if (!ComClasses.Config_ReadWrites.WriteAO_MerlinSentry(deviceInit, deviceAlt))
                         {
-                            return false;
+                            return WriteFailed("The Merlin/Sentry analog output", "no register map in this program");
                         }
                     }
                 }
@@ -697,12 +697,12 @@ namespace WorkBench
                     var indexInAOlistInit = deviceInit.GetAODataIndexUsingChannelString(AOdataAlt.channel);
                     if (indexInAOlistInit == -1)
                     {
-                        return false;
+                        return WriteFailed("Analog output " + AOdataAlt.channel, "it is not in the read copy");
                     }
 
                     if (!AOdataAlt.WritePropertiesIfDifferentOrForced(deviceInit.listAOData[indexInAOlistInit].allProperties))
                     {
-                        return false;
+                        return WriteFailed("Analog output " + AOdataAlt.channel);
                     }
                 }
 
@@ -716,13 +716,13 @@ namespace WorkBench
                     var indexInInitRlyList = deviceInit.GetRelayDataIndexUsingChannelString(relay.channel);
                     if (indexInInitRlyList == -1)
                     {
-                        return false;
+                        return WriteFailed("Relay " + relay.channel, "it is not in the read copy");
                     }
                     if (
                         !relay.WritePropertiesIfDifferentOrForced(deviceInit.listRelayData[indexInInitRlyList].allProperties)
                         )
                     {
-                        return false;
+                        return WriteFailed("Relay " + relay.channel);
                     }
 
                     //--------Relay Logical OR's------
@@ -741,7 +741,7 @@ namespace WorkBench
                                 !TcpRtuWrap.WriteRegisterBlock(RegMaps.RegMap_Zen16.relayModule_LogicalORs + setpointMaskIndex, 1,
                                     new[] {regAlt}))
                             {
-                                return false;
+                                return WriteFailed("The setpoint mask of relay " + relay.channel);
                             }
                         }
                     }
@@ -754,7 +754,7 @@ namespace WorkBench
                 {
                     if (!TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.configChangedFlags, (ushort) flags.value))
                     {
-                        return false;
+                        return WriteFailed("The configuration-changed flags");
                     }
                 }
 
@@ -763,7 +763,7 @@ namespace WorkBench
 
                 if (!ComClasses.Config_ReadWrites.WriteFlashAndFinalize())
                 {
-                    return false;
+                    return WriteFailed("The save to flash");
                 }
 
                 //---------revert display to normal------------
@@ -773,7 +773,7 @@ namespace WorkBench
                     // This is reached only when every earlier step succeeded.
                     if (!ComClasses.Config_ReadWrites.ChangeDisplayDuringProg(true))
                     {
-                        return false;
+                        return WriteFailed("The Merlin/Sentry display setting", "no register map in this program");
                     }
                 }
             }
@@ -802,6 +802,13 @@ namespace WorkBench
             return true;
         }
 
+        /// <summary>A config write step failed: err says which and why, for the caller's message.</summary>
+        private bool WriteFailed(string what, string why = "the meter did not answer or refused it")
+        {
+            err = what + " was not written: " + why + ".";
+            return false;
+        }
+
         private bool WorkBenchFullRead()
         {
             // Statix.device is rebuilt from its own stampProductInfo, so the full read starts from
@@ -818,6 +825,8 @@ namespace WorkBench
         private void bwGeneric_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The dialog closes whatever the outcome. The caller reads success and err.
+            if (e.Error != null)
+                err = e.Error.Message;
             Close();
         }
 

@@ -127,9 +127,10 @@ namespace WorkBench.ComClasses
                    TcpRtuWrap.WriteRegisterBlock(RegMap_Zen16.dls_StartTime, 2, new ushort[] { dsi.startTimeInMinutes, dsi.endTimeInMinutes });
         }
 
+        /// <summary>AOsetup is a prefix character and three octal digits (Helper.EncodeOctalString); the digits are written.</summary>
         public static bool SetAnalogSetup(string AOsetup)
         {
-            return TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.analogSetup, Convert.ToUInt16(AOsetup, 8));
+            return TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.analogSetup, Convert.ToUInt16(AOsetup.Substring(1, 3), 8));
         }
 
         public static bool WriteAlteredDI(Device init, Device alt)

@@ -460,6 +460,37 @@ namespace WorkBench.DataClasses
             return true;
         }
 
+        /// <summary>
+        /// After a successful write the device holds what alt, its edited copy, held: this read
+        /// copy takes alt's own settings the write sends and a copy of each channel alt holds, so
+        /// the next write compares the next edits with what was written.
+        /// </summary>
+        public void TakeWritten(Device alt)
+        {
+            devName = alt.devName;
+            AOsetup = alt.AOsetup;
+            loggingInterval = alt.loggingInterval;
+            daylightSavingsEnabled = alt.daylightSavingsEnabled;
+            digitalInputsActiveHigh = alt.digitalInputsActiveHigh;
+            arrusSetpointLogicalORs = (ushort[])alt.arrusSetpointLogicalORs.Clone();
+            TakeWritten(listIMdata, alt.listIMdata, im => new IMDataClass(im, this));
+            TakeWritten(listDIdata, alt.listDIdata, di => new DIDataClass(di, this));
+            TakeWritten(listTotData, alt.listTotData, tot => new TotDataClass(tot, this));
+            TakeWritten(listSPdata, alt.listSPdata, sp => new SPDataClass(sp, this));
+            TakeWritten(listAOData, alt.listAOData, ao => new AODataClass(ao, this));
+            TakeWritten(listRelayData, alt.listRelayData, relay => new Relay(relay, this));
+        }
+
+        private static void TakeWritten<T>(List<T> read, List<T> written, Func<T, T> copy) where T : BaseChannelDataClass
+        {
+            foreach (T channel in written)
+            {
+                int index = IndexOfChannel(read, channel.channel);
+                if (index != -1)
+                    read[index] = copy(channel);
+            }
+        }
+
         #endregion
 
         #region configuration files

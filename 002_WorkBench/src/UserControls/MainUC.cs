@@ -222,7 +222,11 @@ namespace WorkBench.UserControls
             {
                 write.ShowDialog(this);
                 if (write.success)
+                {
                     btnApply.Visible = false;
+                    // What was written is what the device now holds: the next write compares with it.
+                    Statix.device.TakeWritten(Statix.deviceAlt);
+                }
                 else
                     MyMessageBox.Show("Unable to write the configuration. " + write.err, MyMessageBox.Icons.CROSS);
             }
