@@ -805,7 +805,7 @@ namespace WorkBench
         /// <summary>A config write step failed: err says which and why, for the caller's message.</summary>
         private bool WriteFailed(string what, string why = "the meter did not answer or refused it")
         {
-            err = what + " was not written: " + why + ".";
+            err = what + " was not written:\n" + why + ".";
             return false;
         }
 

@@ -228,7 +228,7 @@ namespace WorkBench.UserControls
                     Statix.device.TakeWritten(Statix.deviceAlt);
                 }
                 else
-                    MyMessageBox.Show("Unable to write the configuration. " + write.err, MyMessageBox.Icons.CROSS);
+                    MyMessageBox.Show("Unable to write the configuration.\n" + write.err, MyMessageBox.Icons.CROSS);
             }
         }
 
