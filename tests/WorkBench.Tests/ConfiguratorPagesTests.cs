@@ -15,13 +15,13 @@ using Xunit;
 namespace WorkBench.Tests
 {
     /// <summary>
-    /// A stand-in Zen logger ("Tank farm", analog setup 012, daylight saving on) with every
-    /// register up to 32767, so writes anywhere land.
+    /// A stand-in Zen logger ("Tank farm", analog setup 012, daylight saving on, input 1 at two
+    /// decimals) with every register up to 32767, so writes anywhere land.
     /// </summary>
     public class PagesMeter : MeterLink
     {
         public PagesMeter() : base("0..32767 0\n540 57920 1\n16564 \"A16\"\n20000 \"1:ZEN-LOG:HV:ETH\"\n" +
-                                   "20016 \"Tank farm\"\n20024 10\n8530 3\n20100 \"Level\"\n")
+                                   "20016 \"Tank farm\"\n20024 10\n8530 3\n20100 \"Level\"\n8320 2\n")
         {
         }
     }
@@ -114,17 +114,24 @@ namespace WorkBench.Tests
 
         /// <summary>
         /// Clicks Apply; returns the meter's registers after and which of them the write changed,
-        /// besides the modules' save-to-flash trigger every write sets.
+        /// besides the modules' save-to-flash trigger every write of inputs sets.
         /// </summary>
         static ushort[] Apply(MainForm form, Button btnApply, out int[] changed)
         {
             ushort[] before = ReadAll();
             SynchronizationContext.SetSynchronizationContext(new FormContext(form));
-            Click(btnApply);
+            // a failed write's message box would wait for a click: it is closed, Apply stays shown
+            using (var timer = new System.Windows.Forms.Timer { Interval = 5000 })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.OfType<Define.UICommon.MyMessageBoxInstance>().ToList().ForEach(box => box.Close());
+                timer.Start();
+                Click(btnApply);
+            }
             Assert.False(btnApply.Visible);
             ushort[] after = ReadAll();
             int saveFlash = RegMaps.RegMap_Zen16.modules_SaveFlash;
-            Assert.Equal(1, after[saveFlash]);
+            if (Statix.deviceAlt.listIMdata.Count > 0)
+                Assert.Equal(1, after[saveFlash]);
             changed = Enumerable.Range(0, before.Length).Where(i => before[i] != after[i] && i != saveFlash).ToArray();
             return after;
         }
@@ -206,24 +213,33 @@ namespace WorkBench.Tests
             }
         }
 
+        /// <summary>
+        /// The stand-in as the connect page reads it, then MainUC's handler of its success; returns
+        /// MainUC, which opens the Inputs page.
+        /// </summary>
+        MainUC Connect(MainForm form)
+        {
+            MainUC mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
+            form.Show();
+            Application.DoEvents();
+
+            meter.Connect("TCP");
+            var stamp = new StampProductInfo();
+            Assert.True(ComClasses.Config_ReadWrites.TestForWorkBenchDevices(ref stamp));
+            Statix.device = new Device(stamp);
+            string err = "";
+            Assert.True(Statix.device.InitialRead(ref err), err);
+            typeof(MainUC).GetMethod("ConSett_SuccConnConfig", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(mainUC, new object[] { null, EventArgs.Empty });
+            return mainUC;
+        }
+
         [Fact]
         public void ConnectedDevice_ApplyWritesOnlyTheEdit_NotTheDevicesOwnSettings()
         {
             using (var form = new MainForm(false))
             {
-                MainUC mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
-                form.Show();
-                Application.DoEvents();
-
-                // the device as the connect page reads it, then MainUC's handler of its success
-                meter.Connect("TCP");
-                var stamp = new StampProductInfo();
-                Assert.True(ComClasses.Config_ReadWrites.TestForWorkBenchDevices(ref stamp));
-                Statix.device = new Device(stamp);
-                string err = "";
-                Assert.True(Statix.device.InitialRead(ref err), err);
-                typeof(MainUC).GetMethod("ConSett_SuccConnConfig", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(mainUC, new object[] { null, EventArgs.Empty });
+                MainUC mainUC = Connect(form);
 
                 Assert.True(Find<Label>(mainUC, "navREMOTEIO").Visible);
                 InputsUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
@@ -233,6 +249,55 @@ namespace WorkBench.Tests
                 Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
                 int name1 = RegMaps.RegMap_Zen16.inputNames;
                 Assert.Equal(new[] { name1, name1 + 1, name1 + 2 }, changed);
+            }
+        }
+
+        [Fact]
+        public void Retransmission_FixedInputSource_ApplyWritesSetupNameSourceAndScaling()
+        {
+            using (var form = new MainForm(false))
+            {
+                MainUC mainUC = Connect(form);
+                Click(Find<Label>(mainUC, "navRETRANS"));
+                RetransmissionUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<RetransmissionUC>().Single(c => c.Visible);
+                Assert.Equal("A", page.selChannel);
+
+                Find<ComboBox>(page, "cmbAOmode").SelectedIndex = 0;          // Fixed Input Source
+                Find<TextBox>(page, "txtName").Text = "Out A";
+                Find<ComboBox>(page, "cmbInputSource").SelectedIndex = 1;     // Input 1, two decimals
+                Find<NumericUpDown>(page, "numAO_InputZero").Value = 5.00m;
+                Find<NumericUpDown>(page, "numAO_InputFull").Value = 100.00m;
+
+                ushort[] after = Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
+                int setup = RegMaps.RegMap_Zen16.analogSetup, name = RegMaps.RegMap_Zen16.aoNames;
+                int source = RegMaps.RegMap_Zen16.aoSources, zero = RegMaps.RegMap_Zen16.aoZeroFixed, full = RegMaps.RegMap_Zen16.aoFullFixed;
+                Assert.Equal(new[] { setup, name, name + 1, name + 2, source, zero, full }, changed);
+                // setup 010 (octal): fixed input; the source is input 1's register
+                Assert.Equal(new[] { 8, 645, 500, 10000 }, new int[] { after[setup], after[source], after[zero], after[full] });
+            }
+        }
+
+        [Fact]
+        public void Apply_ThereAndBack_TheSecondApplyLandsToo()
+        {
+            using (var form = new MainForm(false))
+            {
+                MainUC mainUC = Connect(form);
+                InputsUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
+                Button btnApply = Find<Button>(mainUC, "btnApply");
+                TextBox txtName = Find<TextBox>(page, "txtChanName");
+                string first = txtName.Text;
+
+                txtName.Text = "Tank1";
+                Apply(form, btnApply, out int[] changed);
+                txtName.Text = first;
+                Apply(form, btnApply, out changed);
+
+                // the name back as it was read: not skipped as unchanged against the first read
+                Assert.NotEmpty(changed);
+                string text = "";
+                Assert.True(TcpRtuWrap.ReadTextRegisters(RegMaps.RegMap_Zen16.inputNames, 7, ref text));
+                Assert.Equal(first, text.TrimEnd('\0'));
             }
         }
 
