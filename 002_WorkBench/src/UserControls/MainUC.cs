@@ -239,11 +239,13 @@ namespace WorkBench.UserControls
                 if (write.success)
                 {
                     btnApply.Visible = false;
+                    // What was written is what the device now holds: the next write compares with it.
+                    Statix.device.TakeWritten(Statix.deviceAlt);
                     if (modemHost != null)
                         modemHost.AltWritten();
                 }
                 else
-                    MyMessageBox.Show("Unable to write the configuration. " + write.err, MyMessageBox.Icons.CROSS);
+                    MyMessageBox.Show("Unable to write the configuration.\n" + write.err, MyMessageBox.Icons.CROSS);
             }
         }
 
