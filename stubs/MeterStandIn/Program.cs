@@ -18,6 +18,11 @@
 //   logchan SRCREG TYPE FORMAT      one data-log channel: TYPE U8 S8 U16 S16 U32 S32 F32 U24 S24,
 //                                   FORMAT the display format as its octal digits (e.g. 002)
 //   logrec TRIGGER YYYY-MM-DD HH:MM:SS.hh V1 V2 ...   one data-log record, a value per logchan
+//   modules SELECT FIRST..LAST      registers FIRST-LAST are a window onto the module register SELECT
+//                                   holds (as a Zen's input module window, 8223 and 3072-3399): each
+//                                   module number but 0 has its own copy, made from the plain
+//                                   registers when the module is first written; 0 shows the plain
+//                                   ones. Lines after it that set SELECT fill that module's copy.
 // With logchan lines the data-log stream registers answer reads: 16550 the info block (length,
 // sample size, firmware, 0, time format, then 5 bytes a channel: source register, type code, format,
 // 0); 16552 the record at the read pointer RP, then RP moves on; 16548 the record at the reverse
@@ -48,6 +53,8 @@ namespace MeterStandIn
         static readonly List<byte[]> records = new List<byte[]>();
         static byte[] infoBlock;
         static byte station = 1;
+        static int moduleSelect = -1, windowFirst, windowLast;
+        static readonly Dictionary<int, ushort[]> modules = new Dictionary<int, ushort[]>();
 
         static int Main(string[] args)
         {
@@ -117,6 +124,13 @@ namespace MeterStandIn
                     descriptors.AddRange(new[] { (byte)(src >> 8), (byte)src, TypeCode(f[2]), Convert.ToByte(f[3], 8), (byte)0 });
                 }
                 else if (f[0] == "logrec") recordLines.Add(f);
+                else if (f[0] == "modules")
+                {
+                    moduleSelect = ParseInt(f[1]);
+                    string[] window = f[2].Split(new[] { ".." }, StringSplitOptions.None);
+                    windowFirst = ParseInt(window[0]);
+                    windowLast = ParseInt(window[1]);
+                }
                 else if (f[0].Contains(".."))
                 {
                     string[] range = f[0].Split(new[] { ".." }, StringSplitOptions.None);
@@ -193,8 +207,26 @@ namespace MeterStandIn
 
         static void Set(int addr, int value)
         {
-            regs[addr] = (ushort)value;
+            Reg(addr, true) = (ushort)value;
             named[addr] = true;
+        }
+
+        /// <summary>The register at addr: in a module window, the selected module's copy (made on its first write).</summary>
+        static ref ushort Reg(int addr, bool write)
+        {
+            int module = moduleSelect < 0 ? 0 : regs[moduleSelect];
+            if (module == 0 || addr < windowFirst || addr > windowLast)
+                return ref regs[addr];
+            ushort[] copy;
+            if (!modules.TryGetValue(module, out copy))
+            {
+                if (!write)
+                    return ref regs[addr];
+                copy = new ushort[windowLast - windowFirst + 1];
+                Array.Copy(regs, windowFirst, copy, 0, copy.Length);
+                modules[module] = copy;
+            }
+            return ref copy[addr - windowFirst];
         }
 
         static void SetU32(int addr, int value)
@@ -226,19 +258,19 @@ namespace MeterStandIn
                         return Read(3, a, n);
                     case 6:
                         if (!Named(a, 1)) return Exception(6, 2);
-                        regs[a] = (ushort)n;
+                        Reg(a, true) = (ushort)n;
                         return pdu;
                     case 16:
                         if (n < 1 || n > 123 || pdu.Length < 6 || pdu[5] != 2 * n || pdu.Length < 6 + 2 * n) return Exception(16, 3);
                         if (!Named(a, n)) return Exception(16, 2);
-                        for (int i = 0; i < n; i++) regs[a + i] = Word(pdu, 6 + 2 * i);
+                        for (int i = 0; i < n; i++) Reg(a + i, true) = Word(pdu, 6 + 2 * i);
                         return new byte[] { 16, pdu[1], pdu[2], pdu[3], pdu[4] };
                     case 23:
                         // the write goes first, then the read
                         int wa = pdu.Length >= 10 ? Word(pdu, 5) : 0, wn = pdu.Length >= 10 ? Word(pdu, 7) : 0;
                         if (n < 1 || n > 125 || wn < 1 || wn > 121 || pdu.Length < 10 + 2 * wn || pdu[9] != 2 * wn) return Exception(23, 3);
                         if (!Named(wa, wn) || !Readable(a, n)) return Exception(23, 2);
-                        for (int i = 0; i < wn; i++) regs[wa + i] = Word(pdu, 10 + 2 * i);
+                        for (int i = 0; i < wn; i++) Reg(wa + i, true) = Word(pdu, 10 + 2 * i);
                         return Read(23, a, n);
                     default:
                         return Exception(pdu[0], 1);
@@ -258,7 +290,7 @@ namespace MeterStandIn
             if (stream != null)
                 Array.Copy(stream, 0, reply, 2, Math.Min(stream.Length, 2 * n));
             else
-                for (int i = 0; i < n; i++) { reply[2 + 2 * i] = (byte)(regs[a + i] >> 8); reply[3 + 2 * i] = (byte)regs[a + i]; }
+                for (int i = 0; i < n; i++) { ushort r = Reg(a + i, false); reply[2 + 2 * i] = (byte)(r >> 8); reply[3 + 2 * i] = (byte)r; }
             return reply;
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Define.ModbusMaster;
 using Define.ProductInfo;
 using Define.Utilities;
@@ -190,8 +191,10 @@ namespace WorkBench.ComClasses
 
         /// <summary>
         /// Name, units, decimal places and, through the input module window (8223 = module), the
-        /// output clamps, sensor error value and output offset adjustment of each edited input.
-        /// ReadWriteStatus deselects the window and has the modules save to flash afterwards.
+        /// output clamps, sensor error value, output offset adjustment and linearisation table of
+        /// each edited input; then its settings in RegMap_Zen16's own layout (inputSettings), each
+        /// run of registers that changed, and a counter reset asked for. ReadWriteStatus deselects
+        /// the window and has the modules save to flash afterwards.
         /// </summary>
         public static bool WriteAlteredInputModules(ref Device init, ref Device alt)
         {
@@ -221,6 +224,36 @@ namespace WorkBench.ComClasses
                     selected = true;
                     if (!TcpRtuWrap.WriteSingleRegister(regs[i], unchecked((ushort)values[i])))
                         return false;
+                }
+                if (im.listLinTable.Count == 64 && !im.listLinTable.SequenceEqual(imInit.listLinTable))
+                {
+                    if (!selected && !TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, (ushort)ch))
+                        return false;
+                    if (!TcpRtuWrap.WriteRegisterBlock(IMDataClass.linTableRegister, 64, im.listLinTable.ConvertAll(v => unchecked((ushort)v)).ToArray()))
+                        return false;
+                }
+
+                ushort[] settings = im.EncodeSettings(), initSettings = imInit.EncodeSettings();
+                for (int i = 0; i < settings.Length; )
+                {
+                    if (settings[i] == initSettings[i])
+                    {
+                        i++;
+                        continue;
+                    }
+                    int first = i;
+                    while (i < settings.Length && settings[i] != initSettings[i])
+                        i++;
+                    ushort[] run = new ushort[i - first];
+                    Array.Copy(settings, first, run, 0, run.Length);
+                    if (!TcpRtuWrap.WriteRegisterBlock(im.SettingsRegister(first), run.Length, run))
+                        return false;
+                }
+                if (im.resetPending)
+                {
+                    if (!TcpRtuWrap.WriteRegisterBlock(im.SettingsRegister(RegMap_Zen16.im_resetValue), 2, MyConvert.S32_to_TwoU16s(im.resetValue)))
+                        return false;
+                    im.resetPending = false;
                 }
             }
             return true;

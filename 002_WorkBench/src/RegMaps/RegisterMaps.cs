@@ -225,5 +225,36 @@ namespace WorkBench.RegMaps
         public static int aoFullFixed = 20812;
         public static int aoModuleScalar = 20816;       // float, two registers a module output
         public static int aoModuleOffset = 20848;       // two registers a module output
+
+        // Input settings the input page edits and the rest of the program gives no register or
+        // encoding for (sensor type and range, which Setup1/Setup2 hold undecoded, among them):
+        // a block of inputSettingsRegs registers an input, input n's at inputSettings +
+        // (n - 1) * inputSettingsRegs; the im_ fields are offsets in the block. One register a
+        // value (an enum as its number, a bool as 0/1); int and float values two registers, low
+        // word first.
+        public static int inputSettings = 21000;        // 16 inputs: 21000-21639
+        public static int inputSettingsRegs = 40;
+        public static int im_sensorType = 0;
+        public static int im_sensorRange = 1;
+        public static int im_filterTime = 2;            // seconds
+        public static int im_mainsV = 3;                // volts, for current sensors shown as power
+        public static int im_scaleOffsetType = 4;
+        public static int im_scalar = 5;                // float
+        public static int im_offset = 7;
+        public static int im_zeroPt1_In = 9;            // the scaling's zero and span points
+        public static int im_zeroPt1_Out = 11;
+        public static int im_spanPt2_In = 13;
+        public static int im_spanPt2_Out = 15;
+        public static int im_kFactor = 17;              // float: flow K-factor or RPM pulses a revolution
+        public static int im_flowRateUnits = 19;
+        public static int im_linTableActive = 20;
+        public static int im_tempScaleIsCelcius = 21;
+        public static int im_outputMode = 22;
+        public static int im_outputZeroIn = 23;
+        public static int im_outputFullIn = 25;
+        public static int im_outputZeroOut = 27;
+        public static int im_outputFullOut = 29;
+        public static int im_settingsRegs = 31;         // the settings above: read, and written where changed
+        public static int im_resetValue = 31;           // a counter's reset value, written when a reset is asked for
     }
 }

@@ -307,7 +307,9 @@ namespace WorkBench.UserControls.Configurator
 
         if (Statix.device.isZen)
         {
-          numMainsV_IM.Value = (decimal)imData.mainsV;
+          // A value outside the control's range (0 from an unset register) shows as the nearest
+          // end instead of throwing.
+          Define.Utilities.UIHelper.AssignValueAsMinMaxIfOutOfBounds(ref numMainsV_IM, (decimal)imData.mainsV);
         }
 
         if (Statix.device.isMerlinSentry                              ||

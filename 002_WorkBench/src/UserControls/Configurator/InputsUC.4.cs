@@ -61,6 +61,9 @@ namespace WorkBench.UserControls.Configurator
         private const int clampingCollapsedHeight = 22;
         private int clampingExpandedHeight;
 
+        // The scaling editor, shown under the scaling panel while open.
+        private ScalingOffsetUC scalingOffsetUC = new ScalingOffsetUC();
+
         public InputsUC()
         {
             InitializeComponent();
@@ -80,11 +83,11 @@ namespace WorkBench.UserControls.Configurator
             clampingExpandedHeight = pnlClamping.Height;
             pnlClamping.Height = clampingCollapsedHeight;
 
-            // No editor for custom scaling, linearisation tables, live traces or counter resets
-            // is in the program.
-            pnlEditScaling.Visible = false;
-            pnlEditLin.Visible = false;
+            // The scaling editor shows (in pnlScalingOffset_Content) once "Edit" is clicked. Its
+            // events are static: each page takes those of its own editor only.
             pnlScalingOffset_Content.Visible = false;
+            ScalingOffsetUC.DoneClicked += ScalingOffsetUC_DoneClicked;
+            Disposed += (s, e) => ScalingOffsetUC.DoneClicked -= ScalingOffsetUC_DoneClicked;
         }
 
         private void InputOutputUC_Load(object sender, EventArgs e)
@@ -218,7 +221,8 @@ namespace WorkBench.UserControls.Configurator
             else
                 imData.linTableActive = pnlLinEnabled.Tag != null && pnlLinEnabled.Tag.ToString() == "1";
 
-            if (dev.isZen)
+            // The mains voltage is shown, and kept, for current sensors only.
+            if (dev.isZen && imData.sensorType == SensorType.Current)
                 imData.mainsV = (int)numMainsV_IM.Value;
 
             // Display, tare and analog output of Merlin/Sentry and transmitters
@@ -550,6 +554,14 @@ namespace WorkBench.UserControls.Configurator
             {
                 inputPanels.Add(pnlCurrentValue);
                 inputPanels.Add(pnlChanName_IM);
+
+                // A counter's reset value, for the range the device has (not one not yet applied).
+                int devIndex = dev.GetIMdataIndexUsingChanNum(selChannel);
+                if (devIndex != -1 && IsCounter(dev.listIMdata[devIndex].sensorRange))
+                {
+                    inputPanels.Add(pnlResetVal_IM);
+                    Helper.SetupNumControlForDP(numResetValIMs, dev.listIMdata[devIndex].decimalPlaces, int.MinValue, int.MaxValue);
+                }
             }
             if (Statix.oemComp == Define.ProductInfo.OEM_Comp.IXTAVIA)
                 inputPanels.Add(pnlPurchaseRef_Ixtavia);
@@ -814,6 +826,8 @@ namespace WorkBench.UserControls.Configurator
         /// <summary>Stages the chosen scaling mode; a newly chosen mode starts from scalar 1, offset 0.</summary>
         private void cmbScalingOffsetMode_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // The editor is offered for custom and 2-point scaling, loaded settings too.
+            pnlEditScaling.Visible = cmbScalingOffsetMode.SelectedIndex > factoryScaleInd;
             if (isLoading)
                 return;
             StageScalingMode();
@@ -935,20 +949,104 @@ namespace WorkBench.UserControls.Configurator
             lblAOVal.Visible = lblAOValUnit.Visible = lblAOVal.Text != "";
         }
 
-        // Not laid out: the program has no editor for these (custom scaling, linearisation table,
-        // counter reset) and no live trace.
+        /// <summary>
+        /// Opens the scaling editor on the channel's most recent data under the scaling panel;
+        /// what it gives on its Apply is staged by ScalingOffsetUC_DoneClicked.
+        /// </summary>
         private void pnlEditScaling_Click(object sender, EventArgs e)
         {
+            ScrollToDivAndSelect(id_ScalingOffset);
+
+            // pending edits first, so the editor opens on the mode and range chosen
+            if (currentUIaltered)
+                SaveUItoDataClass();
+            IMDataClass imData = GetMostRecentIMData(selChannel);
+            if (imData == null || !scalingOffsetUC.LoadUI(imData))
+                return;
+
+            pnlScalingOffset_Content.Visible = true;
+            pnlScalingOffset_Content.Size = scalingOffsetUC.Size;
+            UIHelper.ShowUCinPanel(pnlScalingOffset_Content, scalingOffsetUC);
+            scalingOffsetUC.Location = new Point(0, 0);
+            pnlScalingOffset_Content.BringToFront();
+            pnlScalingOffset_Content.Location = new Point(pnlScalingOffsetControls.Left, pnlScalingOffsetControls.Top + pnlEditScaling.Bottom);
+
+            pnlEditScaling.BackgroundImage = Image.FromFile(Statix.filePath_Gen + "btn23_Edit_Dwn.png");
+            Helper.InvalidateAndRefreshControl(pnlEditScaling);
         }
 
+        /// <summary>The editor's Apply: its scaling is staged in the channel's copy in deviceAlt.</summary>
+        private void ScalingOffsetUC_DoneClicked(object sender, EventArgs e)
+        {
+            if (sender != scalingOffsetUC)
+                return;
+
+            IMDataClass imData = Statix.deviceAlt.listIMdata[GetAltIndex_AddIfItDoesntExist(selChannel)];
+            imData.scaleOffsetType = scalingOffsetUC.gScaleOffsetType;
+            scalingOffsetUC.GetScaleOffset(ref imData.scalar, ref imData.offset);
+            // Only these types carry more; the others keep their points or K-factor.
+            if (imData.scaleOffsetType == ScaleOffsetType.CUSTOM_SPAN || imData.scaleOffsetType == ScaleOffsetType.TWOPOINT_CUSTOM)
+            {
+                imData.zeroPt1_In = scalingOffsetUC.g_zeroPt1_In;
+                imData.spanPt2_In = scalingOffsetUC.g_spanPt2_In;
+                imData.zeroPt1_Out = scalingOffsetUC.g_zeroPt1_Out;
+                imData.spanPt2_Out = scalingOffsetUC.g_spanPt2_Out;
+            }
+            else if (imData.scaleOffsetType == ScaleOffsetType.CUSTOM_FLOWCOUNT || imData.scaleOffsetType == ScaleOffsetType.CUSTOM_RPM)
+            {
+                imData.flowCountRate_Kfactor_RPM = scalingOffsetUC.kFactorRPM;
+            }
+            else if (imData.scaleOffsetType == ScaleOffsetType.CUSTOM_FLOWRATE)
+            {
+                imData.flowCountRate_Kfactor_RPM = scalingOffsetUC.kFactorRPM;
+                imData.flowRate_outputUnits = scalingOffsetUC.flowRate_outputUnits;
+            }
+            lblScaling_IM.Text = imData.scalar.ToString();
+            lblOffset_IM.Text = imData.offset.ToString();
+
+            pnlScalingOffset_Content.Visible = false;
+            pnlEditScaling.BackgroundImage = Image.FromFile(Statix.filePath_Gen + "btn23_Edit.png");
+            Helper.InvalidateAndRefreshControl(pnlEditScaling);
+            ValueChanged();
+        }
+
+        /// <summary>
+        /// Opens the linearisation table on the channel's most recent table (the device's, read
+        /// by LinTable, when there is none); its OK stages the table in the channel's copy in
+        /// deviceAlt.
+        /// </summary>
         private void pnlEditLin_Click(object sender, EventArgs e)
         {
+            ScrollToDivAndSelect(id_Lin);
+            IMDataClass imData = GetMostRecentIMData(selChannel);
+            if (imData == null)
+                return;
+
+            using (LinTable linTable = imData.listLinTable.Count == 64 ? new LinTable(imData.listLinTable) : new LinTable(imData))
+            {
+                if (linTable.ShowDialog() == DialogResult.OK)
+                {
+                    IMDataClass altData = Statix.deviceAlt.listIMdata[GetAltIndex_AddIfItDoesntExist(selChannel)];
+                    altData.listLinTable = new List<short>(linTable.linData);
+                    ValueChanged();
+                }
+            }
         }
 
+        /// <summary>A pulse counter's reset: once confirmed, the value is staged and Apply sends it.</summary>
         private void btnResetVal_Click(object sender, EventArgs e)
         {
+            string value = numResetValIMs.Value.ToString("F" + numResetValIMs.DecimalPlaces);
+            if (MyMessageBox.Show("Are you sure you wish to reset the counter value to " + value + "?", MyMessageBox.Icons.EXCLAMATION, MyMessageBox.Buttons.YES_NO) == DialogResult.Yes)
+            {
+                IMDataClass imData = Statix.deviceAlt.listIMdata[GetAltIndex_AddIfItDoesntExist(selChannel)];
+                imData.resetPending = true;
+                imData.resetValue = (int)ToScaled(numResetValIMs.Value, numResetValIMs.DecimalPlaces);
+                ValueChanged();
+            }
         }
 
+        // Not laid out: the program has no live trace.
         private void pnlInputGraphButton_Click(object sender, EventArgs e)
         {
         }

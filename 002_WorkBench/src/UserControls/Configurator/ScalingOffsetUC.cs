@@ -51,6 +51,27 @@ namespace WorkBench.UserControls.Configurator
             }
         }
 
+        /// <summary>The editor for a new-generation input (the Inputs page): the same fields, taken from imData.</summary>
+        public bool LoadUI(IMDataClass imData)
+        {
+            return LoadUI(MeterType.ZEN16, new IMdataClass
+            {
+                chNum = imData.channelAsInt,
+                sensorType = imData.sensorType,
+                sensorRange = imData.sensorRange,
+                scaleOffsetType = imData.scaleOffsetType,
+                decimalPlaces = imData.decimalPlaces,
+                scalar = imData.scalar,
+                offset = imData.offset,
+                zeroPt1_In = imData.zeroPt1_In,
+                zeroPt1_Out = imData.zeroPt1_Out,
+                spanPt2_In = imData.spanPt2_In,
+                spanPt2_Out = imData.spanPt2_Out,
+                flowCountRate_Kfactor_RPM = imData.flowCountRate_Kfactor_RPM,
+                flowRate_outputUnits = imData.flowRate_outputUnits,
+            });
+        }
+
         public void GetScaleOffset(ref float scalar, ref int offset)
         {
             scalar = g_scaling;
