@@ -970,6 +970,11 @@ namespace WorkBench.UserControls.Configurator
             scalingOffsetUC.Location = new Point(0, 0);
             pnlScalingOffset_Content.BringToFront();
             pnlScalingOffset_Content.Location = new Point(pnlScalingOffsetControls.Left, pnlScalingOffsetControls.Top + pnlEditScaling.Bottom);
+            // the page grows to hold it, and the host's panel scrolls to it
+            Height = Math.Max(Height, pnlScalingOffset_Content.Bottom + 20);
+            ScrollableControl host = Parent as ScrollableControl;
+            if (host != null)
+                host.ScrollControlIntoView(pnlScalingOffset_Content);
 
             pnlEditScaling.BackgroundImage = Image.FromFile(Statix.filePath_Gen + "btn23_Edit_Dwn.png");
             Helper.InvalidateAndRefreshControl(pnlEditScaling);
@@ -1004,9 +1009,10 @@ namespace WorkBench.UserControls.Configurator
             lblScaling_IM.Text = imData.scalar.ToString();
             lblOffset_IM.Text = imData.offset.ToString();
 
-            pnlScalingOffset_Content.Visible = false;
             pnlEditScaling.BackgroundImage = Image.FromFile(Statix.filePath_Gen + "btn23_Edit.png");
             Helper.InvalidateAndRefreshControl(pnlEditScaling);
+            // the editor goes, the page takes its own size again
+            SetupModuleUIforMode();
             ValueChanged();
         }
 
