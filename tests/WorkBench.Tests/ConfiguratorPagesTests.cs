@@ -236,6 +236,87 @@ namespace WorkBench.Tests
             }
         }
 
+        /// <summary>
+        /// A connected Zen's input 1 edited on the Inputs page (mode and range, filter time,
+        /// linearisation switch, scaling and table through their editors), applied, then read again
+        /// by a new connection: the page shows what was written.
+        /// </summary>
+        [Fact]
+        public void ConnectedZen_InputSettings_AreWrittenByApply_AndShownAfterReconnect()
+        {
+            using (var form = new MainForm(false))
+            {
+                MainUC mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
+                form.Show();
+                Application.DoEvents();
+                Func<InputsUC> connect = () =>
+                {
+                    meter.Connect("TCP");
+                    var stamp = new StampProductInfo();
+                    Assert.True(ComClasses.Config_ReadWrites.TestForWorkBenchDevices(ref stamp));
+                    Statix.device = new Device(stamp);
+                    string err = "";
+                    Assert.True(Statix.device.InitialRead(ref err), err);
+                    typeof(MainUC).GetMethod("ConSett_SuccConnConfig", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(mainUC, new object[] { null, EventArgs.Empty });
+                    return Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
+                };
+                Action<Control, string> choose = (c, item) => ((ComboBox)c).SelectedIndex = ((ComboBox)c).Items.IndexOf(item);
+                int block = RegMaps.RegMap_Zen16.inputSettings;
+                try
+                {
+                    InputsUC page = connect();
+                    choose(Find<ComboBox>(page, "cmbInputMode"), "VDC");
+                    choose(Find<ComboBox>(page, "cmbInputRange"), "0-10V DC");
+                    Find<NumericUpDown>(page, "numFilterTime").Value = 5;
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(Find<Panel>(page, "pnlLinEnabled"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+
+                    // custom scaling, 1-10 V to 0-25
+                    choose(Find<ComboBox>(page, "cmbScalingOffsetMode"), "Custom Scaling/Offset");
+                    Click(Find<Panel>(page, "pnlEditScaling"));
+                    Find<NumericUpDown>(page, "numZeroIn").Value = 1;
+                    Find<NumericUpDown>(page, "numSpanOut").Value = 25;
+                    Find<Button>(page, "btnApply").PerformClick();
+
+                    // the table dialog (modal): row 2's output to 150
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
+                    {
+                        LinTable dialog = Application.OpenForms.OfType<LinTable>().FirstOrDefault();
+                        if (dialog == null || !dialog.Visible)
+                            return;
+                        timer.Stop();
+                        Find<DataGridView>(dialog, "dgvLinTable").Rows[1].Cells[2].Value = "150";
+                        Find<Button>(dialog, "btnOk").PerformClick();
+                    };
+                    timer.Start();
+                    Click(Find<Panel>(page, "pnlEditLin"));
+                    timer.Dispose();
+
+                    ushort[] after = Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
+                    Assert.Equal(new[] { 4, 15, 5 }, new int[] { after[block], after[block + 1], after[block + 2] });
+                    Assert.Equal(1, after[block + RegMaps.RegMap_Zen16.im_linTableActive]);
+                    Assert.Equal(150, after[IMDataClass.linTableRegister + 33]);
+
+                    page = connect();
+                    Assert.Equal("VDC", Find<ComboBox>(page, "cmbInputMode").Text);
+                    Assert.Equal("0-10V DC", Find<ComboBox>(page, "cmbInputRange").Text);
+                    Assert.Equal(5m, Find<NumericUpDown>(page, "numFilterTime").Value);
+                    Assert.Equal("1", Find<Panel>(page, "pnlLinEnabled").Tag);
+                    Assert.Equal("Custom Scaling/Offset", Find<ComboBox>(page, "cmbScalingOffsetMode").Text);
+                    IMDataClass input1 = Statix.device.listIMdata[0];
+                    Assert.Equal(new[] { 1000, 0, 10000, 25 }, new[] { input1.zeroPt1_In, input1.zeroPt1_Out, input1.spanPt2_In, input1.spanPt2_Out });
+                    Assert.Equal(150, input1.listLinTable[33]);
+                }
+                finally
+                {
+                    TcpRtuWrap.WriteRegisterBlock(block, 40, new ushort[40]);
+                    TcpRtuWrap.WriteRegisterBlock(IMDataClass.linTableRegister, 64, new ushort[64]);
+                }
+            }
+        }
+
         [Fact]
         public void Relay_SeveralSetpoints_AreStagedAsAnOrMask_AndApplyWritesSourceAndMask()
         {
