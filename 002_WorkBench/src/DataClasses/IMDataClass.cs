@@ -114,6 +114,8 @@ namespace WorkBench.DataClasses
             decimalPlaces = 2;
             limitOutMin = -32768;
             limitOutMax = 32767;
+            // a table of zeros, which the linearisation editor opens on
+            listLinTable = new List<short>(new short[64]);
         }
 
         /// <summary>
