@@ -298,7 +298,7 @@ namespace WorkBench.Tests
                     typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(Find<Panel>(page, "pnlLinEnabled"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
 
-                    // custom scaling, 1-10 V to 0-25
+                    // custom scaling, 1-10 V to 0-25.00 (input 1 has 2 decimals)
                     choose(Find<ComboBox>(page, "cmbScalingOffsetMode"), "Custom Scaling/Offset");
                     Click(Find<Panel>(page, "pnlEditScaling"));
                     Find<NumericUpDown>(page, "numZeroIn").Value = 1;
@@ -332,7 +332,7 @@ namespace WorkBench.Tests
                     Assert.Equal("1", Find<Panel>(page, "pnlLinEnabled").Tag);
                     Assert.Equal("Custom Scaling/Offset", Find<ComboBox>(page, "cmbScalingOffsetMode").Text);
                     IMDataClass input1 = Statix.device.listIMdata[0];
-                    Assert.Equal(new[] { 1000, 0, 10000, 25 }, new[] { input1.zeroPt1_In, input1.zeroPt1_Out, input1.spanPt2_In, input1.spanPt2_Out });
+                    Assert.Equal(new[] { 1000, 0, 10000, 2500 }, new[] { input1.zeroPt1_In, input1.zeroPt1_Out, input1.spanPt2_In, input1.spanPt2_Out });
                     Assert.Equal(150, input1.listLinTable[33]);
                 }
                 finally

@@ -13,11 +13,21 @@ namespace WorkBench.Tests
     /// stand-in Zen meter (ZenMeter's registers) into a ConfigDataContainer.
     /// </summary>
     [Collection("Meter")]
-    public class OldGenConfiguratorTests : IClassFixture<ZenMeter>
+    public class OldGenConfiguratorTests : IClassFixture<ZenMeter>, System.IDisposable
     {
         public OldGenConfiguratorTests(ZenMeter meter)
         {
             meter.Connect("TCP");
+        }
+
+        /// <summary>
+        /// Each InputOutputUC takes ScalingOffsetUC's static events for good; the pages of these
+        /// tests let go of them, so the next page's editor doesn't reach them.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (string name in new[] { "ValueChanged", "ControlsClicked", "DoneClicked" })
+                typeof(ScalingOffsetUC).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         static T Field<T>(object owner, string name)
