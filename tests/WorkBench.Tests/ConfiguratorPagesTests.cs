@@ -272,26 +272,13 @@ namespace WorkBench.Tests
         {
             using (var form = new MainForm(false))
             {
-                MainUC mainUC = Assert.IsType<MainUC>(Assert.Single(form.Controls.Cast<Control>()));
-                form.Show();
-                Application.DoEvents();
-                Func<InputsUC> connect = () =>
-                {
-                    meter.Connect("TCP");
-                    var stamp = new StampProductInfo();
-                    Assert.True(ComClasses.Config_ReadWrites.TestForWorkBenchDevices(ref stamp));
-                    Statix.device = new Device(stamp);
-                    string err = "";
-                    Assert.True(Statix.device.InitialRead(ref err), err);
-                    typeof(MainUC).GetMethod("ConSett_SuccConnConfig", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(mainUC, new object[] { null, EventArgs.Empty });
-                    return Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
-                };
+                MainUC mainUC = Connect(form);
+                Func<InputsUC> shown = () => Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
                 Action<Control, string> choose = (c, item) => ((ComboBox)c).SelectedIndex = ((ComboBox)c).Items.IndexOf(item);
                 int block = RegMaps.RegMap_Zen16.inputSettings;
                 try
                 {
-                    InputsUC page = connect();
+                    InputsUC page = shown();
                     choose(Find<ComboBox>(page, "cmbInputMode"), "VDC");
                     choose(Find<ComboBox>(page, "cmbInputRange"), "0-10V DC");
                     Find<NumericUpDown>(page, "numFilterTime").Value = 5;
@@ -325,7 +312,8 @@ namespace WorkBench.Tests
                     Assert.Equal(1, after[block + RegMaps.RegMap_Zen16.im_linTableActive]);
                     Assert.Equal(150, after[IMDataClass.linTableRegister + 33]);
 
-                    page = connect();
+                    ConnectDevice(mainUC, false);
+                    page = shown();
                     Assert.Equal("VDC", Find<ComboBox>(page, "cmbInputMode").Text);
                     Assert.Equal("0-10V DC", Find<ComboBox>(page, "cmbInputRange").Text);
                     Assert.Equal(5m, Find<NumericUpDown>(page, "numFilterTime").Value);
