@@ -151,6 +151,8 @@ namespace WorkBench.Tests
                     Assert.Equal("123456", Statix.device.serial);
                     Assert.Equal(DeviceType.ZEN_LOG, Statix.device.deviceType);
                     Assert.Equal("Tank farm", Statix.device.devName);
+                    // input 2's decimal places, which output B's page shows its zero and full by
+                    Assert.Equal(1, Statix.device.listIMdata[1].decimalPlaces);
                     Assert.Equal(DeviceType.ZEN_LOG, Statix.deviceAlt.deviceType);
                     Assert.NotSame(Statix.device, Statix.deviceAlt);
                     Assert.True(TcpRtuWrap.isConnected);

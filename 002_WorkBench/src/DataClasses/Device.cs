@@ -267,6 +267,25 @@ namespace WorkBench.DataClasses
                 return false;
             }
 
+            // The Retransmission page shows an output's zero and full by its source channel's
+            // decimal places, before that channel's own page has read them.
+            foreach (IMDataClass im in listIMdata)
+            {
+                if (!IMDataClass.ReadChannelDP(im.channelAsInt, ref im.decimalPlaces))
+                {
+                    err = "Unable to read the inputs' decimal places";
+                    return false;
+                }
+            }
+            foreach (DIDataClass di in listDIdata)
+            {
+                if (!DIDataClass.ReadDI_DP(di.channelAsInt, ref di.decimalPlaces))
+                {
+                    err = "Unable to read the digital inputs' decimal places";
+                    return false;
+                }
+            }
+
             if (!ReadGeneralSettings())
             {
                 err = "Unable to read the device settings";
