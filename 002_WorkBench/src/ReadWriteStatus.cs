@@ -769,7 +769,7 @@ namespace WorkBench
 
                 if (modemConfigAlt != null && !ComClasses.Config_ReadWrites.WriteModemConfig_Zen16(modemConfigAlt))
                 {
-                    return false;
+                    return WriteFailed("The modem settings");
                 }
 
                 //-------------flash & finalize-------------
