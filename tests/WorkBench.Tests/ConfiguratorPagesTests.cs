@@ -259,6 +259,8 @@ namespace WorkBench.Tests
                 Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
                 int name1 = RegMaps.RegMap_Zen16.inputNames;
                 Assert.Equal(new[] { name1, name1 + 1, name1 + 2 }, changed);
+                // the channel list shows the name written, without the tab opened again
+                Assert.Equal("1  (Tank 1)", Find<ComboBox>(mainUC, "cmbChannel").Text);
             }
         }
 
@@ -353,6 +355,34 @@ namespace WorkBench.Tests
                 Assert.Equal(new[] { setup, name, name + 1, name + 2, source, zero, full }, changed);
                 // setup 010 (octal): fixed input; the source is input 1's register
                 Assert.Equal(new[] { 8, 645, 500, 10000 }, new int[] { after[setup], after[source], after[zero], after[full] });
+            }
+        }
+
+        [Fact]
+        public void Retransmission_MultiplexerOnA_WritesBsSourceZero_WithBNeverOpened()
+        {
+            using (var form = new MainForm(false))
+            {
+                int source = RegMaps.RegMap_Zen16.aoSources;
+                meter.Connect("TCP");
+                Assert.True(TcpRtuWrap.WriteSingleRegister(source + 1, 647));     // B retransmits input 2
+                try
+                {
+                    MainUC mainUC = Connect(form);
+                    Click(Find<Label>(mainUC, "navRETRANS"));
+                    RetransmissionUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<RetransmissionUC>().Single(c => c.Visible);
+                    Assert.Equal("A", page.selChannel);
+                    Find<ComboBox>(page, "cmbAOmode").SelectedIndex = 2;          // Multiplexer
+
+                    ushort[] after = Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
+                    Assert.Contains(source + 1, changed);
+                    Assert.Equal(0, after[source + 1]);
+                }
+                finally
+                {
+                    TcpRtuWrap.WriteRegisterBlock(source, 2, new ushort[2]);
+                    TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.analogSetup, 10);
+                }
             }
         }
 

@@ -571,7 +571,8 @@ namespace WorkBench.DataClasses
 
         /// <summary>
         /// Index of the channel in this (edited) copy; a channel not yet edited is first copied
-        /// from init. -1 when init has no such channel either.
+        /// from init, which reads it from the device first where it has not been read. -1 when
+        /// init has no such channel either.
         /// </summary>
         public int GetIndexOfAO_AddIfItDoesntExist(string channel, Device init)
         {
@@ -581,6 +582,7 @@ namespace WorkBench.DataClasses
             int initIndex = init.GetAODataIndexUsingChannelString(channel);
             if (initIndex == -1)
                 return -1;
+            if (!init.listAOData[initIndex].hasBeenRead) init.listAOData[initIndex].ReadAllProperties();
             listAOData.Add(new AODataClass(init.listAOData[initIndex], this));
             return listAOData.Count - 1;
         }
@@ -593,6 +595,7 @@ namespace WorkBench.DataClasses
             int initIndex = init.GetRelayDataIndexUsingChannelString(channel);
             if (initIndex == -1)
                 return -1;
+            if (!init.listRelayData[initIndex].hasBeenRead) init.listRelayData[initIndex].ReadAllProperties();
             listRelayData.Add(new Relay(init.listRelayData[initIndex], this));
             return listRelayData.Count - 1;
         }

@@ -241,6 +241,7 @@ namespace WorkBench.UserControls
                     btnApply.Visible = false;
                     // What was written is what the device now holds: the next write compares with it.
                     Statix.device.TakeWritten(Statix.deviceAlt);
+                    ShowChannels(openTab, openPage);
                     if (modemHost != null)
                         modemHost.AltWritten();
                 }
