@@ -121,8 +121,13 @@ namespace WorkBench.Tests
             Assert.Equal(Math.Round((double)new XDate(LoggingZenMeter.t0.AddMinutes(last)), 6), Math.Round(points[points.Length - 1].X, 6));
         }
 
+        static T Field<T>(DataViewerUC viewer, string name)
+        {
+            return (T)typeof(DataViewerUC).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer);
+        }
+
         [Fact]
-        public void ConnectedLogger_DownloadsItsLogIntoTheDeviceTable_AndGraphsIt_EachTimeItIsViewed()
+        public void ConnectedLogger_DownloadsItsLogIntoTheDeviceTable_AndGraphsIt_EachTimeItIsViewed_PollingWhileOpen()
         {
             try
             {
@@ -142,15 +147,20 @@ namespace WorkBench.Tests
                     Assert.InRange(count, 14, 15);
                     AssertGraphed(viewer, 0, count - 1);
 
-                    // back to the data source, the connected logger again; the logger logs the rest meanwhile,
-                    // and the second view downloads those records too
+                    // back to the data source (the viewer left stops polling), the connected logger again; the
+                    // logger logs the rest meanwhile, and the second view downloads those records too
                     Click(viewer.Controls.Find("pnlDataSource", true).Single());
+                    Assert.False(Field<System.Windows.Forms.Timer>(viewer, "timerPoll").Enabled);
                     Click(Assert.IsType<DataSource_UC>(Page(form)).Controls.Find("pnlConnected", true).Single());
                     Assert.True(Define.ModbusMaster.TcpRtuWrap.WriteSingleRegister(488, 20));
                     viewer = ViewData(form);
                     int total = Stored().Rows.Count;
                     Assert.InRange(total, 19, 20);
                     AssertGraphed(viewer, count, total - 1);
+
+                    // Disconnect with the viewer open: it stops polling
+                    Click(form.Controls[0].Controls.Find("navDISCONNECT", true).Single());
+                    Assert.False(Field<System.Windows.Forms.Timer>(viewer, "timerPoll").Enabled);
                 }
             }
             finally

@@ -330,11 +330,13 @@ namespace WorkBench.UserControls
         }
 
         /// <summary>
-        /// Closes the link and forgets the device (connected or simulated); the configurator tabs
-        /// hide and the first tab opens.
+        /// Stops the open data viewer's polling, closes the link and forgets the device (connected
+        /// or simulated); the configurator tabs hide and the first tab opens.
         /// </summary>
         private void Disconnect()
         {
+            if (pages.TryGetValue(Tab.DATAVIEWER, out UserControl page) && page is DataViewerUC viewer)
+                viewer.PausePoll();
             TcpRtuWrap.CloseConnections();
             CloseDevicePages();
             Statix.device = new Device();
@@ -409,6 +411,9 @@ namespace WorkBench.UserControls
             UserControl previous;
             if (pages.TryGetValue(Tab.DATAVIEWER, out previous) && previous != page)
             {
+                // a viewer that is left stops polling, as its own buttons stop it before they hand over
+                if (previous is DataViewerUC viewer)
+                    viewer.PausePoll();
                 if (replacedDataViewerPage != null)
                     replacedDataViewerPage.Dispose();
                 replacedDataViewerPage = previous;
