@@ -121,13 +121,36 @@ namespace WorkBench.Tests
             Assert.Equal(Math.Round((double)new XDate(LoggingZenMeter.t0.AddMinutes(last)), 6), Math.Round(points[points.Length - 1].X, 6));
         }
 
+        /// <summary>Lets the viewer poll (its reads report back on the form's thread) until done() holds, 30 s at most.</summary>
+        static void PollUntil(MainForm form, Func<bool> done)
+        {
+            SynchronizationContext testContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new ConnectTests.FormContext(form));
+            try
+            {
+                for (DateTime deadline = DateTime.Now.AddSeconds(30); !done() && DateTime.Now < deadline; Thread.Sleep(20))
+                    Application.DoEvents();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(testContext);
+            }
+        }
+
         static T Field<T>(DataViewerUC viewer, string name)
         {
             return (T)typeof(DataViewerUC).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer);
         }
 
+        /// <summary>The values the distribution has a bar for, in order.</summary>
+        static double[] DistributionBars(DataViewerUC viewer)
+        {
+            CurveItem bars = Field<ZedGraphControl>(viewer, "zgcDist").GraphPane.CurveList.Single();
+            return Enumerable.Range(0, bars.Points.Count).Select(i => bars.Points[i].X).OrderBy(x => x).ToArray();
+        }
+
         [Fact]
-        public void ConnectedLogger_DownloadsItsLogIntoTheDeviceTable_AndGraphsIt_EachTimeItIsViewed_PollingWhileOpen()
+        public void ConnectedLogger_DownloadsItsLogIntoTheDeviceTable_GraphsIt_AndItsDistribution_EachTimeItIsViewed_PollingWhileOpen()
         {
             try
             {
@@ -147,6 +170,11 @@ namespace WorkBench.Tests
                     Assert.InRange(count, 14, 15);
                     AssertGraphed(viewer, 0, count - 1);
 
+                    // the poll reads the newest record; the distribution (input 1's) has a bar for it too
+                    PollUntil(form, () => Stored().Rows.Count == 15);
+                    count = 15;
+                    Assert.Equal(Enumerable.Range(0, count).Select(n => 10.0 * n + 1), DistributionBars(viewer));
+
                     // back to the data source (the viewer left stops polling), the connected logger again; the
                     // logger logs the rest meanwhile, and the second view downloads those records too
                     Click(viewer.Controls.Find("pnlDataSource", true).Single());
@@ -157,6 +185,17 @@ namespace WorkBench.Tests
                     int total = Stored().Rows.Count;
                     Assert.InRange(total, 19, 20);
                     AssertGraphed(viewer, count, total - 1);
+
+                    // a third view from the first record, its samples from the database: input 3's button
+                    // under the distribution shows input 3's bars
+                    Click(viewer.Controls.Find("pnlDataSource", true).Single());
+                    Click(Assert.IsType<DataSource_UC>(Page(form)).Controls.Find("pnlConnected", true).Single());
+                    Control rangePage = Page(form);
+                    ((DateTimePicker)rangePage.Controls.Find("dtpFromDate", true).Single()).Value = ((DateTimePicker)rangePage.Controls.Find("dtpFromTime", true).Single()).Value = LoggingZenMeter.t0;
+                    viewer = ViewData(form);
+                    total = Stored().Rows.Count;
+                    Click(viewer.Controls.Find("pnlDist3", true).Single());
+                    Assert.Equal(Enumerable.Range(0, total).Select(n => 10.0 * n + 3), DistributionBars(viewer));
 
                     // Disconnect with the viewer open: it stops polling
                     Click(form.Controls[0].Controls.Find("navDISCONNECT", true).Single());

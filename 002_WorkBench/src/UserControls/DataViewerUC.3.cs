@@ -53,6 +53,8 @@ namespace WorkBench.UserControls
 
 
                 }
+                // the new samples join the distribution's tally, which is drawn again below
+                PostBulkDistributionProcessing(DataLogHelper.arrRP_PPL);
 
                 ////then clear each pane of its curves
                 ClearAllGraphs();
@@ -107,6 +109,7 @@ namespace WorkBench.UserControls
                         cilsubs[i] = listSubZGCs[i].GraphPane.AddCurve(null, arrPPL_16Ch_Indv[chInd], subgraphLineColor, SymbolType.Default);
                     }
                 }
+                graphDistribution(g_distTallyPPL);
 
                 //now get the MAX Y min-max scale values for the new values added to the PPLs
                 //and store the values in their arrays

@@ -468,33 +468,14 @@ namespace WorkBench.UserControls
                     // chosen.
                     pnl.BackgroundImage = Image.FromFile(Statix.appDir + @"Img/input" + intPnlIndx + @"_dwn.png");
                     for (int i = 0; i < 16; i++) Helper.InvalidateAndRefreshControl(arrPnlDistChanRef[i]);
-                    if (thisDVtype == DVtype.ONLINE)
-                    {
-                        if (synchronizedWithDevice && CancelGraphingBWandWaitForExit())
-                        {
-                            reprocessDist = isDistBtnEvent = true;
-                            bwGraphProcessing.RunWorkerAsync();
-                        }
-                        else
-                        {
-                            reprocessDist = isDistBtnEvent = true;
-                            List<double> list = new List<double>();
-                            double[] dataFullRes = new double[list.Count];
-                            for (int i = 0; i < list.Count; i++) dataFullRes[i] = list[i];
-                            DistributionProcessing(ref g_distTallyPPL, dataFullRes);
-                            UpdateGraphing(true);
-                        }
-                    }
-                    else
-                    {
-                        // Old curves are cleared before the tally is rebuilt from the database, so
-                        // the chart never shows two distributions.
-                        zgcDist.GraphPane.CurveList.Clear();
-                        DistributionProcessing_DB(ref g_distTallyPPL);
-                        graphDistribution(g_distTallyPPL);
-                        SetAxisToDefault(zgcDist.GraphPane.XAxis);
-                        SetAxisToDefault(zgcDist.GraphPane.YAxis);
-                    }
+                    // Old curves are cleared before the tally is rebuilt from the database, so
+                    // the chart never shows two distributions. The temp table holds the samples
+                    // every view shows, an online view's polled ones too.
+                    zgcDist.GraphPane.CurveList.Clear();
+                    DistributionProcessing_DB(ref g_distTallyPPL);
+                    graphDistribution(g_distTallyPPL);
+                    SetAxisToDefault(zgcDist.GraphPane.XAxis);
+                    SetAxisToDefault(zgcDist.GraphPane.YAxis);
                     RefreshDistGraph();
                     Cursor = Cursors.Default;
                 }
