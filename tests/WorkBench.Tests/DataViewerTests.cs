@@ -44,15 +44,20 @@ namespace WorkBench.Tests
         }
 
         /// <summary>
-        /// Opens the Data Viewer entry, picks the source kind and returns the range page.
+        /// Opens the Data Viewer entry, picks the source kind and returns the page shown then.
         /// </summary>
-        static GraphRangeAndSettUC OpenRangePage(MainForm form, string sourceTile)
+        static Control OpenSource(MainForm form, string sourceTile)
         {
             MainUC mainUC = (MainUC)form.Controls[0];
             form.Show();
             Click(mainUC.Controls.Find("navDATAVIEWER", true).Single());
             Click(Find<Panel>(Assert.IsType<DataSource_UC>(Page(mainUC)), sourceTile));
-            return Assert.IsType<GraphRangeAndSettUC>(Page(mainUC));
+            return Page(mainUC);
+        }
+
+        static GraphRangeAndSettUC OpenRangePage(MainForm form, string sourceTile)
+        {
+            return Assert.IsType<GraphRangeAndSettUC>(OpenSource(form, sourceTile));
         }
 
         static DataViewerUC ViewData(MainForm form, GraphRangeAndSettUC rangePage)
@@ -195,9 +200,9 @@ namespace WorkBench.Tests
 
         /// <summary>
         /// Imports the file through the SD card tile's dialog (modal: filled in and Import pressed
-        /// once it is up) and returns the range page that opens on it.
+        /// once it is up) and returns the page shown then.
         /// </summary>
-        static GraphRangeAndSettUC ImportSDFile(MainForm form, string sdFile)
+        static Control ImportSDFile(MainForm form, string sdFile)
         {
             using (Timer fillIn = new Timer())
             {
@@ -212,9 +217,9 @@ namespace WorkBench.Tests
                     Click(Find<Button>(parseSD, "btnImport"));
                 };
                 fillIn.Start();
-                GraphRangeAndSettUC rangePage = OpenRangePage(form, "pnlSDcard");
+                Control page = OpenSource(form, "pnlSDcard");
                 File.Delete(sdFile);
-                return rangePage;
+                return page;
             }
         }
 
@@ -224,7 +229,7 @@ namespace WorkBench.Tests
             using (new TempAppData())
             using (MainForm form = new MainForm(false))
             {
-                GraphRangeAndSettUC rangePage = ImportSDFile(form, WriteSDFile(12));
+                GraphRangeAndSettUC rangePage = Assert.IsType<GraphRangeAndSettUC>(ImportSDFile(form, WriteSDFile(12)));
 
                 Assert.Equal("77", Statix.devSerial);
                 Assert.Equal("card_1", Find<ComboBox>(rangePage, "cmbDataSource").SelectedItem);
@@ -243,9 +248,33 @@ namespace WorkBench.Tests
             using (new TempAppData())
             using (MainForm form = new MainForm(false))
             {
-                GraphRangeAndSettUC rangePage = ImportSDFile(form, WriteSDFile(0));
+                GraphRangeAndSettUC rangePage = Assert.IsType<GraphRangeAndSettUC>(ImportSDFile(form, WriteSDFile(0)));
                 Assert.Equal("card_1", Find<ComboBox>(rangePage, "cmbDataSource").SelectedItem);
                 Assert.Equal("0", Find<System.Windows.Forms.Label>(rangePage, "lblSampleCount").Text);
+            }
+        }
+
+        [Fact]
+        public void SDCardFileParseSDCannotRead_IsNotImported_AndTheUserIsToldSo()
+        {
+            using (new TempAppData())
+            using (MainForm form = new MainForm(false))
+            using (Timer answer = new Timer { Interval = 50 })
+            {
+                string message = null;
+                answer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.OfType<Define.UICommon.MyMessageBoxInstance>().FirstOrDefault();
+                    if (box == null || !box.Visible) return;
+                    message = Find<System.Windows.Forms.Label>(box, "lblMessage1").Text;
+                    box.Close();
+                };
+                answer.Start();
+                string emptyFile = Path.Combine(Path.GetTempPath(), "dv-" + Guid.NewGuid().ToString("N") + ".BIN");
+                File.WriteAllBytes(emptyFile, new byte[0]);
+
+                Assert.IsType<DataSource_UC>(ImportSDFile(form, emptyFile));
+                Assert.StartsWith("The SD card file was not imported.", message);
             }
         }
     }

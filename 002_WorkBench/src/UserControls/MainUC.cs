@@ -440,8 +440,11 @@ namespace WorkBench.UserControls
         {
             using (ParseSD parseSD = new ParseSD())
             {
-                if (parseSD.ShowDialog() == DialogResult.OK)
+                DialogResult result = parseSD.ShowDialog();
+                if (result == DialogResult.OK)
                     ShowDataViewerPage(new GraphRangeAndSettUC(DVtype.SDCARD, parseSD.tblName));
+                else if (result == DialogResult.No)
+                    MyMessageBox.Show("The SD card file was not imported.\n" + parseSD.err, MyMessageBox.Icons.CROSS);
             }
         }
 
