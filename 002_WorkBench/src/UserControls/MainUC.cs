@@ -331,11 +331,13 @@ namespace WorkBench.UserControls
         }
 
         /// <summary>
-        /// Closes the link and forgets the device (connected or simulated); the configurator tabs
-        /// hide and the first tab opens.
+        /// Stops the open data viewer's polling, closes the link and forgets the device (connected
+        /// or simulated); the configurator tabs hide and the first tab opens.
         /// </summary>
         private void Disconnect()
         {
+            if (pages.TryGetValue(Tab.DATAVIEWER, out UserControl page) && page is DataViewerUC viewer)
+                viewer.PausePoll();
             TcpRtuWrap.CloseConnections();
             CloseDevicePages();
             Statix.device = new Device();
@@ -410,6 +412,9 @@ namespace WorkBench.UserControls
             UserControl previous;
             if (pages.TryGetValue(Tab.DATAVIEWER, out previous) && previous != page)
             {
+                // a viewer that is left stops polling, as its own buttons stop it before they hand over
+                if (previous is DataViewerUC viewer)
+                    viewer.PausePoll();
                 if (replacedDataViewerPage != null)
                     replacedDataViewerPage.Dispose();
                 replacedDataViewerPage = previous;
@@ -436,8 +441,11 @@ namespace WorkBench.UserControls
         {
             using (ParseSD parseSD = new ParseSD())
             {
-                if (parseSD.ShowDialog() == DialogResult.OK)
+                DialogResult result = parseSD.ShowDialog();
+                if (result == DialogResult.OK)
                     ShowDataViewerPage(new GraphRangeAndSettUC(DVtype.SDCARD, parseSD.tblName));
+                else if (result == DialogResult.No)
+                    MyMessageBox.Show("The SD card file was not imported.\n" + parseSD.err, MyMessageBox.Icons.CROSS);
             }
         }
 
