@@ -1070,7 +1070,7 @@ namespace WorkBench
             String hertz = "";
 
             // Only the frequency value is shown; the volts and amps outputs are discarded.
-            if (Config_ReadWrites.ReadCurVals_GF40(ref volts, ref amps, ref hertz))
+            if (Config_ReadWrites.ReadCurVals_GF40(IMnum, g_DPinput, ref volts, ref amps, ref hertz))
             {
                 latestRawVal = txtRawVal.Text = hertz;
             }

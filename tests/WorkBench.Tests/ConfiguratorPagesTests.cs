@@ -16,12 +16,13 @@ namespace WorkBench.Tests
 {
     /// <summary>
     /// A stand-in Zen logger ("Tank farm", analog setup 012, daylight saving on, input 1 at two
-    /// decimals) with every register up to 32767, so writes anywhere land.
+    /// decimals, its module's raw result 12.480 mA) with every register up to 32767, so writes
+    /// anywhere land.
     /// </summary>
     public class PagesMeter : MeterLink
     {
         public PagesMeter() : base("0..32767 0\n540 57920 1\n16564 \"A16\"\n20000 \"1:ZEN-LOG:HV:ETH\"\n" +
-                                   "20016 \"Tank farm\"\n20024 10\n8530 3\n20100 \"Level\"\n8320 2\n")
+                                   "20016 \"Tank farm\"\n20024 10\n8530 3\n20100 \"Level\"\n8320 2\n3081 12480\n")
         {
         }
     }
@@ -328,6 +329,36 @@ namespace WorkBench.Tests
                     TcpRtuWrap.WriteRegisterBlock(block, 40, new ushort[40]);
                     TcpRtuWrap.WriteRegisterBlock(IMDataClass.linTableRegister, 64, new ushort[64]);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The live 2-point calibration on a connected Zen's input 1 (4-20 mA, 3 decimals) shows the
+        /// module's raw result and Capture takes it into point 1.
+        /// </summary>
+        [Fact]
+        public void ConnectedZen_Live2PointCalibration_ShowsAndCapturesTheRawResult()
+        {
+            using (var form = new MainForm(false))
+            {
+                MainUC mainUC = Connect(form);
+                InputsUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<InputsUC>().Single(c => c.Visible);
+                Action<string, string> choose = (name, item) => { ComboBox c = Find<ComboBox>(page, name); c.SelectedIndex = c.Items.IndexOf(item); };
+                choose("cmbInputMode", "mA");
+                choose("cmbInputRange", "4-20mA");
+                choose("cmbScalingOffsetMode", "Live 2-Point Calibration");
+                Click(Find<Panel>(page, "pnlEditScaling"));
+
+                TextBox rawVal = Find<TextBox>(page, "txtRawVal");
+                for (int i = 0; i < 50 && rawVal.Text == ""; i++)
+                {
+                    Thread.Sleep(100);
+                    Application.DoEvents();
+                }
+                Assert.Equal("12.480", rawVal.Text);
+                Find<Button>(page, "btnCap_In1").PerformClick();
+                Assert.Equal(12.480m, Find<NumericUpDown>(page, "numPt1_In").Value);
+                Find<Button>(page, "btnCancel").PerformClick();
             }
         }
 

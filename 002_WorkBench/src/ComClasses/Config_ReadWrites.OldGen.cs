@@ -243,9 +243,22 @@ namespace WorkBench.ComClasses
             return TcpRtuWrap.WriteTextRegisters(block, first);
         }
 
-        public static bool ReadCurVals_GF40(ref string volts, ref string amps, ref string hertz)
+        /// <summary>
+        /// Zen16: input chNum's live raw result through the input module window (module number
+        /// written to 8223, then moduleRawResult) into hertz, at dp decimal places, the value the
+        /// live 2-point calibration shows and captures; volts and amps are left as they are. The
+        /// window is deselected (8223 = 0) after.
+        /// </summary>
+        public static bool ReadCurVals_GF40(int chNum, int dp, ref string volts, ref string amps, ref string hertz)
         {
-            return NoRegisterMap("GF40 live values");
+            ushort[] raw = null;
+            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, (ushort)chNum))
+                return false;
+            bool good = TcpRtuWrap.ReadRegisterBlock(ref raw, RegMap_Zen16.moduleRawResult, 1);
+            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, 0) || !good)
+                return false;
+            hertz = ((decimal)MyConvert.U16_to_S16(raw[0]) / (decimal)Math.Pow(10, dp)).ToString("F" + dp);
+            return true;
         }
     }
 }

@@ -195,6 +195,7 @@ namespace WorkBench.RegMaps
 
         // Input module window (write the module number to moduleSelect first; 0 = none)
         public static int moduleSelect = 8223;
+        public static int moduleRawResult = 3081;       // the selected module's un-scaled result (16-bit signed)
         public static int moduleStatus = 4591;          // 16 registers, one a channel; bit 2 set = absent
         public static int channelFormat = 8320;         // 16 inputs then 10 totals; low 3 bits = decimal places
         public static int clock = 8237;                 // seconds, minutes, hours, weekday, date, month, year - 2000
