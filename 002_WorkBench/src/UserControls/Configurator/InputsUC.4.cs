@@ -87,7 +87,8 @@ namespace WorkBench.UserControls.Configurator
             // events are static: each page takes those of its own editor only.
             pnlScalingOffset_Content.Visible = false;
             ScalingOffsetUC.DoneClicked += ScalingOffsetUC_DoneClicked;
-            Disposed += (s, e) => ScalingOffsetUC.DoneClicked -= ScalingOffsetUC_DoneClicked;
+            ScalingOffsetUC.CancelClicked += ScalingOffsetUC_CancelClicked;
+            Disposed += (s, e) => { ScalingOffsetUC.DoneClicked -= ScalingOffsetUC_DoneClicked; ScalingOffsetUC.CancelClicked -= ScalingOffsetUC_CancelClicked; };
         }
 
         private void InputOutputUC_Load(object sender, EventArgs e)
@@ -1014,6 +1015,15 @@ namespace WorkBench.UserControls.Configurator
             // the editor goes, the page takes its own size again
             SetupModuleUIforMode();
             ValueChanged();
+        }
+
+        /// <summary>The editor's Cancel: the page takes its own size again, as after its Apply.</summary>
+        private void ScalingOffsetUC_CancelClicked(object sender, EventArgs e)
+        {
+            if (sender != scalingOffsetUC)
+                return;
+            pnlEditScaling.BackgroundImage = Image.FromFile(Statix.filePath_Gen + "btn23_Edit.png");
+            SetupModuleUIforMode();
         }
 
         /// <summary>

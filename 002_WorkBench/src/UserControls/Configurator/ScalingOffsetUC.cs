@@ -15,6 +15,7 @@ namespace WorkBench.UserControls.Configurator
         public static event EventHandler ValueChanged;
         public static event EventHandler ControlsClicked;
         public static event EventHandler DoneClicked;
+        public static event EventHandler CancelClicked;
 
         public ScaleOffsetType gScaleOffsetType = ScaleOffsetType.NULL;
         public int g_zeroPt1_In;
@@ -102,6 +103,7 @@ namespace WorkBench.UserControls.Configurator
             if (closed.DialogResult != DialogResult.OK)
             {
                 Parent?.Hide();
+                CancelClicked?.Invoke(this, EventArgs.Empty);
                 return;
             }
             gScaleOffsetType = closed.gScaleOffsetType;
