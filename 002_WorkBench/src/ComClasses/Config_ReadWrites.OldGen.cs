@@ -35,11 +35,8 @@ namespace WorkBench.ComClasses
                 return false;
 
             ushort[] window = null, moduleID = null;
-            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, (ushort)ch))
-                return false;
-            bool good = TcpRtuWrap.ReadRegisterBlock(ref window, 3079, 29) &&
-                        TcpRtuWrap.ReadRegisterBlock(ref moduleID, 3137, 1);
-            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, 0) || !good)
+            if (!IMDataClass.ReadModuleWindow(ch, () => TcpRtuWrap.ReadRegisterBlock(ref window, 3079, 29) &&
+                                                        TcpRtuWrap.ReadRegisterBlock(ref moduleID, 3137, 1)))
                 return false;
 
             imData.name = name.TrimEnd('\0', ' ');
@@ -252,10 +249,7 @@ namespace WorkBench.ComClasses
         public static bool ReadCurVals_GF40(int chNum, int dp, ref string volts, ref string amps, ref string hertz)
         {
             ushort[] raw = null;
-            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, (ushort)chNum))
-                return false;
-            bool good = TcpRtuWrap.ReadRegisterBlock(ref raw, RegMap_Zen16.moduleRawResult, 1);
-            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, 0) || !good)
+            if (!IMDataClass.ReadModuleWindow(chNum, () => TcpRtuWrap.ReadRegisterBlock(ref raw, RegMap_Zen16.moduleRawResult, 1)))
                 return false;
             hertz = ((decimal)MyConvert.U16_to_S16(raw[0]) / (decimal)Math.Pow(10, dp)).ToString("F" + dp);
             return true;

@@ -133,11 +133,8 @@ namespace WorkBench.DataClasses
                 return false;
 
             ushort[] window = null, linTable = null, settings = null;
-            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, (ushort)channelAsInt))
-                return false;
-            bool good = TcpRtuWrap.ReadRegisterBlock(ref window, 3079, 29) &&
-                        TcpRtuWrap.ReadRegisterBlock(ref linTable, linTableRegister, 64);
-            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, 0) || !good)
+            if (!ReadModuleWindow(channelAsInt, () => TcpRtuWrap.ReadRegisterBlock(ref window, 3079, 29) &&
+                                                      TcpRtuWrap.ReadRegisterBlock(ref linTable, linTableRegister, 64)))
                 return false;
             if (!TcpRtuWrap.ReadRegisterBlock(ref settings, SettingsRegister(0), RegMap_Zen16.im_settingsRegs))
                 return false;
@@ -242,6 +239,18 @@ namespace WorkBench.DataClasses
             }
             string range = DataClassHelper.GetSensorRangeValText_IM(sensorRange);
             return range == "" ? type : type + " (" + range + ")";
+        }
+
+        /// <summary>
+        /// Runs reads on the input module window while it shows module ch (written to 8223); the
+        /// window is deselected (8223 = 0) after, whether the reads succeeded or not.
+        /// </summary>
+        public static bool ReadModuleWindow(int ch, Func<bool> reads)
+        {
+            if (!TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, (ushort)ch))
+                return false;
+            bool good = reads();
+            return TcpRtuWrap.WriteSingleRegister(RegMap_Zen16.moduleSelect, 0) && good;
         }
 
         /// <summary>
