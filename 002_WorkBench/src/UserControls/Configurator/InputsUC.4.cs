@@ -1010,19 +1010,20 @@ namespace WorkBench.UserControls.Configurator
             lblScaling_IM.Text = imData.scalar.ToString();
             lblOffset_IM.Text = imData.offset.ToString();
 
-            pnlEditScaling.BackgroundImage = Image.FromFile(Statix.filePath_Gen + "btn23_Edit.png");
-            Helper.InvalidateAndRefreshControl(pnlEditScaling);
-            // the editor goes, the page takes its own size again
-            SetupModuleUIforMode();
+            ScalingOffsetUC_CancelClicked(sender, e);
             ValueChanged();
         }
 
-        /// <summary>The editor's Cancel: the page takes its own size again, as after its Apply.</summary>
+        /// <summary>
+        /// The editor goes (its Cancel, and after its Apply): the Edit button shows as before and
+        /// the page takes its own size again.
+        /// </summary>
         private void ScalingOffsetUC_CancelClicked(object sender, EventArgs e)
         {
             if (sender != scalingOffsetUC)
                 return;
             pnlEditScaling.BackgroundImage = Image.FromFile(Statix.filePath_Gen + "btn23_Edit.png");
+            Helper.InvalidateAndRefreshControl(pnlEditScaling);
             SetupModuleUIforMode();
         }
 
