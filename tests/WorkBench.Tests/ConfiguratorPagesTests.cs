@@ -379,13 +379,16 @@ namespace WorkBench.Tests
                 Find<ComboBox>(page, "cmbInputSource").SelectedIndex = 1;     // Input 1, two decimals
                 Find<NumericUpDown>(page, "numAO_InputZero").Value = 5.00m;
                 Find<NumericUpDown>(page, "numAO_InputFull").Value = 100.00m;
+                // another source keeps the raw zero and full, at its own decimals (input 2: none)
+                Find<ComboBox>(page, "cmbInputSource").SelectedIndex = 2;
+                Assert.Equal(10000m, Find<NumericUpDown>(page, "numAO_InputFull").Value);
 
                 ushort[] after = Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
                 int setup = RegMaps.RegMap_Zen16.analogSetup, name = RegMaps.RegMap_Zen16.aoNames;
                 int source = RegMaps.RegMap_Zen16.aoSources, zero = RegMaps.RegMap_Zen16.aoZeroFixed, full = RegMaps.RegMap_Zen16.aoFullFixed;
                 Assert.Equal(new[] { setup, name, name + 1, name + 2, source, zero, full }, changed);
-                // setup 010 (octal): fixed input; the source is input 1's register
-                Assert.Equal(new[] { 8, 645, 500, 10000 }, new int[] { after[setup], after[source], after[zero], after[full] });
+                // setup 010 (octal): fixed input; the source is input 2's register
+                Assert.Equal(new[] { 8, 647, 500, 10000 }, new int[] { after[setup], after[source], after[zero], after[full] });
             }
         }
 

@@ -455,6 +455,8 @@ namespace WorkBench.UserControls.Configurator {
 
             Define.Utilities.Helper.SetupNumControlForDP(numAO_InputZero, dpNew);
             Define.Utilities.Helper.SetupNumControlForDP(numAO_InputFull, dpNew);
+            numAO_InputZero.Value = zeroVal;
+            numAO_InputFull.Value = fullVal;
         }
 
         /// <summary>
