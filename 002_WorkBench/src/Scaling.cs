@@ -807,7 +807,7 @@ namespace WorkBench
                 if (gScaleOffsetType == ScaleOffsetType.TWOPOINT_CUSTOM)
                 {
                     // The live reading stops before the points are read, so no further device
-                    // reads run once the user commits.
+                    // reads run once the user commits; a refused OK below starts it again.
                     timerCurVal.Enabled = false;
                     timerCurVal.Stop();
 
@@ -839,6 +839,7 @@ namespace WorkBench
                 if (decZero_In == decSpan_In || decZero_Out == decSpan_Out)
                 {
                     MyMessageBox.Show("Input value can not equal output value", MyMessageBox.Icons.CROSS);
+                    if (gScaleOffsetType == ScaleOffsetType.TWOPOINT_CUSTOM) timerCurVal.Start();
                     return;
                 }
 

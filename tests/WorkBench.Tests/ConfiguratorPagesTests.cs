@@ -360,6 +360,30 @@ namespace WorkBench.Tests
                 Assert.Equal("12.480", rawVal.Text);
                 Find<Button>(page, "btnCap_In1").PerformClick();
                 Assert.Equal(12.480m, Find<NumericUpDown>(page, "numPt1_In").Value);
+
+                // OK with two equal input points is refused, and the live value goes on
+                Find<Button>(page, "btnCap_In2").PerformClick();
+                using (var timer = new System.Windows.Forms.Timer { Interval = 500 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.OfType<Define.UICommon.MyMessageBoxInstance>().ToList().ForEach(box => box.Close());
+                    timer.Start();
+                    Find<Button>(page, "btnApply").PerformClick();
+                }
+                try
+                {
+                    Assert.True(TcpRtuWrap.WriteSingleRegister(3081, 18250));
+                    for (int i = 0; i < 50 && rawVal.Text != "18.250"; i++)
+                    {
+                        Thread.Sleep(100);
+                        Application.DoEvents();
+                    }
+                    Find<Button>(page, "btnCap_In2").PerformClick();
+                    Assert.Equal(18.250m, Find<NumericUpDown>(page, "numPt2_In").Value);
+                }
+                finally
+                {
+                    TcpRtuWrap.WriteSingleRegister(3081, 12480);
+                }
                 Find<Button>(page, "btnCancel").PerformClick();
             }
         }
