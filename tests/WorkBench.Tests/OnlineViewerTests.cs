@@ -200,6 +200,10 @@ namespace WorkBench.Tests
                     // Disconnect with the viewer open: it stops polling
                     Click(form.Controls[0].Controls.Find("navDISCONNECT", true).Single());
                     Assert.False(Field<System.Windows.Forms.Timer>(viewer, "timerPoll").Enabled);
+                    // and goes with the device's pages: after Connect, Data Viewer opens the data source page
+                    Assert.Equal("", ConnectTests.PressConnect(form, ConnectTests.ShowConnectPage(form, meter.tcpPort)));
+                    Click(form.Controls[0].Controls.Find("navDATAVIEWER", true).Single());
+                    Assert.IsType<DataSource_UC>(Page(form));
                 }
             }
             finally

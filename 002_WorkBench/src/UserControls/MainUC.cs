@@ -332,12 +332,20 @@ namespace WorkBench.UserControls
 
         /// <summary>
         /// Stops the open data viewer's polling, closes the link and forgets the device (connected
-        /// or simulated); the configurator tabs hide and the first tab opens.
+        /// or simulated); the configurator tabs hide and the first tab opens. An online viewer goes
+        /// with the device's pages, so the Data Viewer entry opens the data source page again.
         /// </summary>
         private void Disconnect()
         {
             if (pages.TryGetValue(Tab.DATAVIEWER, out UserControl page) && page is DataViewerUC viewer)
+            {
                 viewer.PausePoll();
+                if (viewer.thisDVtype == DVtype.ONLINE)
+                {
+                    pages.Remove(Tab.DATAVIEWER);
+                    viewer.Dispose();
+                }
+            }
             TcpRtuWrap.CloseConnections();
             CloseDevicePages();
             Statix.device = new Device();
