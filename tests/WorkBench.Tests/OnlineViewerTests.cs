@@ -197,6 +197,19 @@ namespace WorkBench.Tests
                     Click(viewer.Controls.Find("pnlDist3", true).Single());
                     Assert.Equal(Enumerable.Range(0, total).Select(n => 10.0 * n + 3), DistributionBars(viewer));
 
+                    // the program started again (no record read yet: read time 0), the log all stored: two views
+                    // that read nothing keep the stored read time and offer no download
+                    PollUntil(form, () => Stored().Rows.Count == 20);
+                    ComClasses.DataLogHelper.lastReadTimeStamp = 0;
+                    for (int view = 0; view < 2; view++)
+                    {
+                        Click(viewer.Controls.Find("pnlDataSource", true).Single());
+                        Click(Assert.IsType<DataSource_UC>(Page(form)).Controls.Find("pnlConnected", true).Single());
+                        viewer = ViewData(form);
+                        Assert.Equal(Math.Round((double)new XDate(LoggingZenMeter.t0.AddMinutes(19)), 6), Math.Round(DBMethods.ReadRPTimeFromDB("123456"), 6));
+                        Assert.False(viewer.Controls.Find("lblDownload", true).Single().Visible);
+                    }
+
                     // Disconnect with the viewer open: it stops polling
                     Click(form.Controls[0].Controls.Find("navDISCONNECT", true).Single());
                     Assert.False(Field<System.Windows.Forms.Timer>(viewer, "timerPoll").Enabled);

@@ -183,12 +183,14 @@ namespace WorkBench.ComClasses
                 if (RP_fromDatabaseAtLaunch < 0) RP_fromDatabaseAtLaunch = 0;
 
                 hasWrapped = false;
+                // The time stored with the RP is that of the sample before it; a poll that reads no
+                // new sample stores it back as it was.
+                lastReadTimeStamp = DBMethods.ReadRPTimeFromDB(Statix.devSerial);
                 if (!firstRun)
                 {
-                    double RP_Time = DBMethods.ReadRPTimeFromDB(Statix.devSerial);
                     // The wrap check moves the device RP one slot back and reads that sample as a
                     // side effect.
-                    hasWrapped = HasDeviceWrapped(RP_fromDatabaseAtLaunch, RP_Time);
+                    hasWrapped = HasDeviceWrapped(RP_fromDatabaseAtLaunch, lastReadTimeStamp);
                 }
 
                 // Samples to read span from the stored RP up to the device WP. On wrap this
