@@ -171,9 +171,14 @@ namespace WorkBench.Tests
                     AssertGraphed(viewer, 0, count - 1);
 
                     // the poll reads the newest record; the distribution (input 1's) has a bar for it too
+                    // with Toggle Auto-Scroll on, the Ch 1-16 graphs' time axes follow it as the main graph's does
+                    Field<ToolStripButton>(viewer, "btnTsClock").PerformClick();
                     PollUntil(form, () => Stored().Rows.Count == 15);
                     count = 15;
                     Assert.Equal(Enumerable.Range(0, count).Select(n => 10.0 * n + 1), DistributionBars(viewer));
+                    Scale mainX = viewer.zgcMain.GraphPane.XAxis.Scale;
+                    Assert.All(Field<System.Collections.Generic.List<ZedGraphControl>>(viewer, "listSubZGCs"),
+                        sub => Assert.Equal(new[] { mainX.Min, mainX.Max }, new[] { sub.GraphPane.XAxis.Scale.Min, sub.GraphPane.XAxis.Scale.Max }));
 
                     // back to the data source (the viewer left stops polling), the connected logger again; the
                     // logger logs the rest meanwhile, and the second view downloads those records too

@@ -65,7 +65,7 @@ namespace WorkBench.UserControls
                     XDate xMinXDate_sub = (XDate)ZedGraph.XDate.CalendarDateToXLDate(xMinDT.Year, xMinDT.Month, xMinDT.Day, xMinDT.Hour, xMinDT.Minute, xMinDT.Second);
 
                     double overallPPListXmin_sub = GraphSettClass.lineBreakEnabled ? g_arrPPLA_1to16[Statix.firstPresentIMindex_withData][0][0].X :
-                                                                                     g_arrDisplayedPPList_1to16[Statix.firstPresentIMindex_withData][0].X;
+                                                                                     arrPPL_16Ch_Indv[Statix.firstPresentIMindex_withData][0].X;
 
                     for (int i = 0; i < 16; i++)
                     {
@@ -77,7 +77,7 @@ namespace WorkBench.UserControls
                             }
                             else
                             {
-                                if (g_arrDisplayedPPList_1to16[i].Count > 0 && g_arrDisplayedPPList_1to16[i][0].X < overallPPListXmin_sub) overallPPListXmin_sub = g_arrDisplayedPPList_1to16[i][0].X;
+                                if (arrPPL_16Ch_Indv[i].Count > 0 && arrPPL_16Ch_Indv[i][0].X < overallPPListXmin_sub) overallPPListXmin_sub = arrPPL_16Ch_Indv[i][0].X;
                             }
                         }
                     }
