@@ -69,6 +69,17 @@ namespace WorkBench.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Clicks the control; message boxes still open after the interval are closed.</summary>
+        static void ClickClosingMessageBoxes(Control control, int interval)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = interval })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.OfType<Define.UICommon.MyMessageBoxInstance>().ToList().ForEach(box => box.Close());
+                timer.Start();
+                Click(control);
+            }
+        }
+
         static T Find<T>(Control parent, string name) where T : Control
         {
             return Assert.IsType<T>(Assert.Single(parent.Controls.Find(name, true)));
@@ -122,12 +133,7 @@ namespace WorkBench.Tests
             ushort[] before = ReadAll();
             SynchronizationContext.SetSynchronizationContext(new FormContext(form));
             // a failed write's message box would wait for a click: it is closed, Apply stays shown
-            using (var timer = new System.Windows.Forms.Timer { Interval = 5000 })
-            {
-                timer.Tick += (s, e) => Application.OpenForms.OfType<Define.UICommon.MyMessageBoxInstance>().ToList().ForEach(box => box.Close());
-                timer.Start();
-                Click(btnApply);
-            }
+            ClickClosingMessageBoxes(btnApply, 5000);
             Assert.False(btnApply.Visible);
             ushort[] after = ReadAll();
             int saveFlash = RegMaps.RegMap_Zen16.modules_SaveFlash;
@@ -352,31 +358,27 @@ namespace WorkBench.Tests
                 Click(Find<Panel>(page, "pnlEditScaling"));
 
                 TextBox rawVal = Find<TextBox>(page, "txtRawVal");
-                for (int i = 0; i < 50 && rawVal.Text == ""; i++)
+                // the live value is read each 500 ms: waits up to 5 s for it
+                Action<Func<bool>> waitUntil = done =>
                 {
-                    Thread.Sleep(100);
-                    Application.DoEvents();
-                }
+                    for (int i = 0; i < 50 && !done(); i++)
+                    {
+                        Thread.Sleep(100);
+                        Application.DoEvents();
+                    }
+                };
+                waitUntil(() => rawVal.Text != "");
                 Assert.Equal("12.480", rawVal.Text);
                 Find<Button>(page, "btnCap_In1").PerformClick();
                 Assert.Equal(12.480m, Find<NumericUpDown>(page, "numPt1_In").Value);
 
                 // OK with two equal input points is refused, and the live value goes on
                 Find<Button>(page, "btnCap_In2").PerformClick();
-                using (var timer = new System.Windows.Forms.Timer { Interval = 500 })
-                {
-                    timer.Tick += (s, e) => Application.OpenForms.OfType<Define.UICommon.MyMessageBoxInstance>().ToList().ForEach(box => box.Close());
-                    timer.Start();
-                    Find<Button>(page, "btnApply").PerformClick();
-                }
+                ClickClosingMessageBoxes(Find<Button>(page, "btnApply"), 500);
                 try
                 {
                     Assert.True(TcpRtuWrap.WriteSingleRegister(3081, 18250));
-                    for (int i = 0; i < 50 && rawVal.Text != "18.250"; i++)
-                    {
-                        Thread.Sleep(100);
-                        Application.DoEvents();
-                    }
+                    waitUntil(() => rawVal.Text == "18.250");
                     Find<Button>(page, "btnCap_In2").PerformClick();
                     Assert.Equal(18.250m, Find<NumericUpDown>(page, "numPt2_In").Value);
                 }
