@@ -802,7 +802,7 @@ namespace WorkBench.ComClasses
             {
                 ushort[] devPtrs = null;
 
-                GetPointersFromDevice(ref devPtrs);
+                if (!GetPointersFromDevice(ref devPtrs)) return;
 
                 // New samples since the last poll are WP minus the last WP, adjusted for wrap. The
                 // last WP is only updated when there is something to read.
@@ -1543,10 +1543,10 @@ namespace WorkBench.ComClasses
                                 // RRP moves backwards through the log and RP moves forwards. The
                                 // local index must track the device pointer after each successful
                                 // read.
-                                case LogPollType.RRP: currentPointer--; break;
+                                case LogPollType.RRP: currentPointer--; if (currentPointer < 0) currentPointer = (int)samplesMax - 1; break;
                                 case LogPollType.WP: MyMessageBox.Show("Still to be implemented", MyMessageBox.Icons.EXCLAMATION);
                                     break;
-                                case LogPollType.RP: currentPointer++; break;
+                                case LogPollType.RP: currentPointer++; if (currentPointer > (int)samplesMax - 1) currentPointer = 0; break;
                             }
 
 
@@ -1564,7 +1564,7 @@ namespace WorkBench.ComClasses
                         GetPointersFromDevice(ref arrPtrs);
 
 
-                        Debug.WriteLine("RRP: " + arrPtrs[0] + "\nWP: " + arrPtrs[1] + "\nRP: " + arrPtrs[2]);
+                        if (arrPtrs != null) Debug.WriteLine("RRP: " + arrPtrs[0] + "\nWP: " + arrPtrs[1] + "\nRP: " + arrPtrs[2]);
 
                         switch (pLogPollType)
                         {
@@ -1584,10 +1584,10 @@ namespace WorkBench.ComClasses
                     Debug.WriteLine("sampleData.trigger == 0 so skipping");
                     switch (pLogPollType)
                     {
-                        case LogPollType.RRP: currentPointer--; break;
+                        case LogPollType.RRP: currentPointer--; if (currentPointer < 0) currentPointer = (int)samplesMax - 1; break;
                         case LogPollType.WP: MyMessageBox.Show("Still to be implemented", MyMessageBox.Icons.EXCLAMATION);
                             break;
-                        case LogPollType.RP: currentPointer++; break;
+                        case LogPollType.RP: currentPointer++; if (currentPointer > (int)samplesMax - 1) currentPointer = 0; break;
                     }
 
                 }
@@ -1748,8 +1748,7 @@ namespace WorkBench.ComClasses
                             sByteArr[0] = data[index];
                             index += 1;
                             sByteArr[1] = 0;
-                            sValArr = ByteArrayConvertor(cFormBytes);
-                            sVal = Convert.ToChar(sValArr[0]).ToString();
+                            sVal = GetDisplayFormat(cFormat.thisRegType == regType.S8 ? (sbyte)sByteArr[0] : (int)sByteArr[0], cFormat.displayFormat, cFormat.hasAlphaChar);
 
                             break;
 
@@ -1777,8 +1776,8 @@ namespace WorkBench.ComClasses
                             cFormBytes[3] = data[index + 3];
                             index += 4;
 
-                            sValArr = ByteArrayConvertor(cFormBytes);
-                            sVal = GetDisplayFormat(sValArr[0], cFormat.displayFormat, cFormat.hasAlphaChar);
+                            int val32 = (cFormBytes[0] << 24) | (cFormBytes[1] << 16) | (cFormBytes[2] << 8) | cFormBytes[3];
+                            sVal = GetDisplayFormat(cFormat.thisRegType == regType.U32 ? (uint)val32 : (long)val32, cFormat.displayFormat, cFormat.hasAlphaChar);
                             if (cFormat.hasAlphaChar) // append the Alpha character
                             {
                                 StringBuilder templateSB32 = new StringBuilder();
@@ -1831,10 +1830,11 @@ namespace WorkBench.ComClasses
                             cFormBytes[0] = data[index];
                             cFormBytes[1] = data[index + 1];
                             cFormBytes[2] = data[index + 2];
+                            int val24 = (cFormBytes[0] << 16) | (cFormBytes[1] << 8) | cFormBytes[2];
+                            if (cFormat.thisRegType == regType.S24 && val24 > 0x7FFFFF) val24 -= 0x1000000;
                             index += 3;
 
-                            sValArr = ByteArrayConvertor(cFormBytes);
-                            sVal = GetDisplayFormat(sValArr[0], cFormat.displayFormat, cFormat.hasAlphaChar);
+                            sVal = GetDisplayFormat(val24, cFormat.displayFormat, cFormat.hasAlphaChar);
                             break;
                     }
 
@@ -1875,7 +1875,7 @@ namespace WorkBench.ComClasses
 
         }
 
-        private static string GetDisplayFormat(int intVal, string displayFormat, bool hasAlphaChar)
+        private static string GetDisplayFormat(long intVal, string displayFormat, bool hasAlphaChar)
         {
             string sRes = intVal.ToString();
 
