@@ -697,8 +697,9 @@ namespace WorkBench {
       #endregion
 
       #region save to flash
-      // Unlike the other write paths, the module select is not reset to 0 before the flash command
-      // here.
+      // As in the other write paths, the module select is reset to 0 before the flash command.
+      if (good)
+        good = TcpRtuWrap.WriteSingleRegister(8223, 0);
       if (good) {
         int startReg = 3146;
         int numReg = 1;
