@@ -925,18 +925,20 @@ namespace WorkBench
                     string inUnits = "";
                     string inDP = "";
 
-                    // Codes up to the number of inputs index listIMdata by position. Higher codes
-                    // index listDIdata after subtracting that count. With 16 inputs, code 18 gives
-                    // DI index 1 (Digital Input 2).
-                    if (inputSourceInt < configData.listIMdata.Count + 1)
+                    // Codes 1-16 look up listIMdata by channel number. Codes 17-20 index listDIdata
+                    // after subtracting 17, so code 18 gives DI index 1 (Digital Input 2).
+                    if (inputSourceInt <= 16)
                     {
-                        int inIndex = inputSourceInt - 1;
-                        inDP = configData.listIMdata[inIndex].decimalPlaces.ToString();
-                        inUnits = configData.listIMdata[inIndex].engUnits;
+                        int inIndex = configData.GetIMdataIndexUsingChanNum(inputSourceInt);
+                        if (inIndex != -1)
+                        {
+                            inDP = configData.listIMdata[inIndex].decimalPlaces.ToString();
+                            inUnits = configData.listIMdata[inIndex].engUnits;
+                        }
                     }
                     else
                     {
-                        int inIndex = inputSourceInt - configData.listIMdata.Count - 1;
+                        int inIndex = inputSourceInt - 17;
                         inDP = configData.listDIdata[inIndex].decimalPlaces.ToString();
                         inUnits = configData.listDIdata[inIndex].engUnits;
                     }
