@@ -209,7 +209,7 @@ namespace WorkBench.DataClasses
             int baudInt = (int)(baud == Baud.UNKNOWN ? Baud._115200 : baud);
             // An unknown data-bits value is sent as 0, which decodes as 8 data bits.
             int tempData = (int)(dataBits == DataBits.UNKNOWN ? 0 : ((int)dataBits << 3));
-            int tempParity = (int)(parity == Parity.UNKNOWN ? 2 : ((int)parity << 4));
+            int tempParity = (int)(parity == Parity.UNKNOWN ? (2 << 4) : ((int)parity << 4));
             // txDelay is not checked for UNKNOWN. Its value 4 shifts to 0x100, which the byte cast
             // drops, so it goes out as 0 (2ms).
             int tempTxDelay = (int)((int)txDelay << 6);
@@ -411,7 +411,7 @@ namespace WorkBench.DataClasses
         {
             int writeAddress = RegMaps.RegMap_Zen16.portSettings + portNum - 1;
             if (!TcpRtuWrap.WriteRegisterBlock(writeAddress, 1, new ushort[] { (ushort)baud })) return false;
-            this.baud = baud;
+            AssignSettingsFromReadByte((byte)baud);
             return true;
         }
         public bool WritePortMode(Port.Mode mode)
