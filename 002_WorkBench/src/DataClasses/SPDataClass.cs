@@ -106,6 +106,7 @@ namespace WorkBench.DataClasses
             startupInhibit = cloneSource.startupInhibit;
             isOutside = cloneSource.isOutside;
             isBetween = cloneSource.isBetween;
+            isAbove_HeatCool = cloneSource.isAbove_HeatCool;
             failState = cloneSource.failState;
         }
 
