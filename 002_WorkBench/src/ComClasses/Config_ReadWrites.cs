@@ -180,7 +180,7 @@ namespace WorkBench.ComClasses
                     if (!TcpRtuWrap.WriteSingleRegister(8471 + ch, (ushort)word))
                         return false;
                 }
-                if (tot.cutoff != totInit.cutoff && !TcpRtuWrap.WriteSingleRegister(4616 + ch, unchecked((ushort)tot.cutoff)))
+                if (tot.cutoff != totInit.cutoff && !TcpRtuWrap.WriteSingleRegister(4606 + ch, unchecked((ushort)tot.cutoff)))
                     return false;
                 if (tot.flowRateScaleIndex != totInit.flowRateScaleIndex && !TcpRtuWrap.WriteSingleRegister(7208 + ch, (ushort)tot.flowRateScaleIndex))
                     return false;

@@ -162,7 +162,7 @@ namespace WorkBench.DataClasses
                 decimalPlaces = ret[2];
             }
 
-            cutoff = MyConvert.U16_to_S16(configFRateScale[0]);
+            cutoff = MyConvert.U16_to_S16(configCutoff[0]);
 
             this.hasBeenRead = true;
 
