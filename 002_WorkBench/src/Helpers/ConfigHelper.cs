@@ -130,6 +130,7 @@ namespace WorkBench.Helpers
         public static bool GetDataSourceRegFromChannelInfo(string channel, CHANNEL_TYPE chanType, ref ushort sourceReg)
         {
             sourceReg = 0;
+            if (channel == "") return true;
 
             if (chanType == CHANNEL_TYPE.INPUT)
             {
