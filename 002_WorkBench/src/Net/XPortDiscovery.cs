@@ -34,8 +34,8 @@ namespace WorkBench.Net
                 bool scannerFound = false;  
                 foreach (XPortInterfaceScanner scanner in listInterfaceScanners)    
                 {
-                    // Duplicates are not tracked, but they are still started below. Their
-                    // ScanCompleted events are ignored, so each one scans only once.
+                    // A new scanner for an interface already tracked takes the place of the
+                    // earlier one, whose ScanCompleted events are then ignored.
                     if (scanner.ipArgument.Equals(interfaceScanner.ipArgument))
                     {
                         scannerFound = true;
@@ -43,8 +43,9 @@ namespace WorkBench.Net
                     }
                 }
                 
-                if (scannerFound == false)
-                    listInterfaceScanners.Add(interfaceScanner);
+                if (scannerFound)
+                    listInterfaceScanners.RemoveAll(s => s.ipArgument.Equals(interfaceScanner.ipArgument));
+                listInterfaceScanners.Add(interfaceScanner);
 
                 interfaceScanner.Start();
             }
