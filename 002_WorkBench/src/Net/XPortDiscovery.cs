@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using Define.Utilities;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -83,8 +84,9 @@ namespace WorkBench.Net
             if (!exists)
                 return;
 
-            // Restarting here makes scanning continuous until Stop is called.
-            if (running)
+            // Restarting here makes scanning continuous until Stop is called. A scan that failed is
+            // not restarted, or it would fail again at once, without end, until Start is called.
+            if (running && ((AsyncCompletedEventArgs)e).Error == null)
                 interfaceScanner.Start();
         }
     }

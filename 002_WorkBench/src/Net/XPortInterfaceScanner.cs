@@ -79,8 +79,10 @@ namespace WorkBench.Net
                     sr.Close();
                 } 
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                Trace.TraceError("arf.exe scan failed: " + ex.Message);
+                throw;
             }
         }
 
@@ -90,7 +92,8 @@ namespace WorkBench.Net
             running = false;
             if (ScanCompleted != null)
             {
-                ScanCompleted(this, EventArgs.Empty);
+                // e.Error tells a scan that could not run from one that found nothing.
+                ScanCompleted(this, e);
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
@@ -20,6 +21,7 @@ namespace WorkBench.ToolBox.Forms
         public List<string> stListDiscoveredDevices = new List<string>();
 
         private int scansRunning = 0;
+        private bool scanFailed = false;
 
         public ScanTCP()
         {
@@ -86,10 +88,12 @@ namespace WorkBench.ToolBox.Forms
 
         private void Scanner_ScanCompleted(object sender, EventArgs e)
         {
+            if (((AsyncCompletedEventArgs)e).Error != null)
+                scanFailed = true;
             if (Interlocked.Decrement(ref scansRunning) > 0)
                 return;
 
-            MethodInvoker close = () => DialogResult = (stListDiscoveredDevices.Count > 0) ? DialogResult.Yes : DialogResult.No;
+            MethodInvoker close = () => DialogResult = (stListDiscoveredDevices.Count > 0) ? DialogResult.Yes : scanFailed ? DialogResult.Abort : DialogResult.No;
             if (InvokeRequired)
                 BeginInvoke(close);
             else
