@@ -181,6 +181,7 @@ namespace WorkBench
                                     dataLogHelper.ProcessLogData(buf, DataLogHelper.TransferMethod.SD_CARD, -1, ref singleDataLog);
 
                                     dataLogCollection.AddLogIfTriggerIsSupported(singleDataLog);                                
+                                    successCounter++;
                                 }
 
                                 //=================================================
