@@ -870,6 +870,18 @@ namespace WorkBench.UserControls.Configurator
                 config.gConfigData_Alt.configDataGen.sourceAO2 = config.gConfigData_Init.configDataGen.sourceAO2;
             }
 
+            // Programmatic changes during loading fire the same handlers as user edits. Clearing
+            // this flag stops them from marking the page altered and raising ValueChanged. It must
+            // be set again at the end.
+            sensitiveApplyColor = false;
+            // Edits still pending from an earlier visit are staged into gConfigData_Alt while the
+            // source combos still hold their selection. The combos are then emptied and refilled,
+            // so a later visit does not append the entries a second time.
+            if (currentUIaltered)
+                SaveAO_UItoDataClass();
+            this.cmbInputSource_AO1.Items.Clear();
+            this.cmbInputSource_AO2.Items.Clear();
+
             // Put the input data names in the combo boxes
             for (int i = 0; i < config.gConfigData_Init.listIMdata.Count; i++)
             {
@@ -891,15 +903,6 @@ namespace WorkBench.UserControls.Configurator
                 this.cmbInputSource_AO2.Items.Add(thisString);
             }
 
-            // Programmatic changes during loading fire the same handlers as user edits. Clearing
-            // this flag stops them from marking the page altered and raising ValueChanged. It must
-            // be set again at the end.
-            sensitiveApplyColor = false;
-            // Edits still pending from an earlier visit are staged into gConfigData_Alt before the
-            // controls are refilled from it. Without this, they would be overwritten by the
-            // refill.
-            if (currentUIaltered)
-                SaveAO_UItoDataClass();
             FillAOcontrols();
             SetupPanelsAO(this.cmbAOmode.SelectedIndex);
 
