@@ -273,8 +273,8 @@ namespace WorkBench.UserControls
                 OpenTab(tab);
         }
 
-        // The wizard's pages raise static events that each wizard subscribes to for good, so the
-        // program keeps one wizard.
+        // The wizard's pages raise static events that each wizard subscribes to until it is
+        // disposed; the program keeps one wizard, which the dialog does not dispose.
         private static ConfigureLinkUC remoteIOLink;
 
         /// <summary>

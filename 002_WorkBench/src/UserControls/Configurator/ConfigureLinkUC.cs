@@ -67,7 +67,7 @@ namespace WorkBench.UserControls.Configurator
                 InitializeComponent();
 
                 // These page events are static. Every ConfigureLinkUC that is constructed adds its
-                // own handlers, and all of them run on each click.
+                // own handlers, and they are removed again when it is disposed.
                 ModbusSetup.NextClicked += new EventHandler(ModbusSetup_NextClicked);
                 ModbusSetup.CancelClicked += new EventHandler(CancelClicked_Close);
 
@@ -435,7 +435,7 @@ namespace WorkBench.UserControls.Configurator
             /// </summary>
             public void UndoRemoteIOConfig()
             {
-                RemIO_LinkType linkType = RemIO_LinkType.NULL;
+                RemIO_LinkType linkType = this.linkType;
 
                 if (linkType == RemIO_LinkType.CLOUD_LAN || linkType == RemIO_LinkType.WIRELESS_LAN)
                 {
@@ -464,6 +464,8 @@ namespace WorkBench.UserControls.Configurator
 
                     configureLink.readingWriting.UpdateDescription("Restoring LAN settings back to default");
                     form.ShowDialog();
+                    // Disposing the form disposes configureLink, which lets go of the static page events.
+                    form.Dispose();
                 }
 
                 int portNum = -1;
@@ -487,6 +489,22 @@ namespace WorkBench.UserControls.Configurator
 
             protected override void Dispose(bool disposing)
             {
+                if (disposing)
+                {
+                    ModbusSetup.NextClicked -= new EventHandler(ModbusSetup_NextClicked);
+                    ModbusSetup.CancelClicked -= new EventHandler(CancelClicked_Close);
+
+                    CloudLANSettings.NextClicked -= new EventHandler(CloudLANSettings_NextClicked);
+                    CloudLANSettings.CancelClicked -= new EventHandler(CancelClicked_Close);
+
+                    ConnectFieldYesNo.NextClicked -= new EventHandler(ConnectFieldYesNo_NextClicked);
+                    ConnectFieldYesNo.BackClicked -= new EventHandler(ConnectFieldYesNo_BackClicked);
+                    ConnectFieldYesNo.CancelClicked -= new EventHandler(CancelClicked_Close);
+
+                    ConnectFieldPrompt.ConnectClicked -= new EventHandler(ConnectFieldPrompt_ConnectClicked);
+                    ConnectFieldPrompt.CancelClicked -= new EventHandler(ConnectFieldPrompt_CancelClicked);
+                }
+
                 if (disposing && (components != null))
                 {
                     components.Dispose();
