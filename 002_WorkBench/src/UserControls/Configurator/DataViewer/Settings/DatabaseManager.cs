@@ -422,6 +422,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer.Settings
 
         private void pnlImportSD_Click(object sender, EventArgs e)
         {
+            // The importing view (and its cancel) stays up until the import completes.
+            if (currUIMode == UIMode.IMPORTING)
+                return;
             LoadUIMode(UIMode.IMPORT_SELECT);
         }
 
@@ -452,7 +455,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer.Settings
             {
                 // Edit is shown only for a selected offline row. The bounds check guards an index
                 // that may not match the current list.
-                if (!pnlEdit.Visible && lastSelectedDBItem_Index != -1)
+                if (!pnlEdit.Visible && lastSelectedDBItem_Index != -1 && uiMode != UIMode.IMPORTING)
                 {
                     if (lastSelectedDBItem_Index < listDataSources.Count)
                     {
@@ -461,7 +464,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer.Settings
                     }
                 }
 
-                if (!pnlRemove.Visible)
+                if (!pnlRemove.Visible && lastSelectedDBItem_Index != -1 && uiMode != UIMode.IMPORTING)
                     pnlRemove.Visible = true;
             }
 
