@@ -337,7 +337,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
             for (int i = 0; i < numChannels; i++)
             {
-                if (prefTiledChannels[i])
+                if (prefTiledChannels[i] && (dvSectionType != DVSectionType.CHANNELS || Statix.channelIsPresent[i]))
                 {
                     ColumnStyle colStyle = new ColumnStyle(SizeType.Percent, colPerc);
                     RowStyle rowStyle = new RowStyle(SizeType.Percent, rowPerc);
