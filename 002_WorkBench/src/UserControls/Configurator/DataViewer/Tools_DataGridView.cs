@@ -151,7 +151,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         public bool IsPanelActive(object sender)
         {
             Panel senderPnl = (Panel)sender;
-            if (senderPnl.Tag.ToString() == "1") { return true; }
+            if (senderPnl.Tag?.ToString() == "1") { return true; }
             else { return false; }
         }
 

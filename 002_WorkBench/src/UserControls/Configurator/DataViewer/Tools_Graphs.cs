@@ -179,7 +179,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         /// </summary>
         public bool toolGrabIsActive
         {
-            get { return pnlToolGrab.Tag.ToString() == "1"; }
+            get { return pnlToolGrab.Tag?.ToString() == "1"; }
         }
 
         private void pnlSetX_Click(object sender, EventArgs e)
