@@ -413,6 +413,9 @@ namespace WorkBench.UserControls.Configurator
         
         public void SaveUItoDataClass()
         {
+            ConfiguratorNewUC savedConfigurator = null;
+            int savedAltIndex = -1;
+            IMdataClass savedAltChanData = null;
             try
             {
                 ConfiguratorNewUC configurator = (ConfiguratorNewUC)Parent.Parent;
@@ -420,6 +423,9 @@ namespace WorkBench.UserControls.Configurator
                 // Init entry, so untouched fields keep their original values.
                 int altChanNumIndex = GetAltIndex_AddIfItDoesntExist(selChNum);
                 IMdataClass altChanData = configurator.gConfigData_Alt.listIMdata[altChanNumIndex];
+                savedConfigurator = configurator;
+                savedAltIndex = altChanNumIndex;
+                savedAltChanData = new IMdataClass(altChanData);
 
                 MeterType meterType = configurator.gConfigData_Init.configDataGen.meterType;
 
@@ -605,8 +611,8 @@ namespace WorkBench.UserControls.Configurator
                 if (chkLimitOut.Checked)
                 {
                     // The Int32 cast throws OverflowException if the scaled value is outside Int32
-                    // range, and the catch at the end swallows it. Every field assigned before
-                    // that point stays updated, and currentUIaltered is never cleared.
+                    // range, and the catch at the end logs it and restores the channel's pending
+                    // data.
                     Int32 minVal = (Int32)(numLimitOut_Min.Value * (decimal) Math.Pow (10, numLimitOut_Min.DecimalPlaces));
                     minVal -= altChanData.offset;
                     // The limit is converted back to raw units by undoing the channel's offset and
@@ -677,9 +683,13 @@ namespace WorkBench.UserControls.Configurator
             }
             catch (Exception e)
             {
-                // Any failure is logged and otherwise ignored. The caller receives no signal, and
-                // a partial write remains in the Alt data.
+                // Any failure is logged, and the channel's Alt data is put back to its state before
+                // this save. The edits are dropped, so a later save does not stage them into
+                // whichever channel is shown by then.
                 Debug.WriteLine("Error in " + GetType().ToString() + ".SaveUItoDataClass: " + e.ToString());
+                if (savedConfigurator != null && savedAltChanData != null)
+                    savedConfigurator.gConfigData_Alt.listIMdata[savedAltIndex] = savedAltChanData;
+                currentUIaltered = false;
             }
         }
 
