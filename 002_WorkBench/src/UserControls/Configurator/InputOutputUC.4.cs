@@ -39,6 +39,7 @@ namespace WorkBench.UserControls.Configurator
                 if (cmbInputMode.SelectedIndex == tempIndex)
                 {
                     cmbInputType.SelectedIndex = 0;
+                    cmbInputRange.Items.Clear();
                     lblInputRange.Text = "Sensor Type";
                     cmbInputRange.Items.AddRange(new object[] { "J type", "K type", "R type", "S type", "T type", "B type", "N type", "E type" });
                 }
@@ -485,6 +486,7 @@ namespace WorkBench.UserControls.Configurator
             {
                 IMdataClass imData = confUC.gConfigData_Alt.listIMdata[GetAltIndex_AddIfItDoesntExist(selChNum)];
                 // Copies exactly 64 points, so linData must hold at least 64 entries.
+                imData.listLinTable.Clear();
                 for (int j = 0; j < 64; j++)
                     imData.listLinTable.Add(linTable.linData[j]);
                 ValChanged();
@@ -661,7 +663,7 @@ namespace WorkBench.UserControls.Configurator
                     Helper.InvalidateAndRefreshControl(numOutZero_AO);
                     Helper.InvalidateAndRefreshControl(numOutFull_AO);
                 }
-                int altInd = GetAltIndex_AddIfItDoesntExist(1);
+                int altInd = GetAltIndex_AddIfItDoesntExist(selChNum);
                 IMdataClass imData = confUC.gConfigData_Alt.listIMdata[altInd];
 
                 // The trim must be captured before SetupNumControlForDP changes DecimalPlaces, or
