@@ -362,7 +362,7 @@ namespace WorkBench.UserControls.Configurator {
             // 
             this.numServPort_GSM.Location = new System.Drawing.Point(193, 361);
             this.numServPort_GSM.Maximum = new decimal(new int[] {
-            32767,
+            65535,
             0,
             0,
             0});
@@ -562,10 +562,9 @@ namespace WorkBench.UserControls.Configurator {
                                 }
 
                                 else if (line.Contains("&SMTP_PORT")) {
-                                    // The port is read unquoted and untrimmed. Any spaces around
-                                    // it are kept and must match SMTPport_GSM exactly in
-                                    // LoadModemInfo.
-                                    smtpPort = line.Split('=')[line.Split('=').Length - 1].Split('/')[0];
+                                    // The port is read unquoted and trimmed. It must match
+                                    // SMTPport_GSM exactly in LoadModemInfo.
+                                    smtpPort = line.Split('=')[line.Split('=').Length - 1].Split('/')[0].Trim();
                                 }
 
                                 else if (line.Contains("&MAINTENANCE_APN")) {
@@ -621,8 +620,8 @@ namespace WorkBench.UserControls.Configurator {
             }
 
             txtMyIP_GSM.Text = configData.configDataGen.myIP_GSM;
-            // NumericUpDown.Value throws ArgumentOutOfRangeException for values outside 0..32767,
-            // the range set in InitializeComponent.
+            // NumericUpDown.Value throws ArgumentOutOfRangeException for values outside the range
+            // set in InitializeComponent (0..32767, or 0..65535 for the server port).
             numServPort_GSM.Value = (decimal)configData.configDataGen.serverPort_GSM;
             numDevID_GSM.Value = (decimal)configData.configDataGen.devID_GSM;
             numServerUpdateIntv_GSM.Value = (decimal)configData.configDataGen.serverUpdateInt;
