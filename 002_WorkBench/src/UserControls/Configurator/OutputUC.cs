@@ -66,6 +66,10 @@ namespace WorkBench.UserControls.Configurator
                 if (!imDataClass.ReadInputModule())
                     return false;
 
+            int altIndex = altDevice.GetIMdataIndexUsingChanNum(selChannel);
+            if (altIndex != -1)
+                imDataClass = altDevice.listIMdata[altIndex];
+
             // fieldDP is indexed from zero while channel numbers start at 1.
             Load_InZeroInFull_FromScalarOffset( fieldDP[GetSelectedChannelAsInt() - 1], imDataClass.scalar, imDataClass.offset);
           
@@ -86,7 +90,15 @@ namespace WorkBench.UserControls.Configurator
 
             decimal outDec, offsetDec;
             outDec = 0; offsetDec = 0;
-            GetScalingOffset(ref outDec, ref offsetDec);
+            try
+            {
+                GetScalingOffset(ref outDec, ref offsetDec);
+            }
+            catch (DivideByZeroException)
+            {
+                currentUIaltered = false;
+                return;
+            }
 
             imdataClassAlt.scalar = (float)outDec;
             imdataClassAlt.offset = (int)offsetDec;
