@@ -154,12 +154,14 @@ namespace WorkBench.UserControls.Configurator
                     // The mask index is the register's offset from relaySource_SP_ORs_Start, so a
                     // source of SP_ORs_Start + 2 reads mask 2.
                     int spMaskNum = relayData.dataSourceReg.value - RegMaps.RegMap_Zen16.relaySource_SP_ORs_Start;
+                    var spMasks = Statix.deviceAlt.listRelayData.Contains(relayData) ? Statix.deviceAlt.arrusSetpointLogicalORs
+                                                                                    : Statix.device.arrusSetpointLogicalORs;
 
                     for (int i = 0; i < 16; i++)
                     {
                         // Bit i of the OR mask marks setpoint i+1. The masks are read from
-                        // Statix.device.
-                        selSPs[i] = Define.Utilities.Helper.IsBitSet(i, Statix.device.arrusSetpointLogicalORs[spMaskNum]);
+                        // the device that holds the relay data.
+                        selSPs[i] = Define.Utilities.Helper.IsBitSet(i, spMasks[spMaskNum]);
                     }
                 }
 
@@ -325,13 +327,9 @@ namespace WorkBench.UserControls.Configurator
                     //if editing, check if its already using a setpoint mask
                     if (relayData.RelaySourceMappedToSetpointMask())
                     {
-                        // A relay that already uses a mask keeps the register its channel holds in
-                        // Statix.device, rather than claiming a second register from the pool.
-                        int relayDataNum = Statix.device.GetRelayDataIndexUsingChannelString(selChannel);
-                        DataClasses.Relay relayDataComp = Statix.device.listRelayData[relayDataNum];
-
-                        spMaskRegNum = relayDataComp.dataSourceReg.value;
-
+                        // A relay that already uses a mask keeps the register its edited copy
+                        // holds, rather than claiming a second register from the pool.
+                        spMaskRegNum = relayData.dataSourceReg.value;
                     }
                     else
                     {
