@@ -176,6 +176,8 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             txtSubnetMask_Control.Text = txtSubnetMask_Control.Text.Trim();
             txtIPAdd_Field.Text = txtIPAdd_Field.Text.Trim();
 
+            if (Validate() == false) return;
+
             if (NextClicked != null) NextClicked(this, new EventArgs());
         }
 
