@@ -355,9 +355,13 @@ namespace WorkBench.UserControls.Configurator {
             decimal fullVal = numAO_InputFull.Value * pow;
 
             if (data.isModule) {
-                // The 16000 span is spread over fullVal - zeroVal, so the two must differ or the
-                // decimal division throws. Example: zero 0 and full 1000 give scalar 16 and offset
+                // The 16000 span is spread over fullVal - zeroVal, so the two must differ and
+                // equal values are rejected. Example: zero 0 and full 1000 give scalar 16 and offset
                 // ceil(20000 - 16000) = 4000.
+                if (fullVal == zeroVal) {
+                    err = "Input zero and full values must be different";
+                    return false;
+                }
                 data.scalar_Modular.value = (float)(16000 / (fullVal - zeroVal));
                 data.offset_Modular.value = (int)(Math.Ceiling(20000 - fullVal * (decimal)data.scalar_Modular.value));
             }
