@@ -692,7 +692,7 @@ namespace WorkBench.UserControls
                 {
                     ushort[] ptrVals = null;
                     bool gotPtrs = DataLogHelper.GetPointersFromDevice(ref ptrVals);
-                    int rpVal = ptrVals[2];
+                    int rpVal = gotPtrs ? ptrVals[2] : DataLogHelper.currentRP;
                     // it has caught up. Now safe to write values to database, because rap-polling only writes
                     if (DataLogHelper.hasCaughtUp)
                     {
@@ -730,7 +730,7 @@ namespace WorkBench.UserControls
                     {
                         ushort[] ptrVals = null;
                         bool gotPtrs = DataLogHelper.GetPointersFromDevice(ref ptrVals);
-                        int rpVal = ptrVals[2];
+                        int rpVal = gotPtrs ? ptrVals[2] : DataLogHelper.currentRP;
                         // it has caught up. Now safe to write values to database, because rap-polling only writes
                         if (DataLogHelper.hasCaughtUp)
                         {
