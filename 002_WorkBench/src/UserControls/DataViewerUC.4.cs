@@ -587,7 +587,7 @@ namespace WorkBench.UserControls
 
         /// <summary>
         /// Appends new samples to the runs that LineBreakProcessing already built, so it needs
-        /// g_arrPPLA_1to16 to exist and its last run in each channel to hold at least one point.
+        /// g_arrPPLA_1to16 to exist. An empty last run in a channel simply takes the new points.
         /// For each channel, the first new sample is compared against the last stored point, so a
         /// gap that spans two batches still starts a new run.
         /// </summary>
@@ -611,9 +611,10 @@ namespace WorkBench.UserControls
                         {
                             // store back main DT, set to default for first run later check
                             int c = g_arrPPLA_1to16[i][arrBreakCounters[i]].Count;
-                            // If the last run is empty, c - 1 is -1 and the indexer throws, which
-                            // sends control to the generic catch.
-                            prev_DT = MyConvert_ZedGraph.XDate_to_DateTime(g_arrPPLA_1to16[i][arrBreakCounters[i]][c - 1].X);
+                            // If the last run is empty, the first new sample is its own reference,
+                            // so it goes into that empty run without a break.
+                            if (c > 0) prev_DT = MyConvert_ZedGraph.XDate_to_DateTime(g_arrPPLA_1to16[i][arrBreakCounters[i]][c - 1].X);
+                            else prev_DT = MyConvert_ZedGraph.XDate_to_DateTime(arrPPL[i][j].X);
                         }
 
                         current_DT = MyConvert_ZedGraph.XDate_to_DateTime(arrPPL[i][j].X);
