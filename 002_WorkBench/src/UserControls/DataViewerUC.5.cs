@@ -176,7 +176,7 @@ namespace WorkBench.UserControls
                         // still needed near its end.
                         int samplesBelowCurrentLine = accumulatedSamples - g_arrPPLA_1to16[i][lowestLine].Count;
                         int samplesRemainInCurrentLine = graphingMaxSamples - samplesBelowCurrentLine;
-                        int firstSampleIndex = g_arrPPLA_1to16[i][lowestLine].Count - samplesRemainInCurrentLine - 1;
+                        int firstSampleIndex = g_arrPPLA_1to16[i][lowestLine].Count - samplesRemainInCurrentLine;
                         localX = this.g_arrPPLA_1to16[i][lowestLine][firstSampleIndex].X;
 
                         if (localX > highestXDate)
@@ -312,6 +312,7 @@ namespace WorkBench.UserControls
                                 {
                                     inTerminateMode = true;
                                     startIndex = j - 2;
+                                    endIndex = j;
                                 }
                             }
                         }
@@ -327,6 +328,8 @@ namespace WorkBench.UserControls
                                 removeStart.Add(startIndex);
                                 removeEnd.Add(endIndex);
                             }
+                            workingMarkedDecimal = currentDecimal;
+                            coincidenceCounter = 0;
                         }
                     }
                     
@@ -334,7 +337,7 @@ namespace WorkBench.UserControls
 
                 // Removal walks the runs last to first, and within each run from high index to
                 // low. This way, earlier indices stay valid while points are being deleted.
-                for (int j = removeStart.Count-1; j > 0; j--)
+                for (int j = removeStart.Count-1; j >= 0; j--)
                 {
                     for (int k = removeEnd[j]-1; k > removeStart[j]; k--)
                         arrPPLtoThin[i].RemoveAt(k);
