@@ -164,7 +164,7 @@ namespace WorkBench.UserControls {
 
         #region dll imports
         [DllImport("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
-        public static extern void mouse_event(int dwFlags, int dx, int dy, ulong dwData, int dwExtraInfo);
+        public static extern void mouse_event(int dwFlags, int dx, int dy, uint dwData, int dwExtraInfo);
 
         [DllImport("user32.dll")]
         public static extern short GetAsyncKeyState(ushort virtualKeyCode);
