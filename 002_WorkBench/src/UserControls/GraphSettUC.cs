@@ -47,9 +47,9 @@ namespace WorkBench.UserControls
                 GraphSettClass.lineBreakRange.TotalDays % 30 == 0)
             {
                 cmbLineBreak.SelectedIndex = 4; //months
-                // A "month" is matched as a multiple of 30 days, but the shown count divides by
-                // 365/12 (about 30.42). So 30 days shows as roughly 0.99 months, not 1.
-                numLineBreak.Value = (decimal)GraphSettClass.lineBreakRange.TotalDays / (365m / 12);
+                // A "month" is matched as a multiple of 30 days, and the shown count divides by
+                // 30 as well. So 30 days shows as 1 month.
+                numLineBreak.Value = (decimal)GraphSettClass.lineBreakRange.TotalDays / 30;
             }
             else if (GraphSettClass.lineBreakRange.TotalDays >= 7 &&
     GraphSettClass.lineBreakRange.TotalDays % 7 == 0)
