@@ -98,6 +98,8 @@ namespace WorkBench.UserControls
         {
             if (!radViewFrom.Checked)
                 radViewFrom.Checked = true;
+            if (tsOnline.Ticks == 0)
+                return;
             int minimum = tbarFrom.Value;
             int maximum = tbarFrom.Maximum;
             // The slider spans from the oldest reading to now, not to the newest reading. For
@@ -132,6 +134,8 @@ namespace WorkBench.UserControls
             TimeSpan ts = dtAdjust - dtMinDB;
             if (ts.Ticks < 0)
                 ts = new TimeSpan(0); 
+            if (tsOnline.Ticks == 0)
+                return;
             decimal proportional = ((decimal)ts.Ticks / (decimal) tsOnline.Ticks);
             decimal value = proportional * tbarFrom.Maximum;
             int idxPos = (int) value;
