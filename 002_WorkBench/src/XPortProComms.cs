@@ -120,7 +120,15 @@ namespace WorkBench
             {
                 case Action.CERT:
 
-                    string CACertFileContents = System.IO.File.ReadAllText(Statix.filePath_Cert + "BaltimoreCyberTrustRoot.crt");
+                    string CACertFileContents;
+                    try
+                    {
+                        CACertFileContents = System.IO.File.ReadAllText(Statix.filePath_Cert + "BaltimoreCyberTrustRoot.crt");
+                    }
+                    catch (Exception)
+                    {
+                        break;
+                    }
 
                     result1 = WriteCertificate(CACertFileContents);
 
@@ -131,24 +139,23 @@ namespace WorkBench
 
                     // A static setup only enters and saves the interface settings; DHCP is enabled
                     // only for DYNAMIC.
-                    EnterIp();
+                    result1 = EnterIp();
 
-                    if (action != Action.STATIC)
+                    if (result1)
                     {
-                        SetDynamicIP();
+                        bool ipOk = action == Action.STATIC || SetDynamicIP();
+
+                        ipOk = ipOk && SendWrite(promptEth0);
+
+                        result1 = ExitIp() && ipOk;
                     }
-
-                    SendWrite(promptEth0);
-
-                    ExitIp();
 
                     break;
             }
 
             bool result2 = SendAndCompareResponse("exit", true, true, true, "Exiting command mode.");
             
-            // DYNAMIC and STATIC never set result1, so for those actions this always returns
-            // false.
+            // Succeeds only if both the action and the exit succeeded.
             return (result1 && result2);
         }
 
@@ -422,7 +429,10 @@ namespace WorkBench
             RTUfunctions.ClearSerialPortBuffers();
 
             byte[] buff = ASCIIEncoding.ASCII.GetBytes(ascii);
-            RTUfunctions.sp.BaseStream.Write(ASCIIEncoding.ASCII.GetBytes(ascii), 0, ascii.Length);
+            if (interCharDelay > 0)
+                RTUfunctions.WriteRawASCIIWithInterCharDelay(ascii, interCharDelay);
+            else
+                RTUfunctions.sp.BaseStream.Write(ASCIIEncoding.ASCII.GetBytes(ascii), 0, ascii.Length);
             Thread.Sleep(postWriteDelay);
             string retVal = "";
             // Reads byte by byte until the port times out or the stream ends; the reply length is
