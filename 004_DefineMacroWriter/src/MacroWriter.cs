@@ -261,12 +261,13 @@ namespace Define.MacroWriter
             TcpRtuWrap.timeout = 10000;
 
             bool eraseApp = (bool)e.Argument;
+            bool success = true;
 
             // EraseMacro also erases the OEM area first. EraseApplication sends only the macro
             // erase.
             if (!eraseApp)
             {
-                TcpRtuWrap.WriteTextRegisters("ERASE OEM", 16558);
+                success = TcpRtuWrap.WriteTextRegisters("ERASE OEM", 16558);
             }
 
             for (int i = 0; i < 100; i++)
@@ -275,14 +276,15 @@ namespace Define.MacroWriter
                 System.Threading.Thread.Sleep(60);
             }
 
-            TcpRtuWrap.WriteTextRegisters("ERASE MACRO", 16558);
+            success = TcpRtuWrap.WriteTextRegisters("ERASE MACRO", 16558) && success;
             TcpRtuWrap.timeout = oldTimeout;
+            e.Result = success;
         }
 
         private void bgwErase_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // entire process is complete
-            Complete(true);
+            Complete(e.Error == null && (bool)e.Result);
         }
 
         private void bgwErase_ProgressChanged(object sender, ProgressChangedEventArgs e)
