@@ -435,7 +435,7 @@ namespace Define.ProductInfo
                         prodCode += "-Modem-LTE-EU";
                         break;
                     case PortType.XPORT_MBTCP:
-                        prodCode = deviceType.Equals(DeviceType.ZEN_16) ? "-ETH" : "-EMOD";
+                        prodCode += deviceType.Equals(DeviceType.ZEN_16) ? "-ETH" : "-EMOD";
                         break;
                     default:
                         continue;
@@ -512,7 +512,7 @@ namespace Define.ProductInfo
                         stampedProductInfo.deviceType = supportedDevice.type;
                         // The generation is parsed ignoring case and only for version 2. Version 1
                         // stamps always report DeviceGeneration.NULL.
-                        stampedProductInfo.deviceGeneration = versionNumber == "2" ? (DeviceGeneration)Enum.Parse(typeof(DeviceGeneration), deviceGeneration, true) : DeviceGeneration.NULL;
+                        stampedProductInfo.deviceGeneration = versionNumber == "2" && deviceGeneration != "" ? (DeviceGeneration)Enum.Parse(typeof(DeviceGeneration), deviceGeneration, true) : DeviceGeneration.NULL;
                         break;
                     }
                 }
