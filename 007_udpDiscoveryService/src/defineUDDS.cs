@@ -251,7 +251,15 @@ namespace udpDiscoveryService
             // until the next scan begins.
             results.Clear();
             //Send the Request
-           currentDiscovery = SendRequest(hostname,port,replyDelayMultiplier);
+           try
+           {
+               currentDiscovery = SendRequest(hostname,port,replyDelayMultiplier);
+           }
+           catch
+           {
+               busy = false;
+               throw;
+           }
            // The event starts signalled, so a wait made before any scan returns at once. It is
            // reset here and set again by EndDiscovery.
            scanFinishedMRE.Reset();        
@@ -270,6 +278,7 @@ namespace udpDiscoveryService
             UdpClient rx = args.rx;
             
             //Connect to the wifi module
+            args.tx.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             args.tx.Connect(ipString, port);
             // Binding rx to the local endpoint that tx got from Connect puts the listener on the
             // same port the request left from, so unicast replies sent back to that source port
@@ -278,6 +287,7 @@ namespace udpDiscoveryService
             args.e = (IPEndPoint)args.tx.Client.LocalEndPoint;
             IPEndPoint rxEP = args.e;
             rx.ExclusiveAddressUse = false;
+            rx.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             rx.Client.Bind(args.e);            
 
             
