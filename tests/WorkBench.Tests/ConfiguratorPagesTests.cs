@@ -500,6 +500,41 @@ namespace WorkBench.Tests
         }
 
         [Fact]
+        public void Relay_OrMaskTicks_ShowAgainAfterSwitchingChannel_AndASecondSaveKeepsTheMask()
+        {
+            using (var form = new MainForm(false))
+            {
+                Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
+                meter.Connect("TCP");
+                Click(Find<Label>(mainUC, "navRELAYS"));
+                RelaysUC page = Find<Panel>(mainUC, "pnlContent").Controls.OfType<RelaysUC>().Single(c => c.Visible);
+
+                Find<ComboBox>(page, "cmbSource").SelectedIndex = 5;     // Setpoint(s)
+                Click(Find<Panel>(page, "pnlRelay_SP2"));
+                Click(Find<Panel>(page, "pnlRelay_SP5"));
+                SelectChannel(mainUC, "B");
+                SelectChannel(mainUC, "A");
+
+                // the staged mask's ticks, not the device's (empty) mask
+                Assert.Equal("1", Find<Panel>(page, "pnlRelay_SP2").Tag);
+                Assert.Equal("1", Find<Panel>(page, "pnlRelay_SP5").Tag);
+
+                Click(Find<Panel>(page, "pnlRelay_SP7"));
+                int source = RegMaps.RegMap_Zen16.relaySources, mask = RegMaps.RegMap_Zen16.relayModule_LogicalORs;
+                try
+                {
+                    ushort[] after = Apply(form, Find<Button>(mainUC, "btnApply"), out int[] changed);
+                    Assert.Equal(new[] { 257, 0x52 }, new int[] { after[source], after[mask] });
+                }
+                finally
+                {
+                    TcpRtuWrap.WriteSingleRegister(source, 0);
+                    TcpRtuWrap.WriteSingleRegister(mask, 0);
+                }
+            }
+        }
+
+        [Fact]
         public void ModemPage_ShowsTheMetersModemSettings_ApplyWritesTheEdits_AndTheyReadBack()
         {
             using (var form = new MainForm(false))

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -59,6 +61,26 @@ namespace WorkBench.Tests
                 Assert.True(done.Wait(15000));
                 Assert.Equal(new[] { "127.0.0.1 00:20:4A:12:34:AB" }, found);
             }
+        }
+
+        [Fact]
+        public void XPortScanner_ThatCannotStartTheScan_StillCompletesAndTellsTheError()
+        {
+            // arf.exe is looked for in the current directory and on PATH, so from here it is not found
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetTempPath();
+            try
+            {
+                Exception error = null;
+                var done = new ManualResetEventSlim();
+                var scanner = new XPortInterfaceScanner("127.255.255.255");
+                scanner.ScanCompleted += (s, e) => { error = ((AsyncCompletedEventArgs)e).Error; done.Set(); };
+                scanner.Start();
+
+                Assert.True(done.Wait(15000));
+                Assert.NotNull(error);
+            }
+            finally { Environment.CurrentDirectory = cwd; }
         }
 
         [Fact]

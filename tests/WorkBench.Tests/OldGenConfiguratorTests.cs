@@ -138,6 +138,55 @@ namespace WorkBench.Tests
         }
 
         [Fact]
+        public void AnalogOutputsPage_RevisitListsEachSourceOnce_AndKeepsTheStagedSource()
+        {
+            ConfiguratorNewUC host = ZenHost(1, 2);
+            var page = new AnalogOutputsUC();
+            host.ShowPage(page);
+            page.LoadAOs();
+            ComboBox ao1 = Field<ComboBox>(page, "cmbInputSource_AO1");
+            Assert.Equal(2 + 4 + 10, ao1.Items.Count);
+
+            host.gConfigData_Alt.configDataGen.AOsetup = "\\010";      // fixed input source
+            host.gConfigData_Alt.configDataGen.sourceAO1 = 647;       // input 2
+            host.gConfigData_Alt.configDataGen.sourceAO2 = 525;       // digital input 1
+            page.LoadAOs();
+            Assert.Equal(2 + 4 + 10, ao1.Items.Count);
+            Assert.Equal(1, ao1.SelectedIndex);
+
+            ao1.SelectedIndex = 2 + 4;                                // totalizer 1
+            Assert.True(page.currentUIaltered);
+            page.LoadAOs();
+            Assert.Equal(2 + 4 + 10, ao1.Items.Count);
+            Assert.Equal(289, host.gConfigData_Alt.configDataGen.sourceAO1);
+            Assert.Equal(2 + 4, ao1.SelectedIndex);
+        }
+
+        [Fact]
+        public void InputPage_AFailedSaveStagesNothing()
+        {
+            ConfiguratorNewUC host = ZenHost(1);
+            IMdataClass im = host.gConfigData_Init.listIMdata[0];
+            im.hasBeenRead = true;
+            im.name = "Level";
+            im.scaleOffsetType = ScaleOffsetType.CUSTOM_COUNTERGEN;
+            im.scalar = 0;                                  // a counter scaled by 0
+            im.limitOutChecked = true; im.limitOutMin = -100; im.limitOutMax = 100;
+            var page = new InputOutputUC();
+            host.ShowPage(page);
+            Assert.True(page.LoadIM(1));
+
+            Field<TextBox>(page, "txtChanName").Text = "Tank level";
+            page.currentUIaltered = true;
+            page.SaveUItoDataClass();
+
+            IMdataClass staged = DataClassHelper.GetMostRecentIMdata(1, host.gConfigData_Init, host.gConfigData_Alt);
+            Assert.Equal("Level", staged.name);
+            Assert.Equal(-100, staged.limitOutMin);
+            Assert.False(page.currentUIaltered);
+        }
+
+        [Fact]
         public void ConfigSummary_ListsTheReadConfiguration()
         {
             var init = new ConfigDataContainer();
@@ -183,6 +232,21 @@ namespace WorkBench.Tests
             Assert.Equal(0x05, alt.smsAlarmEnable);
             Assert.Equal(new[] { 480, 1050 }, new int[] { alt.startOfDay, alt.endOfDay });
             Assert.Equal(30, alt.emailUpdateIntv);
+        }
+
+        [Fact]
+        public void ModemPage_ShowsAServerPortAbove32767()
+        {
+            ConfiguratorNewUC host = ZenHost();
+            ConfigDataGen init = host.gConfigData_Init.configDataGen;
+            init.modemHasBeenRead = true;
+            init.serverPort_GSM = 40000;
+            init.devID_GSM = init.serverUpdateInt = init.shutdownInt_GSM = 1;
+            var page = new ModemUC();
+            host.ShowPage(page);
+
+            Assert.True(page.LoadModemInfo(host.gConfigData_Init));
+            Assert.Equal(40000m, Field<NumericUpDown>(page, "numServPort_GSM").Value);
         }
 
         static string AllTexts(Control parent)

@@ -25,6 +25,17 @@ namespace WorkBench.Tests
         }
 
         [Fact]
+        public void DiscoverDevices_AfterAScanThatCouldNotStart_RunsTheNextScan()
+        {
+            var discovery = new defineUDDS();
+            Assert.ThrowsAny<System.ArgumentException>(() => discovery.DiscoverDevices("127.0.0.1", -1));
+            Assert.False(discovery.Busy);
+
+            using (var device = new UddsDevice(0, "1C:39:47:50:06:40", "ok"))
+                Assert.Equal("1C:39:47:50:06:40", Assert.Single(discovery.DiscoverDevices("127.0.0.1", device.Port)).MAC);
+        }
+
+        [Fact]
         public void DiscoverDevices_IgnoresMalformedReplies()
         {
             using (var device = new UddsDevice(0, "1C:39:47:50:06:40", "ok"))
