@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using WorkBench.DataClasses;
 using WorkBench.DataLogReader;
@@ -188,6 +189,12 @@ namespace WorkBench.Tests
             {
                 Assert.Equal(new DateTime(1753, 1, 1), Find<DateTimePicker>(uc, "dtpFromDate").MinDate);
                 Assert.True(uc.radViewFrom.Checked);
+                // The user picks a from-date, then drags the slider
+                Find<DateTimePicker>(uc, "dtpFromDate").Value = new DateTime(2024, 5, 1);
+                TrackBar tbar = Find<TrackBar>(uc, "tbarFrom");
+                tbar.Value = 500;
+                typeof(TrackBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tbar, new object[] { EventArgs.Empty });
+                Assert.True(uc.radViewFrom.Checked);
             }
             Assert.Equal(ConnectedDisplayRangeType.NULL, new DVSettClass_Online("NONE").onlineDisplayRangeType);
             Assert.Equal(0, DBMethods.GetNumRowsInTable("tbData_NONE"));
@@ -247,6 +254,16 @@ namespace WorkBench.Tests
                 Assert.True(uc.chkExcludeOver.Checked);
                 Assert.Equal(50, uc.numExcludeOverVal.Value);
                 Assert.Equal(250, uc.numPreviewSamples.Value);
+                uc.numLineBreak.Value = 37;
+                uc.cmbLineBreak.SelectedIndex = 4; // months
+                GraphSettClass.SaveGraphSettToClassAndDB(uc);
+            }
+            using (GraphSettUC uc = new GraphSettUC(DVtype.OFFLINE))
+            {
+                Assert.Equal(4, uc.cmbLineBreak.SelectedIndex);
+                Assert.Equal(37, uc.numLineBreak.Value);
+                GraphSettClass.SaveGraphSettToClassAndDB(uc);
+                Assert.Equal(new TimeSpan(1110, 0, 0, 0), GraphSettClass.lineBreakRange);
             }
         }
     }
