@@ -196,6 +196,8 @@ namespace WorkBench.Tests
             Assert.True(Config_ReadWrites.ReadAllNames(ref init, ref alt));
             Assert.True(Config_ReadWrites.ReadAOconfig_Zen16(ref init));
             init.configDataGen.devName = "Tank farm";
+            init.listDIdata[1].engUnits = "pulses";
+            init.listTotData[0].inputSource = 527;      // total 1 counts digital input B (of 2 inputs fitted)
 
             using (var summary = new ConfigSummary(new ConfigDataContainer(init), new System.Drawing.Point(400, 300), false))
             {
@@ -205,6 +207,7 @@ namespace WorkBench.Tests
                 Assert.Contains("Level", texts);
                 Assert.Contains("l/s", texts);
                 Assert.Contains("Pump run", texts);
+                Assert.Contains("Input Source|Digital Input 2|Input Units|pulses|", texts);
                 Assert.Equal("Tank farm - Configuration Summary", summary.Text);
             }
         }

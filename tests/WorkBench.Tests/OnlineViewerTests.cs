@@ -149,6 +149,66 @@ namespace WorkBench.Tests
             return Enumerable.Range(0, bars.Points.Count).Select(i => bars.Points[i].X).OrderBy(x => x).ToArray();
         }
 
+        /// <summary>
+        /// The log full (room for its 20 records): a read at the last slot moves the read pointer on
+        /// to slot 0, and a reverse read at slot 0 moves the reverse read pointer back to the last slot.
+        /// </summary>
+        [Fact]
+        public void LogReads_WrapThePointersAtTheEndOfTheLog()
+        {
+            meter.Connect("TCP");
+            try
+            {
+                Assert.True(Define.ModbusMaster.TcpRtuWrap.WriteSingleRegister(486, 20));
+                Assert.True(ComClasses.DataLogHelper.HasDataLogging());
+                ComClasses.DataLogHelper.InitTables();
+                ComClasses.DataLogHelper.permLogDataAssigned = false;
+                PointPairList[] ppl = Enumerable.Range(0, 16).Select(c => new PointPairList()).ToArray();
+                DateTime t = new DateTime();
+
+                int rp = 19;
+                Assert.True(ComClasses.DataLogHelper.AssignPointerWithValue(ComClasses.LogPollType.RP, rp));
+                Assert.True(ComClasses.DataLogHelper.PollLogData(ComClasses.LogPollType.RP, ref rp, true, ref ComClasses.DataLogHelper.tbl_RP, ref ppl, ref t));
+                Assert.Equal(LoggingZenMeter.t0.AddMinutes(19), t);
+                Assert.Equal(0, rp);
+
+                int rrp = 0;
+                Assert.True(ComClasses.DataLogHelper.AssignPointerWithValue(ComClasses.LogPollType.RRP, rrp));
+                Assert.True(ComClasses.DataLogHelper.PollLogData(ComClasses.LogPollType.RRP, ref rrp, true, ref ComClasses.DataLogHelper.tempTable, ref ppl, ref t));
+                Assert.Equal(LoggingZenMeter.t0, t);
+                Assert.Equal(19, rrp);
+            }
+            finally
+            {
+                Define.ModbusMaster.TcpRtuWrap.WriteSingleRegister(486, 1000);
+                ComClasses.DataLogHelper.AssignPointerWithValue(ComClasses.LogPollType.RP, 0);
+                ComClasses.DataLogHelper.AssignPointerWithValue(ComClasses.LogPollType.RRP, 0);
+                ConnectTests.ResetState();
+            }
+        }
+
+        /// <summary>Logged integers decode with their width and sign (no divisor in their formats).</summary>
+        [Fact]
+        public void LoggedIntegers_DecodeWithTheirWidthAndSign()
+        {
+            // the info block: U8, S8, U32, S32, U24, S24 channels
+            var info = new System.Collections.Generic.List<byte> { 0, 7 + 1 + 1 + 4 + 4 + 3 + 3, 0, 0, 0, 0 };
+            foreach (byte type in new byte[] { 0x00, 0x10, 0x40, 0x50, 0x80, 0x90 })
+                info.AddRange(new byte[] { 0, 0, type, 0, 0 });
+            info[0] = (byte)info.Count;
+            try
+            {
+                Assert.True(ComClasses.DataLogHelper.ProcessInfoResponse(info.ToArray()));
+                byte[] sample = { 26, 15, 3, 24, 0, 0, 0, 200, 0xFE, 0xC0, 0, 0, 0, 0xFF, 0xFE, 0x79, 0x60, 0x0F, 0x42, 0x40, 0xFE, 0x79, 0x60 };
+                Assert.True(ComClasses.DataLogHelper.ProcessLogData(sample, ComClasses.DataLogHelper.TransferMethod.COM));
+                Assert.Equal(new[] { "200", "-2", "3221225472", "-100000", "1000000", "-100000" }, ComClasses.DataLogHelper.sampleData.listVals);
+            }
+            finally
+            {
+                ComClasses.DataLogHelper.permLogDataAssigned = false;    // the next poll reads the meter's info block
+            }
+        }
+
         [Fact]
         public void ConnectedLogger_DownloadsItsLogIntoTheDeviceTable_GraphsIt_AndItsDistribution_EachTimeItIsViewed_PollingWhileOpen()
         {
