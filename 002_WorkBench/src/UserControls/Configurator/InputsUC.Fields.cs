@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace WorkBench.UserControls.Configurator
 {
     /// <summary>
-    /// The controls InitializeComponent (InputsUC.2.cs) creates.
+    /// The controls InitializeComponent (InputsUC.Designer.cs) creates.
     /// </summary>
     public partial class InputsUC
     {
