@@ -11,7 +11,7 @@ namespace WorkBench {
     public static bool GetMeterType(ref MeterType meterType) {
       meterType = MeterType.NULL;
       string typeString = "";
-      int reg = 16564;
+      int reg = RegMaps.RegMap_Zen16.modelName;
       int regCount = 3;
       bool good = TcpRtuWrap.ReadTextRegisters(reg, regCount, ref typeString);
       if (!good) return false;
@@ -46,7 +46,7 @@ namespace WorkBench {
       try {
         // Register 8223 selects which input module the 3072-based register window shows, so it
         // must be written before every read below.
-        bool good = TcpRtuWrap.WriteSingleRegister(8223, (ushort)IM);
+        bool good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, (ushort)IM);
 
 
         // Each displayed register number is the raw start address plus 36929. For example, 3136 is
@@ -289,7 +289,7 @@ namespace WorkBench {
     public static bool WriteSingleValToIM(int IM, int regLessOne, ushort val, bool saveFlash) {
       Debug.WriteLine("Inside WriteSingleValToIM.... saveFlash: " + saveFlash.ToString());
       //sets the currently selected IM
-      bool good = TcpRtuWrap.WriteSingleRegister(8223, (ushort)IM);
+      bool good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, (ushort)IM);
 
       //write value back
       if (good) {
@@ -305,10 +305,10 @@ namespace WorkBench {
       //save to flash
       if (saveFlash && good) {
         //Change IM back to 0 before saving to flash
-        good = TcpRtuWrap.WriteSingleRegister(8223, 0);
+        good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, 0);
 
         if (good) {
-          int startReg = 3146;
+          int startReg = RegMaps.RegMap_Zen16.modules_SaveFlash;
           int numReg = 1;
           ushort[] data = new ushort[1];
           // Writing 1 to register 3146 is the save-to-flash command shared by every write path in
@@ -329,7 +329,7 @@ namespace WorkBench {
     public static bool WriteSingleValToIM(int IM, int regLessOne, ushort lsw, ushort msw, bool saveFlash) {
       Debug.WriteLine("Inside WriteSingleValToIM.... saveFlash: " + saveFlash.ToString());
       //sets the currently selected IM
-      bool good = TcpRtuWrap.WriteSingleRegister(8223, (ushort)IM);
+      bool good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, (ushort)IM);
 
       //write value back
       if (good) {
@@ -344,10 +344,10 @@ namespace WorkBench {
       //save to flash
       if (saveFlash && good) {
         //Change IM back to 0 before saving to flash
-        good = TcpRtuWrap.WriteSingleRegister(8223, 0);
+        good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, 0);
 
         if (good) {
-          int startReg = 3146;
+          int startReg = RegMaps.RegMap_Zen16.modules_SaveFlash;
           int numReg = 1;
           ushort[] data = new ushort[1];
           data[0] = 1;
@@ -449,7 +449,7 @@ namespace WorkBench {
 
       try {
         // The flag holds success here: true means both the select and the read worked.
-        anyErrors = TcpRtuWrap.WriteSingleRegister(8223, (ushort)IM);
+        anyErrors = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, (ushort)IM);
         if (anyErrors) anyErrors = TcpRtuWrap.ReadRegisterBlock(ref serialData, serialStartReg, 2);
       } catch (Exception exc) {
         Debug.WriteLine("Error in GetSerialNumberForSelectedIM:\n" + exc.ToString());
@@ -493,7 +493,7 @@ namespace WorkBench {
       ushort msw = BitConverter.ToUInt16(numBytes, 2);
 
       //write new serial number
-      bool good = TcpRtuWrap.WriteSingleRegister(8223, (ushort)IM);
+      bool good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, (ushort)IM);
       if (good) {
         int startReg = 3092;
         int numReg = 2;
@@ -507,11 +507,11 @@ namespace WorkBench {
       //save to flash
       if (anyErrors && good) {
         //Change IM back to 0 before saving to flash
-        good = TcpRtuWrap.WriteSingleRegister(8223, 0);
+        good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, 0);
 
 
         if (good) {
-          int startReg = 3146;
+          int startReg = RegMaps.RegMap_Zen16.modules_SaveFlash;
           int numReg = 1;
           ushort[] data = new ushort[1];
           data[0] = 1;
@@ -530,7 +530,7 @@ namespace WorkBench {
     /// </summary>
     public static DataTable ReadCalibrationRegisters(int IM, ref uint IMserial) {
       //set IM, return null right away if there is an error
-      bool good = TcpRtuWrap.WriteSingleRegister(8223, (ushort)IM);
+      bool good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, (ushort)IM);
 
 
       #region populate data block
@@ -622,7 +622,7 @@ namespace WorkBench {
     /// </summary>
     public static bool ReadSerialNumberForIM(int IM, ref uint serial) {
       //set the current IM
-      bool good = TcpRtuWrap.WriteSingleRegister(8223, (ushort)IM);
+      bool good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, (ushort)IM);
       int startReg = 3092;
       ushort[] data = new ushort[2];
       if (good)
@@ -651,7 +651,7 @@ namespace WorkBench {
     /// </summary>
     public static bool WriteCalibToIM(int IM, DataTable tbl) {
       //sets the currently selected IM
-      bool good = TcpRtuWrap.WriteSingleRegister(8223, (ushort)IM);
+      bool good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, (ushort)IM);
 
       #region scales/offsets
       for (int i = 1; i < 4; i++) {
@@ -663,8 +663,8 @@ namespace WorkBench {
 
           int startReg = Convert.ToInt32(tbl.Columns[i].ColumnName);
           // Column "40015" gives 40015 - 36929 = 3086.
-          startReg = startReg - 36928 - 1;
-          Debug.WriteLine("Writing reg: " + (startReg + 36928 + 1).ToString() + "  with value: " + tmp.ToString());
+          startReg = startReg - RegMaps.RegMap_Zen16.moduleTarget_Offset - 1;
+          Debug.WriteLine("Writing reg: " + (startReg + RegMaps.RegMap_Zen16.moduleTarget_Offset + 1).ToString() + "  with value: " + tmp.ToString());
           int numRegs = 1;
           ushort[] data = new ushort[1];
           data[0] = sendVal;
@@ -685,8 +685,8 @@ namespace WorkBench {
           ushort lsw = BitConverter.ToUInt16(b, 0);
           ushort msw = BitConverter.ToUInt16(b, 2);
           int startReg = Convert.ToInt32(tbl.Columns[i].ColumnName);
-          startReg = startReg - 36928 - 1;
-          Debug.WriteLine("Writing reg: " + (startReg + 36928 + 1).ToString() + "  with value: " + fVal.ToString());
+          startReg = startReg - RegMaps.RegMap_Zen16.moduleTarget_Offset - 1;
+          Debug.WriteLine("Writing reg: " + (startReg + RegMaps.RegMap_Zen16.moduleTarget_Offset + 1).ToString() + "  with value: " + fVal.ToString());
           int numRegs = 2;
           ushort[] data = new ushort[2];
           data[0] = lsw;
@@ -699,9 +699,9 @@ namespace WorkBench {
       #region save to flash
       // As in the other write paths, the module select is reset to 0 before the flash command.
       if (good)
-        good = TcpRtuWrap.WriteSingleRegister(8223, 0);
+        good = TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, 0);
       if (good) {
-        int startReg = 3146;
+        int startReg = RegMaps.RegMap_Zen16.modules_SaveFlash;
         int numReg = 1;
         ushort[] data = new ushort[1];
         data[0] = 1;
@@ -736,7 +736,7 @@ namespace WorkBench {
     public static bool ReadActiveIMs(ref bool[] arrActive) {
       arrActive = new bool[16];
       ushort[] data = null;
-      bool good = TcpRtuWrap.ReadRegisterBlock(ref data, 4591, 16);
+      bool good = TcpRtuWrap.ReadRegisterBlock(ref data, RegMaps.RegMap_Zen16.moduleStatus, 16);
       if (good) {
         for (int i = 0; i < 16; i++) {
           // The cast keeps only the low byte. BitArray indexes bits from the least significant

@@ -149,7 +149,7 @@ namespace WorkBench
             {
                 success = meterType == MeterType.GF40
                     ? GetLinTable_GF40(ref vals)
-                    : TcpRtuWrap.WriteSingleRegister(8223, (ushort)chNum) && TcpRtuWrap.ReadRegisterBlock(ref vals, 3327, 64);
+                    : TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, (ushort)chNum) && TcpRtuWrap.ReadRegisterBlock(ref vals, 3327, 64);
             }
             catch (Exception)
             {
@@ -223,7 +223,7 @@ namespace WorkBench
                 {
                     // On Zen, the channel number is written to register 8223 before the block read
                     // at 3327. A failed write aborts the read.
-                    if (!TcpRtuWrap.WriteSingleRegister(8223, (ushort)imData.channelAsInt))
+                    if (!TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, (ushort)imData.channelAsInt))
                     {
                         return false;
                     }

@@ -624,7 +624,7 @@ namespace WorkBench
                     // for a NimbusIoTBridge.
                     if (Statix.device.isZen && !Statix.device.isNimbusIoTBridge)
                     {
-                        if (!TcpRtuWrap.WriteSingleRegister(8223, 0))
+                        if (!TcpRtuWrap.WriteSingleRegister(RegMaps.RegMap_Zen16.moduleSelect, 0))
                         {
                             return WriteFailed("The input module selection");
                         }

@@ -1239,7 +1239,7 @@ namespace WorkBench.ComClasses
         public static bool AssignPollDependantConfigData()
         {
             ushort[] status = null;
-            if (TcpRtuWrap.ReadRegisterBlock(ref status, 4591, 16))
+            if (TcpRtuWrap.ReadRegisterBlock(ref status, RegMaps.RegMap_Zen16.moduleStatus, 16))
             {
                 Statix.presentIMs = new bool[16];
 
@@ -2001,7 +2001,7 @@ namespace WorkBench.ComClasses
             {
                 ushort[] result = null;
 
-                if (TcpRtuWrap.ReadRegisterBlock(ref result, 486, 2))
+                if (TcpRtuWrap.ReadRegisterBlock(ref result, RegMaps.RegMap_Zen16.samplesMax, 2))
                 {
 
                     // Register 486 holds the low word and 487 the high word. For example, {0x7C1F,

@@ -128,7 +128,7 @@ namespace WorkBench.DataLogReader
 			ushort[] data = null;
 			Statix.channelIsPresent = new bool[16];
 			List<int> listOfPresentChannels = new List<int>();
-			if (!TcpRtuWrap.ReadRegisterBlock(ref data, 4591, 16))
+			if (!TcpRtuWrap.ReadRegisterBlock(ref data, RegMaps.RegMap_Zen16.moduleStatus, 16))
 				return false;
 			for (int i = 0; i < 16; i++)
 			{
