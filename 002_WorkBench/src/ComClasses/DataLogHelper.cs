@@ -1278,17 +1278,17 @@ namespace WorkBench.ComClasses
                     TcpRtuWrap.ReadRegisterBlock(ref chanFormat, chanAdrs, 1);
                     byte loByte = (byte)chanFormat[0];
 
-                    byte[] resulStrate = new byte[1];
+                    byte[] decimalPlacesByte = new byte[1];
                     BitArray resultBitArray = new BitArray(new byte[1] { loByte });
                     BitArray next_logBit = new BitArray(8);
                     next_logBit[0] = resultBitArray[0];
                     next_logBit[1] = resultBitArray[1];
                     next_logBit[2] = resultBitArray[2];
-                    next_logBit.CopyTo(resulStrate, 0);
+                    next_logBit.CopyTo(decimalPlacesByte, 0);
 
                     // Only the low three bits of the channel format register are kept, giving a
                     // decimal-place count from 0 to 7.
-                    Statix.IMdecimals[channel - 1] = (int)resulStrate[0];
+                    Statix.IMdecimals[channel - 1] = (int)decimalPlacesByte[0];
                 }
 
 

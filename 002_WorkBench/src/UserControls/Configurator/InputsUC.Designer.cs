@@ -1892,7 +1892,7 @@ namespace WorkBench.UserControls.Configurator
             Controls.Add(pnlAdvanced_IM);
             Name = "InputsUC";
             Size = new Size(1091, 1018);
-            Load += InputOutputUC_Load;
+            Load += InputsUC_Load;
             pnlRetransmissionControls.ResumeLayout(false);
             pnlOutputFailState.ResumeLayout(false);
             pnlOutputFailState.PerformLayout();

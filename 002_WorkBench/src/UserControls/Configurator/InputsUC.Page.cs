@@ -91,7 +91,7 @@ namespace WorkBench.UserControls.Configurator
             Disposed += (s, e) => { ScalingOffsetUC.DoneClicked -= ScalingOffsetUC_DoneClicked; ScalingOffsetUC.CancelClicked -= ScalingOffsetUC_CancelClicked; };
         }
 
-        private void InputOutputUC_Load(object sender, EventArgs e)
+        private void InputsUC_Load(object sender, EventArgs e)
         {
         }
 

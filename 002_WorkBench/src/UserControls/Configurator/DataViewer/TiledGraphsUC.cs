@@ -88,7 +88,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             PositionLegendShadowTile();
         }
 
-        private void ChGraphsUC_Load(object sender, EventArgs e)
+        private void TiledGraphsUC_Load(object sender, EventArgs e)
         {
 
         }
@@ -538,7 +538,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             this.Controls.Add(this.tableLayoutPanelSubs);
             this.Name = "TiledGraphsUC";
             this.Size = new Size(826, 369);
-            this.Load += new EventHandler(this.ChGraphsUC_Load);
+            this.Load += new EventHandler(this.TiledGraphsUC_Load);
             this.ResumeLayout(false);
         }
     }
