@@ -65,7 +65,7 @@ namespace WorkBench.DataClasses
         #region Member Variables
         public int portNum = -1;   // Number 1-6. Read-only
         private Define.ProductInfo.PortType _type = Define.ProductInfo.PortType.NONE;
-        public byte stationID = (int)1;
+        public byte stationID = 1;
         public Mode mode = Mode.UNKNOWN;
         public Baud baud = Baud.UNKNOWN;
         public TxDelay txDelay = TxDelay.UNKNOWN;   // Only used in Galnetix mode. Review address map before using.

@@ -271,7 +271,7 @@ namespace WorkBench.UserControls
 
             // The assignment chain is used only to set every title to an empty string; cs2 itself
             // is never read.
-            string cs2 = title1.Text = title2.Text = xTitle2.Text = yTitle2.Text = xTitle1.Text = yTitle1.Text = "";
+            title1.Text = title2.Text = xTitle2.Text = yTitle2.Text = xTitle1.Text = yTitle1.Text = "";
 
 
             Scale scaleX1 = mainZGC.GraphPane.XAxis.Scale;
@@ -280,7 +280,7 @@ namespace WorkBench.UserControls
             Scale scaleX2 = distZGC.GraphPane.XAxis.Scale;
             Scale scaleY2 = distZGC.GraphPane.YAxis.Scale;
 
-            bool ignore1 = scaleY2.IsVisible 
+            scaleY2.IsVisible 
                 = scaleX2.IsVisible 
                 = scaleY1.IsVisible 
                 = scaleX1.IsVisible = false;
@@ -300,7 +300,7 @@ namespace WorkBench.UserControls
 
             // MjY2 appears twice in this chain and mjY1 once; all tick sizes on both graphs end up
             // at 0.001.
-            float jgs = mtX1.Size 
+            mtX1.Size 
                 = MjX1.Size 
                 = mtY1.Size 
                 = mjY1.Size 
@@ -375,7 +375,7 @@ namespace WorkBench.UserControls
             MajorGrid mg5 = zgcDist.GraphPane.YAxis.MajorGrid;
 
 
-            bool ignore = mg5.IsVisible 
+            mg5.IsVisible 
                         = mg4.IsVisible
                         = mg2.IsVisible 
                         = mg1.IsVisible = true;
@@ -399,7 +399,7 @@ namespace WorkBench.UserControls
             Scale byScale2 = zgcDist.GraphPane.YAxis.Scale;
 
 
-            bool x = bxScale1.IsVisible = byScale1.IsVisible
+            bxScale1.IsVisible = byScale1.IsVisible
                    = bxScale2.IsVisible = byScale2.IsVisible = true;
 
 
@@ -407,7 +407,7 @@ namespace WorkBench.UserControls
             Scale sy1short = zgcMain.GraphPane.YAxis.Scale;
             Scale sx2short = zgcDist.GraphPane.XAxis.Scale;
             Scale sy2short = zgcDist.GraphPane.YAxis.Scale;
-            bool x2 = sy2short.MagAuto = sx2short.MagAuto = sy1short.MagAuto = false;
+            sy2short.MagAuto = sx2short.MagAuto = sy1short.MagAuto = false;
 
 
             //set y axis number format
@@ -524,7 +524,7 @@ namespace WorkBench.UserControls
 
         private void SetAxisToDefault(Axis axis)
         {
-            bool y = axis.Scale.FormatAuto
+            axis.Scale.FormatAuto
                = axis.Scale.MagAuto
                = axis.CrossAuto
                = axis.Scale.MinorStepAuto
@@ -645,7 +645,7 @@ namespace WorkBench.UserControls
                 myPane.YAxis.MajorTic.Size = majorTicSize;
 
 
-            bool ignore = myPane.YAxis.MajorGrid.IsVisible 
+            myPane.YAxis.MajorGrid.IsVisible 
                 = myPane.XAxis.MajorGrid.IsVisible = true;
 
             myPane.XAxis.Scale.IsVisible =

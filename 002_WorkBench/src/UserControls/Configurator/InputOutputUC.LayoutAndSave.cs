@@ -618,7 +618,7 @@ namespace WorkBench.UserControls.Configurator
                     // The limit is converted back to raw units by undoing the channel's offset and
                     // scalar. With a limit of 50.0 at 1 dp, offset -2500 and scalar 0.625, the raw
                     // value is (500 + 2500) / 0.625 = 4800.
-                    minVal = (Int32)((decimal)minVal / (decimal)(float)altChanData.scalar);
+                    minVal = (Int32)((decimal)minVal / (decimal)altChanData.scalar);
 
                     // Clamping happens in Int32 before the cast to Int16. Without it, values
                     // outside -32768..32767 would wrap around instead of saturating.
@@ -632,7 +632,7 @@ namespace WorkBench.UserControls.Configurator
 
                     Int32 maxVal = (Int32)(numLimitOut_Max.Value * (decimal)Math.Pow (10, numLimitOut_Max.DecimalPlaces));
                     maxVal -= altChanData.offset;
-                    maxVal = (Int32)((decimal)maxVal / (decimal)(float) altChanData.scalar);
+                    maxVal = (Int32)((decimal)maxVal / (decimal)altChanData.scalar);
 
                     if (maxVal > 32767)
                         maxVal = 32767;
