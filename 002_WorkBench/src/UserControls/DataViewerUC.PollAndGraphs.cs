@@ -730,13 +730,13 @@ namespace WorkBench.UserControls
         {
             // X values are ZedGraph XDate numbers. Labels show the date for day or month steps,
             // the year-month pattern for year steps, and the time of day for smaller steps.
-            XDate dip = (XDate)val;
+            XDate date = (XDate)val;
             if (axis.Scale.MajorUnit == DateUnit.Day || axis.Scale.MajorUnit == DateUnit.Month)
-                return dip.ToString("dd-MM-yy");
+                return date.ToString("dd-MM-yy");
             else if (axis.Scale.MajorUnit == DateUnit.Year)
-                return dip.ToString("y");
+                return date.ToString("y");
             else
-                return dip.ToString("T");
+                return date.ToString("T");
         }
 
         #endregion

@@ -111,9 +111,9 @@ namespace WorkBench.UserControls
                     // Widen the window by 10% of its span on each side so a short pan past either
                     // edge still shows data; e.g. a 1.0-day view loads 1.2 days, from 0.1 before
                     // Min to 0.1 after Max.
-                    double jdd = drange * 0.10;
-                    fromJD -= jdd;
-                    thruJD += jdd;
+                    double jdMargin = drange * 0.10;
+                    fromJD -= jdMargin;
+                    thruJD += jdMargin;
                     // The invariant culture keeps a '.' decimal separator, so the SQL stays valid
                     // when the user's locale uses a comma.
                     stSQLi = stSQLi + " WHERE TimeStamp > " + fromJD.ToString(CultureInfo.InvariantCulture) + " AND TimeStamp < " + thruJD.ToString(CultureInfo.InvariantCulture);
@@ -669,9 +669,9 @@ namespace WorkBench.UserControls
 
                 // The page size comes from the selected combo item, which must be a whole number.
                 // Otherwise Convert throws.
-                int cslt = System.Convert.ToInt32(cmbSamplesPerPage.SelectedItem.ToString());
+                int samplesPerPage = System.Convert.ToInt32(cmbSamplesPerPage.SelectedItem.ToString());
 
-				LoadDGVpageFromDB( 1, cslt );
+				LoadDGVpageFromDB( 1, samplesPerPage );
 
 				PerformGraphing();
 				// The open tab's labels (the distribution's count) show the new range.
