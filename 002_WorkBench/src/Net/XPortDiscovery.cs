@@ -31,21 +31,9 @@ namespace WorkBench.Net
                 interfaceScanner.DeviceDiscovered += new EventHandler<EventArgs<string, string>>(interfaceScanner_DeviceDiscovered);
                 interfaceScanner.ScanCompleted += new EventHandler(interfaceScanner_ScanCompleted);
 
-                // check if interface scanner exists, dont allow duplicates
-                bool scannerFound = false;  
-                foreach (XPortInterfaceScanner scanner in listInterfaceScanners)    
-                {
-                    // A new scanner for an interface already tracked takes the place of the
-                    // earlier one, whose ScanCompleted events are then ignored.
-                    if (scanner.ipArgument.Equals(interfaceScanner.ipArgument))
-                    {
-                        scannerFound = true;
-                        break;
-                    }
-                }
-                
-                if (scannerFound)
-                    listInterfaceScanners.RemoveAll(s => s.ipArgument.Equals(interfaceScanner.ipArgument));
+                // Duplicates are not allowed: a new scanner for an interface already tracked takes the
+                // place of the earlier one, whose ScanCompleted events are then ignored.
+                listInterfaceScanners.RemoveAll(s => s.ipArgument.Equals(interfaceScanner.ipArgument));
                 listInterfaceScanners.Add(interfaceScanner);
 
                 interfaceScanner.Start();
