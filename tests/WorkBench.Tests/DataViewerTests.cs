@@ -277,5 +277,23 @@ namespace WorkBench.Tests
                 Assert.StartsWith("The SD card file was not imported.", message);
             }
         }
+
+        [Fact]
+        public void SDCardSample_WithIntegerAndTextChannels_DecodesEachAtItsWidth()
+        {
+            // the info block (as at 256 of the file): inputs 1-5 as S16, U8, S24, ASCII, U32, input 6 as F32
+            var info = new System.Collections.Generic.List<byte> { 0, 0, 0, 0, 0, 0 };
+            int[] regs = { 17, 19, 21, 23, 25, 1203 };
+            byte[] types = { 0x30, 0x00, 0x90, 0x60, 0x40, 0x70 };
+            for (int c = 0; c < 6; c++)
+                info.AddRange(new byte[] { (byte)(regs[c] >> 8), (byte)regs[c], types[c], 0, 0 });
+            var helper = new DataLogReader.DataLogHelper();
+            Assert.True(helper.ProcessInfoResponse(info.ToArray()));
+
+            byte[] sample = { 26, 7, 3, 21, 0, 0, 100, 0xFF, 0x38, 200, 0xFE, 0x79, 0x60, (byte)'A', (byte)'B', 0, 0, 0, 0, 0, 0, 0xC0, 0, 0, 0, 0x40, 0xE0, 0, 0 };
+            DataLogReader.SingleDataLogEntry entry = null;
+            Assert.True(helper.ProcessLogData(sample, DataLogReader.DataLogHelper.TransferMethod.SD_CARD, -1, ref entry));
+            Assert.Equal(new[] { "-200", "200", "-100000", "AB", "3221225472", "7" }, entry.listLogValues.Select(v => v.value));
+        }
     }
 }

@@ -1005,11 +1005,10 @@ namespace WorkBench.DataLogReader
 					}
 					byte[] aryInt8 = new byte[4];
 					var formattedValue = string.Empty;
-					// Only S32 and F32 move the offset forward. Any other register type leaves the
-					// offset unchanged and adds an empty value, so later channels are read from
-					// the wrong bytes unless only these two types are configured.
+					// Each type moves the offset on by the width the info parser counted for it.
 					switch (item.regType)
 					{
+						case RegType.U32:
 						case RegType.S32:
 
 							aryInt8[0] = data[offset];
@@ -1022,7 +1021,7 @@ namespace WorkBench.DataLogReader
 							ushort tempshort0 = (ushort)(aryInt8[1] | (aryInt8[0] << 8));
 							ushort tempshort1 = (ushort)(aryInt8[3] | (aryInt8[2] << 8));
 							int ans = MyConvert.TwoU16s_to_S32(new ushort[] { tempshort1, tempshort0 });
-							formattedValue = FormatToCorrectDP(ans, dp);
+							formattedValue = item.regType == RegType.U32 ? FormatToCorrectDP((uint)ans / (decimal)Math.Pow(10, dp), dp) : FormatToCorrectDP(ans, dp);
 
 							break;
 						case RegType.F32:
@@ -1036,6 +1035,29 @@ namespace WorkBench.DataLogReader
 							offset += 4;
 							float tempFloat = BitConverter.ToSingle(aryInt8, 0);
 							formattedValue = FormatToCorrectDP((decimal)tempFloat, dp);
+							break;
+						case RegType.U8:
+						case RegType.S8:
+							formattedValue = FormatToCorrectDP(item.regType == RegType.S8 ? (sbyte)data[offset] : (int)data[offset], dp);
+							offset += 1;
+							break;
+						case RegType.U16:
+						case RegType.S16:
+							int val16 = data[offset] << 8 | data[offset + 1];
+							formattedValue = FormatToCorrectDP(item.regType == RegType.S16 ? (short)val16 : val16, dp);
+							offset += 2;
+							break;
+						case RegType.U24:
+						case RegType.S24:
+							int val24 = data[offset] << 16 | data[offset + 1] << 8 | data[offset + 2];
+							formattedValue = FormatToCorrectDP(item.regType == RegType.S24 && val24 > 0x7FFFFF ? val24 - 0x1000000 : val24, dp);
+							offset += 3;
+							break;
+						case RegType.ASCII:
+							// The source lookup passes no register of the wider ASCII ranges, so the
+							// text takes the info parser's 8 bytes.
+							formattedValue = Encoding.ASCII.GetString(data, offset, 8).Replace("\0", "");
+							offset += 8;
 							break;
 					}
 					singleLogDataEntry.listLogValues.Add(new DataLogValue(item, formattedValue));
