@@ -210,6 +210,24 @@ namespace WorkBench.Tests
         }
 
         [Fact]
+        public void LoggedText_TakesItsWholeWidth_AndTheNextChannelReadsOn()
+        {
+            // the info block: an ASCII channel (8 bytes from this register), then a U8
+            byte[] info = { 16, 7 + 8 + 1, 0, 0, 0, 0, 0, 0, 0x60, 0, 0, 0, 0, 0x00, 0, 0 };
+            try
+            {
+                Assert.True(ComClasses.DataLogHelper.ProcessInfoResponse(info));
+                byte[] sample = { 26, 15, 3, 24, 0, 0, 0, (byte)'Z', (byte)'E', (byte)'N', 0, 0, 0, 0, 0, 42 };
+                Assert.True(ComClasses.DataLogHelper.ProcessLogData(sample, ComClasses.DataLogHelper.TransferMethod.COM));
+                Assert.Equal(new[] { "ZEN", "42" }, ComClasses.DataLogHelper.sampleData.listVals);
+            }
+            finally
+            {
+                ComClasses.DataLogHelper.permLogDataAssigned = false;
+            }
+        }
+
+        [Fact]
         public void ConnectedLogger_DownloadsItsLogIntoTheDeviceTable_GraphsIt_AndItsDistribution_EachTimeItIsViewed_PollingWhileOpen()
         {
             try

@@ -1411,8 +1411,7 @@ namespace WorkBench.ComClasses
                             reg_unit_as_char = regType.ASCII;
 
                             // ASCII widths depend on the source register address: 62, 30 or 8
-                            // bytes. ProcessLogData, however, always consumes only 4 bytes for an
-                            // ASCII channel.
+                            // bytes. ProcessLogData takes the same width.
                             if (reg == 16543)
                             {
                                 logDataReadLength += 62;
@@ -1787,21 +1786,19 @@ namespace WorkBench.ComClasses
                             }
                             break;
                         case regType.ASCII:
-                            cFormBytes[0] = data[index];
-                            cFormBytes[1] = data[index + 1];
-                            cFormBytes[2] = data[index + 2];
-                            cFormBytes[3] = data[index + 3];
-                            index += 4;
+                            int asciiLength = cFormat.srcReg == 16543 ? 62
+                                : ((cFormat.srcReg > 16566 && cFormat.srcReg < 16694) || (cFormat.srcReg > 16896 && cFormat.srcReg < 16912)) ? 30 : 8;
 
                             StringBuilder sbAscii = new StringBuilder();
-                            for (int x = 0; x < cFormBytes.Length; x++)
+                            for (int x = 0; x < asciiLength; x++)
                             {
-                                if (cFormBytes[x] != 0)
+                                if (data[index + x] != 0)
                                 {
-                                    char thisChar = Convert.ToChar(cFormBytes[x]);
+                                    char thisChar = Convert.ToChar(data[index + x]);
                                     sbAscii.Append("" + thisChar);
                                 }
                             }
+                            index += asciiLength;
                             sVal = sbAscii.ToString();
 
                             break;
