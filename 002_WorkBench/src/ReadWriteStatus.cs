@@ -264,14 +264,17 @@ namespace WorkBench
             {
                 var stampProdInfo = new ProductInfo.StampProductInfo();
 
+                // A baud that answered is no connection until the device opens and identifies.
                 if (!TcpRtuWrap.OpenConnections(false) || !ComClasses.Config_ReadWrites.TestForWorkBenchDevices(ref stampProdInfo))
                 {
+                    success = false;
                     return;
                 }
 
                 Statix.device = new DataClasses.Device(stampProdInfo);
                 if (!Statix.device.isWorkBenchDevice)
                 {
+                    success = false;
                     return;
                 }
 
@@ -840,7 +843,10 @@ namespace WorkBench
         {
             // The dialog closes whatever the outcome. The caller reads success and err.
             if (e.Error != null)
+            {
+                success = false;
                 err = e.Error.Message;
+            }
             Close();
         }
 
