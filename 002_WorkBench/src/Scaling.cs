@@ -881,15 +881,24 @@ namespace WorkBench
             {
                 #region Counter General
 
-                // decimal.Parse throws FormatException on text it cannot read, such as an empty
-                // box or a lone '-'.
-                decNum = decimal.Parse(txtScaling_Counter.Text);
+                // Text that is no number, such as an empty box or a lone '-', is refused.
+                if (!decimal.TryParse(txtScaling_Counter.Text, out decNum))
+                {
+                    MyMessageBox.Show("Please enter a scaling value", MyMessageBox.Icons.CROSS);
+                    return;
+                }
                 intNum = (int)numOffset_Counter.Value;
                 #endregion
             }
             else if (gScaleOffsetType == ScaleOffsetType.CUSTOM_FLOWCOUNT)                                      // Flow Count
             {
                 #region Flow Count
+                decimal kFactor;
+                if (!decimal.TryParse(txtKfactor_FlowCount.Text, out kFactor) || kFactor == 0)
+                {
+                    MyMessageBox.Show("Please enter a K-factor other than zero", MyMessageBox.Icons.CROSS);
+                    return;
+                }
                 // The entered K-factor is also kept as a float in kFactorRPM for the caller.
                 kFactorRPM = Convert.ToSingle(txtKfactor_FlowCount.Text);
 
@@ -898,8 +907,8 @@ namespace WorkBench
                                      : (decimal)Math.Pow(10, g_DPoutput);
 
                 // Scale is 10^dp divided by the K-factor, with no offset. Example: 2 output dp and
-                // K-factor 50 gives 100 / 50 = 2. The K-factor must be non-zero and parseable.
-                decNum = dpMultiplier / decimal.Parse(txtKfactor_FlowCount.Text);
+                // K-factor 50 gives 100 / 50 = 2.
+                decNum = dpMultiplier / kFactor;
                 intNum = 0;
                 #endregion
             }
@@ -909,6 +918,12 @@ namespace WorkBench
                 if (cmbUnits_FlowRate.SelectedIndex < 0 || cmbRate_FlowRate.SelectedIndex < 0)
                 {
                     MyMessageBox.Show("Please select output units", MyMessageBox.Icons.CROSS);
+                    return;
+                }
+                decimal kFactor;
+                if (!decimal.TryParse(txtKFactor_FlowRate.Text, out kFactor) || kFactor == 0)
+                {
+                    MyMessageBox.Show("Please enter a K-factor other than zero", MyMessageBox.Icons.CROSS);
                     return;
                 }
 
@@ -940,10 +955,8 @@ namespace WorkBench
                     decimal dpMultiplier = (decimal)Math.Pow(10, g_DPoutput);
 
                     // Example: 1 output dp, per minute, K-factor 100 gives 10 * 6 / 100 = 0.6, or
-                    // 0.06 for a digital input. A K-factor of zero makes the division throw
-                    // DivideByZeroException, and text that is not a number makes decimal.Parse
-                    // throw.
-                    decNum = dpMultiplier * secondsPerTimePeriod / decimal.Parse(txtKFactor_FlowRate.Text);
+                    // 0.06 for a digital input.
+                    decNum = dpMultiplier * secondsPerTimePeriod / kFactor;
                     if (isDI) decNum /= 10;
                     intNum = 0;
                 }
@@ -952,6 +965,12 @@ namespace WorkBench
             else if (gScaleOffsetType == ScaleOffsetType.CUSTOM_RPM)                                           // RPM
             {
                 #region RPM
+                decimal pulsesPerRev;
+                if (!decimal.TryParse(txtPPR_RPM.Text, out pulsesPerRev) || pulsesPerRev == 0)
+                {
+                    MyMessageBox.Show("Please enter pulses per revolution other than zero", MyMessageBox.Icons.CROSS);
+                    return;
+                }
 
                 kFactorRPM = Convert.ToSingle(txtPPR_RPM.Text);
 
@@ -961,7 +980,7 @@ namespace WorkBench
 
                 // Scale is 10^dp * 6 divided by pulses per revolution. Example: 0 dp and 2 pulses
                 // per revolution gives 3.
-                decNum = dpMultiplier * 6 / Convert.ToDecimal(txtPPR_RPM.Text);
+                decNum = dpMultiplier * 6 / pulsesPerRev;
                 intNum = 0;
 
                 // For a digital input the scale is ten times smaller, e.g. 3 becomes 0.3.

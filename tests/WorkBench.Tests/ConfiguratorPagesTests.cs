@@ -203,6 +203,31 @@ namespace WorkBench.Tests
         }
 
         [Fact]
+        public void FlowCountScaling_WithAZeroKFactor_IsRefusedAndTheEditorStays()
+        {
+            using (var form = new MainForm(false))
+            {
+                InputsUC page = Simulate(form, DeviceType.ZEN_LOG, out MainUC mainUC);
+                Action<string, string> choose = (name, item) => { ComboBox c = Find<ComboBox>(page, name); c.SelectedIndex = c.Items.IndexOf(item); };
+                choose("cmbInputMode", "Digital Pulse");
+                choose("cmbInputRange", "Flow Count");
+                Click(Find<Panel>(page, "pnlEditScaling"));
+
+                Find<TextBox>(page, "txtKfactor_FlowCount").Text = "0";
+                string message = null;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 300 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.OfType<Define.UICommon.MyMessageBoxInstance>().ToList()
+                        .ForEach(box => { message = Find<Label>(box, "lblMessage1").Text; box.Close(); });
+                    timer.Start();
+                    Find<Button>(page, "btnApply").PerformClick();
+                }
+                Assert.Equal("Please enter a K-factor other than zero", message);
+                Assert.True(Find<Button>(page, "btnApply").Visible);
+            }
+        }
+
+        [Fact]
         public void Edit_IsStagedInDeviceAlt_AndApplyWritesOnlyTheChange()
         {
             using (var form = new MainForm(false))
