@@ -519,7 +519,13 @@ namespace WorkBench.DataLogReader
 		{
 			DateTime startTime = DateTime.Now;
 			dataLogCollection = new DataLogCollection();
-			ValidateConnection();
+			// This runs on the worker, so storage that is not ready fails the read without a
+			// message box; the completed handler reports the error.
+			SD_STATUS stStatus = SD_STATUS.NULL;
+			bool hasWrappedAtLeastOnce = false;
+			if (!GetSDCardStatus(ref stStatus, ref hasWrappedAtLeastOnce) || stStatus == SD_STATUS.NULL ||
+				stStatus == SD_STATUS.SD_TRANSFERRING || stStatus == SD_STATUS.SD_REMOVED)
+				return false;
 
 			for (int i = 0; i < readCount; i++)
 			{
