@@ -100,7 +100,18 @@ namespace WorkBench.Net
 
             // tempRemoteEP now holds the sender's address, which is later reported as the device
             // IP.
-            int bytesRead = subSocket.EndReceiveFrom(ar, ref tempRemoteEP);
+            int bytesRead;
+            try
+            {
+                bytesRead = subSocket.EndReceiveFrom(ar, ref tempRemoteEP);
+            }
+            catch (SocketException)
+            {
+                // A datagram too long for the buffer, or a socket error, loses that datagram only.
+                if (running)
+                    subSocket.BeginReceiveFrom(packetState.buffer, 0, packetState.BufferSize, SocketFlags.None, ref tempRemoteEP, new AsyncCallback(ReceiveCallback), packetState);
+                return;
+            }
 
             // The bytes past this packet are cleared, so nothing of a longer earlier packet is
             // left, and the buffer is decoded before the next receive reuses it.
