@@ -51,8 +51,8 @@ namespace WorkBench.UserControls
 
                         if (baseNote.XVIfound)
                         {
-                            Uri resUri = new Uri("http://updates.fabrikam.example/config-data/zen16/updates/XVIsetup_" + chkUd.gLatestVersion + ".msi");
-                            Uri updateResUri = new Uri("http://updates.fabrikam.example/config-data/zen16/updates/updateUtil.exe");
+                            Uri resUri = new Uri("https://updates.fabrikam.example/config-data/zen16/updates/XVIsetup_" + chkUd.gLatestVersion + ".msi");
+                            Uri updateResUri = new Uri("https://updates.fabrikam.example/config-data/zen16/updates/updateUtil.exe");
                             UpdatesCheck dwnUd = new UpdatesCheck(updateResUri, resUri, chkUd.gLatestVersion, workingPath, tempPath);
                             DialogResult res = dwnUd.ShowDialog();
                             if (res == DialogResult.Yes)

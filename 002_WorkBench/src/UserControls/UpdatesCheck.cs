@@ -16,7 +16,7 @@ namespace WorkBench.UserControls
     /// </summary>
     public class UpdatesCheck : Form
     {
-        const string updatesFolder = "http://updates.fabrikam.example/config-data/zen16/updates/";
+        const string updatesFolder = "https://updates.fabrikam.example/config-data/zen16/updates/";
         public string gLatestVersion = "";
         public string gCurrentVersion = Application.ProductVersion;
         public string errMessage = "";
