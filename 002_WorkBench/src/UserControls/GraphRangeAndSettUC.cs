@@ -128,7 +128,7 @@ namespace WorkBench.UserControls
                     if (pnl == pnlVisible)
                         makePanelVisible = true;
                     // Because of this break only the first list entry is compared, so only that
-                    // panel gets Visible set to true; the other panels end up hidden.
+                    // panel gets Visible set to true here; the layout below shows the others.
                     break;
                 }
 
