@@ -100,17 +100,15 @@ namespace WorkBench.Net
 
             // tempRemoteEP now holds the sender's address, which is later reported as the device
             // IP.
-            int bytesRead;
+            int bytesRead = 0;
             try
             {
                 bytesRead = subSocket.EndReceiveFrom(ar, ref tempRemoteEP);
             }
             catch (SocketException)
             {
-                // A datagram too long for the buffer, or a socket error, loses that datagram only.
-                if (running)
-                    subSocket.BeginReceiveFrom(packetState.buffer, 0, packetState.BufferSize, SocketFlags.None, ref tempRemoteEP, new AsyncCallback(ReceiveCallback), packetState);
-                return;
+                // A datagram too long for the buffer, or a socket error, counts as nothing read:
+                // that datagram is lost, nothing below matches, and the receive goes on.
             }
 
             // The bytes past this packet are cleared, so nothing of a longer earlier packet is
