@@ -44,6 +44,7 @@ namespace WorkBench.Tests
 
         public void Dispose()
         {
+            WindowsFormsSynchronizationContext.AutoInstall = true;
             SynchronizationContext.SetSynchronizationContext(context);
             TcpRtuWrap.CloseConnections();
             Statix.device = device;
@@ -132,6 +133,7 @@ namespace WorkBench.Tests
         {
             ushort[] before = ReadAll();
             SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+            WindowsFormsSynchronizationContext.AutoInstall = false;     // the dialog the click makes keeps it
             // a failed write's message box would wait for a click: it is closed, Apply stays shown
             ClickClosingMessageBoxes(btnApply, 5000);
             Assert.False(btnApply.Visible);
@@ -578,6 +580,7 @@ namespace WorkBench.Tests
                 Find<TextBox>(host, "txtSMS2").Text = "+4471";
                 ushort[] before = ReadAll();
                 SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+                WindowsFormsSynchronizationContext.AutoInstall = false;
                 Click(Find<Button>(mainUC, "btnApply"));
                 Assert.False(Find<Button>(mainUC, "btnApply").Visible);
                 ushort[] after = ReadAll();

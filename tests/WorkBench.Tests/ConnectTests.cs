@@ -65,6 +65,7 @@ namespace WorkBench.Tests
             var messages = new List<string>();
             SynchronizationContext testContext = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+            WindowsFormsSynchronizationContext.AutoInstall = false;     // the dialog the click makes keeps it
             DateTime deadline = DateTime.Now.AddSeconds(20);
             using (var closer = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -88,6 +89,7 @@ namespace WorkBench.Tests
                 }
                 finally
                 {
+                    WindowsFormsSynchronizationContext.AutoInstall = true;
                     SynchronizationContext.SetSynchronizationContext(testContext);
                 }
             }

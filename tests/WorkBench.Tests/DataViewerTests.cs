@@ -109,10 +109,16 @@ namespace WorkBench.Tests
                 Assert.Equal(Enumerable.Range(10, 20).Select(n => n + 0.75), points.Select(p => p.Y));
                 Assert.Equal(Enumerable.Range(10, 20).Select(n => Math.Round((double)new XDate(t0.AddMinutes(n)), 6)), points.Select(p => Math.Round(p.X, 6)));
 
-                // ExportCSV's export of the rows on view
+                // ExportCSV's export of the rows on view; its worker reports back through the dialog, as
+                // Mono's WindowsFormsSynchronizationContext posts to the thread that made the first one
                 string csv = Path.Combine(Path.GetTempPath(), "dv-" + Guid.NewGuid().ToString("N") + ".csv");
                 using (LengthyDGV export = new LengthyDGV(csv, DBMethods.GetNumRowsInTable(Statix.stTempTableName)))
-                    Assert.Equal(DialogResult.OK, export.ShowDialog());
+                {
+                    System.Threading.SynchronizationContext testContext = System.Threading.SynchronizationContext.Current;
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new ConnectTests.FormContext(export));
+                    try { Assert.Equal(DialogResult.OK, export.ShowDialog()); }
+                    finally { System.Threading.SynchronizationContext.SetSynchronizationContext(testContext); }
+                }
                 string[] lines = File.ReadAllLines(csv);
                 File.Delete(csv);
                 Assert.Equal(21, lines.Length);

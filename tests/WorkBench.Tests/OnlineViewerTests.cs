@@ -70,6 +70,7 @@ namespace WorkBench.Tests
             GraphRangeAndSettUC rangePage = Assert.IsType<GraphRangeAndSettUC>(Page(form));
             SynchronizationContext testContext = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new ConnectTests.FormContext(form));
+            WindowsFormsSynchronizationContext.AutoInstall = false;     // the controls made meanwhile keep it
             DataViewerUC viewer = null;
             string message = "";
             try
@@ -92,6 +93,7 @@ namespace WorkBench.Tests
             }
             finally
             {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
                 SynchronizationContext.SetSynchronizationContext(testContext);
             }
             Assert.Equal("", message);
@@ -126,6 +128,7 @@ namespace WorkBench.Tests
         {
             SynchronizationContext testContext = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new ConnectTests.FormContext(form));
+            WindowsFormsSynchronizationContext.AutoInstall = false;     // the controls made meanwhile keep it
             try
             {
                 for (DateTime deadline = DateTime.Now.AddSeconds(30); !done() && DateTime.Now < deadline; Thread.Sleep(20))
@@ -133,6 +136,7 @@ namespace WorkBench.Tests
             }
             finally
             {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
                 SynchronizationContext.SetSynchronizationContext(testContext);
             }
         }

@@ -104,6 +104,7 @@ namespace WorkBench.Tests
                 {
                     form.Show();
                     SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+                    WindowsFormsSynchronizationContext.AutoInstall = false;     // the pages the wizard makes keep it
                     link.SetupTitleImages();
                     link.LoadWired(Statix.device);
 
@@ -140,6 +141,7 @@ namespace WorkBench.Tests
             }
             finally
             {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
                 SynchronizationContext.SetSynchronizationContext(context);
                 TcpRtuWrap.CloseConnections();
                 Statix.device = device;
